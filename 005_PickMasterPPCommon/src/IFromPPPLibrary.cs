@@ -1,0 +1,12 @@
+namespace PickMasterPP.Common
+{
+    public interface IFromPPPLibrary
+    {
+        bool FromPppLibrary
+        {
+            get;
+            set;
+        }
+
+    }
+}

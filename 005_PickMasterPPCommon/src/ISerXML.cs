@@ -1,0 +1,17 @@
+using System.Xml;
+
+namespace PickMasterPP.Common
+{
+    public enum LoadError
+    {
+        None,
+        MissItem,
+        MissLayout,
+    }
+
+    public interface ISerXML
+    {
+        void Save(XmlDocument dom, XmlElement parentNode);
+        LoadError LoadData(XmlNode node, object objectPool);
+    }
+}

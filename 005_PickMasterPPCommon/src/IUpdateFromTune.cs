@@ -1,0 +1,7 @@
+namespace PickMasterPP.Common
+{
+    public interface IUpdateFromTune
+    {
+        void UpdateFromTuneValue();
+    }
+}

@@ -1,0 +1,14 @@
+namespace PickMasterPP.DataLayer
+{
+    /// <summary>
+    /// Box is the zero member, so an unset item type reads as Box.
+    /// </summary>
+    public enum eItemType
+    {
+        Box,
+        Container,
+        Cylinder,
+        ItemGroup,
+        Item
+    }
+}

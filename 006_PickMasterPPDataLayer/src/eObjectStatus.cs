@@ -1,0 +1,11 @@
+namespace PickMasterPP.DataLayer
+{
+    /// <summary>
+    /// Error is the zero member, so an unset status reads as Error.
+    /// </summary>
+    public enum eObjectStatus
+    {
+        Error,
+        Correct
+    }
+}
