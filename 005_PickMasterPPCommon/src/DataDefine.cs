@@ -3,13 +3,6 @@ using DRAVEVIO.Robotics.RobotStudio.Environment;
 
 namespace PickMasterPP.Common
 {
-	public enum eLogMsgType
-	{
-		LmStatus,
-		LmWarning,
-		LmError
-	}
-
 	public enum eReachStatus 
 	{
 		Reachable = 0,

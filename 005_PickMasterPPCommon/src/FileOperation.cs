@@ -111,7 +111,7 @@ namespace PickMasterPP.Common{
             filters += "|ACIS files(*.sat)|*.sat";
             filters += "|IGES files(*.igs;*iges)|*.igs;*iges";
             filters += "|STEP files(*.stp;*step;*.p21)|*.stp;*step;*.p21";
-            filters += "|VDAFS files(*.vda;*vdafs)|*.vda;*vdafs)";
+            filters += "|VDAFS files(*.vda;*vdafs)|*.vda;*vdafs";
             filters += "|Catia V4 files(*.model;*.exp)|*.model;*.exp";
             filters += "|Catia V5 assembly (*.CATProduct)|*.CATProduct";
             filters += "|Pro/ENGINEER files(*.prt;*.asm)|*.prt;*.asm";

@@ -144,9 +144,8 @@ namespace PickMasterPP.Common
         public static IndicatorObject CreateIndicator_FromPart(Part part, double opacity, Color indicatorColor)
         {
             IndicatorObject indicator = CreateIndicator_FromPart(part, opacity);
-            // The colour is stored after the part was already drawn in blue, so the drawn copy
-            // does not change until ObjectColor is set.
-            indicator._objectColor = indicatorColor;
+            // The part was already drawn in blue; setting ObjectColor recolours the drawn copy.
+            indicator.ObjectColor = indicatorColor;
             return (indicator);
         }
 
@@ -292,9 +291,8 @@ namespace PickMasterPP.Common
         {
             IndicatorObject indicator = CreateIndicator_Sphere(position, objSize);
             // The alpha of the given colour is replaced by 128, as the sphere's default colour
-            // uses; the value is stored only and the drawn sphere keeps its first colour until
-            // ObjectColor is set.
-            indicator._objectColor = Color.FromArgb(128, indicatorColor);
+            // uses; setting ObjectColor recolours the sphere already drawn.
+            indicator.ObjectColor = Color.FromArgb(128, indicatorColor);
             return (indicator);
         }
 

@@ -665,8 +665,8 @@ namespace PickMasterPP.Common
 
             // Decimal places copy those of the current value: 3.250 gives 3 places, 7 gives 0
             // (IndexOf returns -1, so the index becomes 0).
-            int decimalPlacesCount = currentNum.ToString().IndexOf(".") + 1;
-            int m_decimalPlace = currentNum.ToString().Substring(decimalPlacesCount).Length;
+            int decimalPlacesCount = currentNum.ToString(System.Globalization.CultureInfo.InvariantCulture).IndexOf(".") + 1;
+            int m_decimalPlace = currentNum.ToString(System.Globalization.CultureInfo.InvariantCulture).Substring(decimalPlacesCount).Length;
             if (decimalPlacesCount == 0)
                 m_decimalPlace = 0;
 

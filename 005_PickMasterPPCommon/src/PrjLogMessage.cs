@@ -7,8 +7,6 @@ using System.Net;
 using System.IO;
 using System.IO.Ports;
 
-using DRAVEVIO.Robotics.Controllers.EventLogDomain;
-using DRAVEVIO.Robotics.Controllers;
 
 namespace PickMasterPP.Common
 {

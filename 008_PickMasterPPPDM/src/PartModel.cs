@@ -72,7 +72,8 @@ namespace PickMasterPP.PDM
                         break;
                 }
             }
-
+            // Longest names first, so HT is put in before H.
+            PDMCommon.SortParaList(Parameters);
 
         }
         private void AnalyseParameters(XmlNode ParametersNode)

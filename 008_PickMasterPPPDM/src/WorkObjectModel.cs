@@ -32,11 +32,11 @@ namespace PickMasterPP.PDM
             double x = PDMCommon.Calculate(X, Params);
             double y = PDMCommon.Calculate(Y, Params);
             double z = PDMCommon.Calculate(Z, Params);
-            // Calculate divides by 1000, so degree values here end up scaled down by 1000 before
-            // the radian conversion; e.g. 90 becomes 0.09 degrees.
-            double rx = PDMCommon.Calculate(RX, Params) * Math.PI / 180;
-            double ry = PDMCommon.Calculate(RY, Params) * Math.PI / 180;
-            double rz = PDMCommon.Calculate(RZ, Params) * Math.PI / 180;
+            // Multiplying by 1000 undoes Calculate's scaling so angles stay in degrees before
+            // conversion, e.g. 90 gives PI/2.
+            double rx = PDMCommon.Calculate(RX, Params) * 1000 * Math.PI / 180;
+            double ry = PDMCommon.Calculate(RY, Params) * 1000 * Math.PI / 180;
+            double rz = PDMCommon.Calculate(RZ, Params) * 1000 * Math.PI / 180;
             return new Matrix4(new Vector3(x, y, z), new Vector3(rx, ry, rz));
         }
 

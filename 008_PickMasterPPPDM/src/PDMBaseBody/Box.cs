@@ -10,7 +10,7 @@ using System.Drawing;//设定Body颜色
 namespace PickMasterPP.PDM.PDMBaseBody
 {
     /// <summary>
-    /// Box sized and placed by formulas; orientation is not applied.
+    /// Box sized, placed and turned by formulas; angles are in degrees.
     /// </summary>
     class Box : PdmBaseObject
     {
@@ -39,7 +39,6 @@ namespace PickMasterPP.PDM.PDMBaseBody
         {
             //暂定不添加偏置              
             CalculateRealValue();
-            // _Oritation stays zero, so RX, RY and RZ from the file have no effect on boxes.
             Matrix4 pos = new Matrix4(_Location, _Oritation);
             Body body1 = Body.CreateSolidBox(pos, new Vector3(_length, _width, _height));
             // An unknown or missing colour name gives an empty Color rather than throwing an
@@ -60,6 +59,10 @@ namespace PickMasterPP.PDM.PDMBaseBody
             double y = PDMCommon.Calculate(LocationY,_keyParas);
             double z = PDMCommon.Calculate(LocationZ,_keyParas);
             _Location = new Vector3(x, y, z);
+            double rx = PDMCommon.Calculate(OriRX, _keyParas) * 1000 * Math.PI / 180;
+            double ry = PDMCommon.Calculate(OriRY, _keyParas) * 1000 * Math.PI / 180;
+            double rz = PDMCommon.Calculate(OriRZ, _keyParas) * 1000 * Math.PI / 180;
+            _Oritation = new Vector3(rx, ry, rz);
             return true;
 
 

@@ -8,8 +8,7 @@ using System.Drawing;
 namespace PickMasterPP.PDM.PDMBaseBody
 {
     /// <summary>
-    /// Cylinder sized by formulas; position and rotation vectors stay zero because the base
-    /// evaluation discards its results.
+    /// Cylinder sized, placed and turned by formulas; angles are in degrees.
     /// </summary>
     class Cylinder:PdmBaseObject
     {
@@ -26,7 +25,6 @@ namespace PickMasterPP.PDM.PDMBaseBody
             Radius = "";
             Height = "";
             _keyParas = new List<Parameter>();
-            // Every cylinder is built at the part origin regardless of its Location node.
             _vecLocation.x = 0;
             _vecLocation.y = 0;
             _vecLocation.z = 0;
@@ -50,7 +48,7 @@ namespace PickMasterPP.PDM.PDMBaseBody
         {
             _radius = PDMCommon.Calculate(Radius, _keyParas);           
             _height = PDMCommon.Calculate(Height, _keyParas);            
-            base.CalculateRealValue();
+            PDMCommon.AnalisisLocation(string.Join(",", LocationX, LocationY, LocationZ, OriRX, OriRY, OriRZ), ref _vecLocation, ref _vecRotation, _keyParas);
             return true;
         }
         public override void LoadData(XmlNode pNode)

@@ -139,31 +139,4 @@ namespace RIS2.Resource
         Warning = 0x01,
         Error = 0x02
     };
-
-    /// <summary>
-    /// Provides data structure for log messages.
-    /// </summary>
-    public class LogMessage
-    {
-        /// <summary>
-        /// Log message string.
-        /// </summary>
-        public string Message { get; set; }
-        /// <summary>
-        /// Project name.
-        /// </summary>
-        public string ProjName { get; set; }
-        /// <summary>
-        /// Time.
-        /// </summary>
-        public string Time { get; set; }
-        /// <summary>
-        /// Project status.
-        /// </summary>
-        public int Status { get; set; }
-        /// <summary>
-        /// Log message type.
-        /// </summary>
-        public LogMsgType Type { get; set; }
-    }
 }

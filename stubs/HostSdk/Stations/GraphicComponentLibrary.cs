@@ -1,0 +1,59 @@
+// Stand-in for the simulation host's SDK: a component library file. The stand-in reads a plain XML
+// file whose root element is the component: <SmartComponent Name=".." CodeBehind="Type, Assembly">
+// (or <Part>, <GraphicComponentGroup>, <Mechanism>) with <Property Name=".." Value=".."/> entries
+// and child components nested inside.
+using System.Xml.Linq;
+
+namespace DRAVEVIO.Robotics.RobotStudio.Stations
+{
+    public class GraphicComponentLibrary
+    {
+        public GraphicComponent RootComponent { get; private set; }
+
+        public string FileName { get; private set; }
+
+        /// <summary>Throws when the file is missing or not a component file.</summary>
+        public static GraphicComponentLibrary Load(string fileName, bool readOnly)
+        {
+            return new GraphicComponentLibrary { FileName = fileName, RootComponent = ReadComponent(XElement.Load(fileName)) };
+        }
+
+        private static GraphicComponent ReadComponent(XElement element)
+        {
+            GraphicComponent component;
+            switch (element.Name.LocalName)
+            {
+                case "SmartComponent":
+                    SmartComponent sc = new SmartComponent { CodeBehindLocation = (string)element.Attribute("CodeBehind") ?? string.Empty };
+                    foreach (XElement property in element.Elements("Property"))
+                    {
+                        sc.Properties.Add(new DynamicProperty((string)property.Attribute("Name"), (string)property.Attribute("Value")));
+                    }
+                    component = sc;
+                    break;
+                case "GraphicComponentGroup":
+                    component = new GraphicComponentGroup();
+                    break;
+                case "Mechanism":
+                    component = new Mechanism();
+                    break;
+                case "Part":
+                    component = new Part();
+                    break;
+                default:
+                    throw new System.IO.InvalidDataException("Not a component: " + element.Name.LocalName);
+            }
+            component.Name = (string)element.Attribute("Name");
+
+            IHasGraphicComponents parent = component as IHasGraphicComponents;
+            foreach (XElement child in element.Elements())
+            {
+                if (parent != null && child.Name.LocalName != "Property")
+                {
+                    parent.GraphicComponents.Add(ReadComponent(child));
+                }
+            }
+            return component;
+        }
+    }
+}

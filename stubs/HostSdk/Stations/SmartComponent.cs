@@ -1,0 +1,95 @@
+// Stand-in for the simulation host's SDK: a smart component, a graphic component with a
+// code-behind name, dynamic properties, children, IO connections and property bindings.
+using System.Collections.Generic;
+
+namespace DRAVEVIO.Robotics.RobotStudio.Stations
+{
+    public interface IHasDynamicProperties
+    {
+        DynamicPropertyCollection Properties { get; }
+    }
+
+    public class DynamicProperty
+    {
+        public DynamicProperty(string name, object value)
+        {
+            Name = name;
+            Value = value;
+        }
+
+        public string Name { get; private set; }
+
+        public object Value { get; set; }
+    }
+
+    public class DynamicPropertyCollection : IEnumerable<DynamicProperty>
+    {
+        private readonly List<DynamicProperty> _items = new List<DynamicProperty>();
+
+        public void Add(DynamicProperty property)
+        {
+            _items.Add(property);
+        }
+
+        /// <summary>The property of that name, or null.</summary>
+        public DynamicProperty this[string name]
+        {
+            get { return _items.Find(p => p.Name == name); }
+        }
+
+        internal DynamicPropertyCollection Copy()
+        {
+            DynamicPropertyCollection copy = new DynamicPropertyCollection();
+            foreach (DynamicProperty property in _items)
+            {
+                copy.Add(new DynamicProperty(property.Name, property.Value));
+            }
+            return copy;
+        }
+
+        public IEnumerator<DynamicProperty> GetEnumerator()
+        {
+            return _items.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+
+    public class SmartComponent : GraphicComponent, IHasGraphicComponents, IHasIOConnections, IHasPropertyBindings, IHasDynamicProperties
+    {
+        public SmartComponent()
+        {
+            GraphicComponents = new GraphicComponentCollection(this);
+            Connections = new IOConnectionCollection(this);
+            Bindings = new PropertyBindingCollection(this);
+        }
+
+        /// <summary>"TypeName, Assembly" of the component's code-behind.</summary>
+        public string CodeBehindLocation { get; set; } = string.Empty;
+
+        public DynamicPropertyCollection Properties { get; private set; } = new DynamicPropertyCollection();
+
+        public GraphicComponentCollection GraphicComponents { get; private set; }
+
+        public IOConnectionCollection Connections { get; private set; }
+
+        public PropertyBindingCollection Bindings { get; private set; }
+
+        public IEnumerable<ProjectObject> Children
+        {
+            get { return GraphicComponents; }
+        }
+
+        protected override void OnCopy()
+        {
+            base.OnCopy();
+            Properties = Properties.Copy();
+            GraphicComponents = GraphicComponents.CopyTo(this);
+            Connections = new IOConnectionCollection(this);
+            Bindings = new PropertyBindingCollection(this);
+        }
+    }
+}
