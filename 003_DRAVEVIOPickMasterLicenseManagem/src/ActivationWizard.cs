@@ -13,7 +13,7 @@ using DRAVEVIO.PickMaster.LicenseManagementServices.Wizards;
 
 namespace DRAVEVIO.PickMaster.LicenseManagementServices
 {
-	public class ActivationWizard : System.Windows.Forms.Form
+	public partial class ActivationWizard : System.Windows.Forms.Form
 	{
 		private const string m_validKeyChars = "2345789ABCDEFHJKLMNPRSTUVWXYZ";
 		private const string sPickMaster = "PickMaster";
@@ -528,7 +528,7 @@ namespace DRAVEVIO.PickMaster.LicenseManagementServices
 		/// </remarks>
 		private void linkSupport_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			System.Diagnostics.Process.Start( "mailto://support@vendor.example" );
+			System.Diagnostics.Process.Start( "mailto:support@vendor.example" );
 		} // linkSupport_LinkClicked
 
 

@@ -71,7 +71,6 @@ namespace DRAVEVIO.Robotics.Math
         public Vector3 EulerXYZ
         {
             get { return EulerZYX; }
-            set { EulerZYX = value; }
         }
 
         public Quaternion Quaternion

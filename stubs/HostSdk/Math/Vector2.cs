@@ -11,15 +11,5 @@ namespace DRAVEVIO.Robotics.Math
             this.u = u;
             this.v = v;
         }
-
-        public bool AlmostEquals(Vector2 other)
-        {
-            return System.Math.Abs(u - other.u) < Matrix4.Epsilon && System.Math.Abs(v - other.v) < Matrix4.Epsilon;
-        }
-
-        public override string ToString()
-        {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "[{0},{1}]", u, v);
-        }
     }
 }

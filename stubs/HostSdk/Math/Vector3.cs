@@ -27,16 +27,6 @@ namespace DRAVEVIO.Robotics.Math
             return System.Math.Sqrt(x * x + y * y + z * z);
         }
 
-        public double Dot(Vector3 other)
-        {
-            return x * other.x + y * other.y + z * other.z;
-        }
-
-        public Vector3 Cross(Vector3 other)
-        {
-            return new Vector3(y * other.z - z * other.y, z * other.x - x * other.z, x * other.y - y * other.x);
-        }
-
         public bool AlmostEquals(Vector3 other)
         {
             return (this - other).Length() < Matrix4.Epsilon;
@@ -48,10 +38,5 @@ namespace DRAVEVIO.Robotics.Math
         public static Vector3 operator *(Vector3 a, double s) { return new Vector3(a.x * s, a.y * s, a.z * s); }
         public static Vector3 operator *(double s, Vector3 a) { return a * s; }
         public static Vector3 operator /(Vector3 a, double s) { return new Vector3(a.x / s, a.y / s, a.z / s); }
-
-        public override string ToString()
-        {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "[{0},{1},{2}]", x, y, z);
-        }
     }
 }

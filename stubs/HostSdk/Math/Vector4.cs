@@ -15,10 +15,5 @@ namespace DRAVEVIO.Robotics.Math
             this.z = z;
             this.w = w;
         }
-
-        public override string ToString()
-        {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "[{0},{1},{2},{3}]", x, y, z, w);
-        }
     }
 }
