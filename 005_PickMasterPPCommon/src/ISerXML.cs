@@ -7,6 +7,7 @@ namespace PickMasterPP.Common
         None,
         MissItem,
         MissLayout,
+        Error,
     }
 
     public interface ISerXML

@@ -29,6 +29,7 @@ namespace PickMasterPP.Common
 
     public enum JobState
     {
+        Undefined = 0,
         Running = 1,
         Stopped = 2,
         ConfigError = 3,
@@ -38,6 +39,7 @@ namespace PickMasterPP.Common
         Closed = 7,
         Modified = 8,
         Starting = 9,
-        Stopping = 10
+        Stopping = 10,
+        Paused = 11
     }
 }

@@ -175,7 +175,7 @@ namespace PickMasterPP.DataLayer
                 this.WorkAreas.Add(locWa);
             }
 
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
         public void ExportToPMLine(XmlDocument dom, XmlElement parentNode)

@@ -202,7 +202,7 @@ namespace PickMasterPP.DataLayer
         /// </summary>
         public virtual void AutoCorrect()
         {
-            AutoCorrectResult = eAutoCorrectResult.NothingCorrect;
+            AutoCorrectResult = eAutoCorrectResult.Unchanged;
             ObjectStatus = eObjectStatus.Correct;
             Helper.OutputLogDebug($"{Name} Auto Checking...");
         }

@@ -332,7 +332,7 @@ namespace PickMasterPP.DataLayer
 
         public virtual void AutoCorrect()
         {
-            AutoCorrectResult = eAutoCorrectResult.NothingCorrect;
+            AutoCorrectResult = eAutoCorrectResult.Unchanged;
 
             // Walks backwards so an item's AutoCorrect can remove itself from this list without
             // skipping the next item.
@@ -342,10 +342,8 @@ namespace PickMasterPP.DataLayer
                 boa.AutoCorrect();
 
                 // The last item in that backward walk with a real result wins, so an earlier
-                // item's result wins over a later one's. NothingCorrect and VirtualObjectsReleased
-                // are not passed up.
-                if (boa.AutoCorrectResult != eAutoCorrectResult.NothingCorrect &&
-                    boa.AutoCorrectResult != eAutoCorrectResult.VirtualObjectsReleased)
+                // item's result wins over a later one's. Unchanged is not passed up.
+                if (boa.AutoCorrectResult != eAutoCorrectResult.Unchanged)
                 {
                     AutoCorrectResult = boa.AutoCorrectResult;
                 }

@@ -114,7 +114,7 @@ namespace PickMasterPP.DataLayer
             m_modified = XmlHelper.ReadChildBool(xRapidMod, "Modified", true);
             m_pucFileData = XmlHelper.ReadChildString(xRapidMod, "Rapid", "");
 
-            return LoadError.OK;
+            return LoadError.None;
         }
 
         #endregion

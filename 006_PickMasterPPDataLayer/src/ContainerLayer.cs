@@ -109,7 +109,7 @@ namespace PickMasterPP.DataLayer
             if (Layout == null || Layout.Parent == null)
             {
                 ObjectStatus = eObjectStatus.Error;
-                AutoCorrectResult = eAutoCorrectResult.Removed;
+                AutoCorrectResult = eAutoCorrectResult.MissingLayout;
             }
 
             // Drops the cached graphic so the next GetVisualGc rebuilds it from the changed
@@ -118,7 +118,7 @@ namespace PickMasterPP.DataLayer
             {
                 GraphicChanged = true;
                 RemoveVisualGc();
-                AutoCorrectResult = eAutoCorrectResult.Modified;
+                AutoCorrectResult = eAutoCorrectResult.Succeed;
             }
         }
 
@@ -206,7 +206,7 @@ namespace PickMasterPP.DataLayer
         {
             if (node == null)
             {
-                return LoadError.NoError;
+                return LoadError.None;
             }
 
             LoadObjectHead(node);
@@ -234,12 +234,12 @@ namespace PickMasterPP.DataLayer
                         string.Format(Properties.Resources.Layer_LoadError_MissingLayout, Name);
 
                     PickMasterPP.Common.Helper.OutputLog(errString, LogMessageSeverity.Error);
-                    return LoadError.Error;
+                    return LoadError.MissLayout;
                 }
             }
 
 
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
         public override string ToString()
@@ -291,7 +291,7 @@ namespace PickMasterPP.DataLayer
 
                 int count = 0;
 
-                foreach (var item in Layout.ItemAreas)
+                foreach (ItemArea item in Layout.ItemAreas)
                 {
                     GraphicComponent itemGC = item.Item.GetVisualGc().CopyInstance();
                     itemGC.Name = item.Item.Name + item.Index.ToString() + "(" + objectDebugIndex + ")";

@@ -209,14 +209,14 @@ namespace PickMasterPP.DataLayer
         {
             if (node == null)
             {
-                return LoadError.NoError;
+                return LoadError.None;
             }
 
             var element = node.SelectSingleNode("Layers");
 
             if (element == null)
             {
-                return LoadError.NoError;
+                return LoadError.None;
             }
 
             var layers = element.SelectNodes("Layer");
@@ -229,7 +229,7 @@ namespace PickMasterPP.DataLayer
                 {
                     // A layer whose layout is not in the pool is dropped, and one that throws is
                     // logged and skipped, so one bad layer never stops the rest from loading.
-                    if (vl.LoadData(layer, objectPool) == LoadError.NoError)
+                    if (vl.LoadData(layer, objectPool) == LoadError.None)
                     {
                         Add(vl, true);
                     }
@@ -243,7 +243,7 @@ namespace PickMasterPP.DataLayer
             // Offsets and indexes from the file are replaced by the stacking computed here.
             UpdateLayerSequence();
 
-            return LoadError.NoError;
+            return LoadError.None;
         }
     }
 }

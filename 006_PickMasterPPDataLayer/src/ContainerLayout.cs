@@ -161,7 +161,7 @@ namespace PickMasterPP.DataLayer
         public void CreateSC(Vector3 layoutOrigin)
         {
             string libFolderDir = Helper.PPLibFolderSc;
-            VirtualLayout = Helper.ImportGCAsLineChild(libFolderDir + "PMPattern.rslib", "ProjectItemsGC") as SmartComponent;
+            VirtualLayout = Helper.ImportGCAsLineChild(libFolderDir + "PMPattern.rslib", PPProject.Project.SCLineUniqueId) as SmartComponent;
             List<PatternPosition> patterns = new List<PatternPosition>();
             // Get all items and their locations.
             foreach (ItemArea itemArea in ItemAreas)
@@ -322,7 +322,7 @@ namespace PickMasterPP.DataLayer
                     RemoveVisualGc();
                     // Callers read this result to learn that the graphic component was
                     // regenerated.
-                    AutoCorrectResult = eAutoCorrectResult.Return_GC_CHANGED;
+                    AutoCorrectResult = eAutoCorrectResult.Succeed;
                     return;
                 }
             }
@@ -452,7 +452,7 @@ namespace PickMasterPP.DataLayer
         {
             // A missing node counts as success and leaves this layout unchanged.
             if (node == null)
-                return LoadError.Success;
+                return LoadError.None;
 
             this.LoadObjectHead(node);
             // Item areas load before the margins and size; an area that fails to load is logged
@@ -464,7 +464,7 @@ namespace PickMasterPP.DataLayer
                 ItemArea itemArea = new ItemArea(null, 0);
                 try
                 {
-                    if (itemArea.LoadData(nodeItemArea, objectPool) == LoadError.Success)
+                    if (itemArea.LoadData(nodeItemArea, objectPool) == LoadError.None)
                     {
                         m_itemAreas.Add(itemArea);
                     }
@@ -482,7 +482,7 @@ namespace PickMasterPP.DataLayer
             this.ItemMargin = XmlHelper.ReadAttributeVector2(nodeItemMargin as XmlElement);
             XmlNode nodeContSize = node.SelectSingleNode("ContainerSize");
             this.PatternBase = XmlHelper.ReadAttributeVector3(nodeContSize as XmlElement);
-            return LoadError.Success;
+            return LoadError.None;
         }
         public LoadError LoadFromLibrary(XmlNode pNode, object objectPool)
         {
@@ -503,7 +503,7 @@ namespace PickMasterPP.DataLayer
                     ItemArea itemArea = new ItemArea(null, 0);
                     try
                     {
-                        if (itemArea.LoadData(nodeItemArea, objectPool) == LoadError.Success)
+                        if (itemArea.LoadData(nodeItemArea, objectPool) == LoadError.None)
                         {
                             // item's P0 in libLayout doesn't meet the margin, 
                             // it is differernt from the layout in project
@@ -517,7 +517,7 @@ namespace PickMasterPP.DataLayer
                     }
                 }
             }
-            return LoadError.Success;
+            return LoadError.None;
         }
 
         public void HighlightItem(int itemIndex, Color color)

@@ -105,7 +105,7 @@ namespace PickMasterPP.DataLayer
         public LoadError LoadData(XmlNode node, object objectPool, bool usedLayouts)
         {
             if (node == null)
-                return LoadError.Success;
+                return LoadError.None;
 
             XmlNode nodeLayouts;
             if (usedLayouts)
@@ -116,7 +116,7 @@ namespace PickMasterPP.DataLayer
             // Absent sections are not errors; the collection is simply left as it is.
             if (nodeLayouts == null)
             {
-                return LoadError.Success;
+                return LoadError.None;
             }
             XmlNodeList layoutNodes;
             if (usedLayouts)
@@ -127,12 +127,12 @@ namespace PickMasterPP.DataLayer
             foreach (XmlNode nodeLayout in layoutNodes)
             {
                 ContainerLayout layout = new ContainerLayout();
-                if (layout.LoadData(nodeLayout, objectPool) == LoadError.Success)
+                if (layout.LoadData(nodeLayout, objectPool) == LoadError.None)
                 {
                     this.Add(layout, true);
                 }
             }
-            return LoadError.Success;
+            return LoadError.None;
         }
         public void Save(XmlDocument dom, XmlElement parentNode)
         {
@@ -172,22 +172,22 @@ namespace PickMasterPP.DataLayer
         public LoadError LoadFromLibrary(XmlNode node, object objectPool)
         {
             if (node == null)
-                return LoadError.Success;
+                return LoadError.None;
 
             XmlNode nodeLayouts = node.SelectSingleNode("OriginalLayouts");
             if (nodeLayouts == null)
             {
-                return LoadError.Success;
+                return LoadError.None;
             }
             foreach (XmlNode nodeLayout in nodeLayouts.SelectNodes("Layout"))
             {
                 ContainerLayout layout = new ContainerLayout();
-                if (layout.LoadFromLibrary(nodeLayout, objectPool) == LoadError.Success)
+                if (layout.LoadFromLibrary(nodeLayout, objectPool) == LoadError.None)
                 {
                     this.Add(layout, true);
                 }
             }
-            return LoadError.Success;
+            return LoadError.None;
         }
         #region IFromPPPLibrary 成员
         private bool m_fromPppLibrary = false;
@@ -221,7 +221,7 @@ namespace PickMasterPP.DataLayer
         private static ContainerLayoutCollection LoadTemplateFromFolder(string folderDir, bool isDravevioTemplate, object objectPool)
         {
             ContainerLayoutCollection containerLayouts = new ContainerLayoutCollection();
-            string[] files = Helper.GetLibFiles(folderDir);
+            List<string> files = Helper.GetLibFiles(folderDir);
             foreach (string f in files)
             {
                 ContainerLayoutCollection newcontainerLayouts = new ContainerLayoutCollection();

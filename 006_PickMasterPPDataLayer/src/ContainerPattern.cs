@@ -748,6 +748,16 @@ namespace PickMasterPP.DataLayer
 			return 325 + PPProject.Project.Conveyors.Count * 200;
 		}
 
+		public void ExportToPMLine(XmlDocument dom, XmlElement parentNode)
+		{
+			throw new NotSupportedException();
+		}
+
+		public void ExportToPMProject(XmlDocument dom, XmlElement parentNode)
+		{
+			throw new NotSupportedException();
+		}
+
 		public void ExportToPMProject(XmlDocument dom, XmlElement parentNode, int index)
 		{
 			if (parentNode.Name == "Patterns")

@@ -142,7 +142,7 @@ namespace PickMasterPP.DataLayer
         public LoadError LoadData(XmlNode node, object objectPool)
         {
             if (node == null)
-                return LoadError.Correct;
+                return LoadError.None;
 
             // Accepts either the parent node or the "PalletPatterns" node itself.
             XmlNode nodeContainerPatterns = node.SelectSingleNode("PalletPatterns");
@@ -160,7 +160,7 @@ namespace PickMasterPP.DataLayer
                 try
                 {
                     LoadError lr = pattern.LoadData(subNode, objectPool);
-                    if (lr == LoadError.Correct)
+                    if (lr == LoadError.None)
                     {
                         Add(pattern, true);
                     }
@@ -171,7 +171,7 @@ namespace PickMasterPP.DataLayer
                 }
             }
 
-            return LoadError.Correct;
+            return LoadError.None;
         }
         #endregion
 

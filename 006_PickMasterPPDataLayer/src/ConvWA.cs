@@ -582,7 +582,7 @@ namespace PickMasterPP.DataLayer
 		{
 			if (node == null)
 			{
-				return LoadError.NoError;
+				return LoadError.None;
 			}
 			LoadObjectHead(node);
 
@@ -633,7 +633,7 @@ namespace PickMasterPP.DataLayer
 				}
 			}
 
-			return LoadError.NoError;
+			return LoadError.None;
 		}
 
 
@@ -761,11 +761,11 @@ namespace PickMasterPP.DataLayer
 			// claim the board.
 			if (Helper.GetStation() == null)
 			{
-				return LoadError.NoError;
+				return LoadError.None;
 			}
 			if (node == null)
 			{
-				return LoadError.NoError;
+				return LoadError.None;
 			}
 			XmlNode convWAsNode = node.SelectSingleNode("ConveyorWorkAreas");
 
@@ -780,7 +780,7 @@ namespace PickMasterPP.DataLayer
 				convWA.LoadData(convWANode, objectPool);
 				Add(convWA);
 			}
-			return LoadError.NoError;
+			return LoadError.None;
 		}
 
 		public void Save(XmlDocument dom, XmlElement parentNode)

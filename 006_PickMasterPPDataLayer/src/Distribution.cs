@@ -333,7 +333,7 @@ namespace PickMasterPP.DataLayer
                 LBGroups.Add(loadBalanceGroup);
             }
 
-            return LoadError.OK;
+            return LoadError.None;
         }
         #endregion
 

@@ -277,7 +277,7 @@ namespace PickMasterPP.DataLayer
                     this.m_selectedDistributor = grpATC;
                 }
             }
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
     }

@@ -91,7 +91,7 @@ namespace PickMasterPP.DataLayer
         {
             if (node == null)
             {
-                return LoadError.LE_OK;
+                return LoadError.None;
             }
 
             m_dateInfo = XmlHelper.ReadAttributeString(node, "Date", string.Empty);
@@ -105,7 +105,7 @@ namespace PickMasterPP.DataLayer
             m_showItemNamesInLayouts = XmlHelper.ReadAttributeBool(node, "ShowItemNamesInLayouts", false);
             m_showItemOrdersInLayouts = XmlHelper.ReadAttributeBool(node, "ShowItemOrdersInLayouts", false);
 
-            return LoadError.LE_OK;
+            return LoadError.None;
         }
 
         public string[] ToStringArray()

@@ -33,7 +33,7 @@ namespace PickMasterPP.DataLayer
             XmlNode gripNode1 = node.SelectSingleNode("GripOrientation");
             GripOrientation = XmlHelper.ReadAttributeVector3(gripNode1 as XmlElement);
 
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
         /// <summary>

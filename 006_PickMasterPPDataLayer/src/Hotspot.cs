@@ -6,15 +6,10 @@ using System.Windows.Forms;
 using DRAVEVIO.Robotics.RobotStudio;
 using DRAVEVIO.Robotics.RobotStudio.Environment;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
-using DRAVEVIO.Robotics.RobotStudio.UI.PropertyGridView;
 using DRAVEVIO.Robotics.Controllers;
 using DRAVEVIO.Robotics.Controllers.Discovery;
-using DRAVEVIO.Robotics.Controllers.EventLogDomain;
-using DRAVEVIO.Robotics.Controllers.FileSystemDomain;
 using DRAVEVIO.Robotics.Controllers.RapidDomain;
-using DRAVEVIO.Robotics.Controllers.ConfigurationDomain;
 using DRAVEVIO.Robotics.Controllers.IOSystemDomain;
-using DRAVEVIO.Robotics.RobotStudio.Simulation;
 using DRAVEVIO.Robotics.Math;
 using PickMasterPP.Common;
 
@@ -126,7 +121,7 @@ namespace PickMasterPP.DataLayer
         public LoadError LoadData(XmlNode node, Object objectPool)
         {
             if(node == null)
-                return LoadError.NoError;
+                return LoadError.None;
             base.LoadObjectHead(node);
             XmlNode loadnode = node.SelectSingleNode("Location");
             m_relativeLocation = (Matrix4)XmlHelper.ReadAttributeMatrix4(loadnode as XmlElement);
@@ -136,7 +131,7 @@ namespace PickMasterPP.DataLayer
                 m_bindingObject = objectPool;
             else
                 m_bindingObject = null;
-            return LoadError.NoError;
+            return LoadError.None;
         }
         #endregion
     }

@@ -6,15 +6,10 @@ using System.Windows.Forms;
 using DRAVEVIO.Robotics.RobotStudio;
 using DRAVEVIO.Robotics.RobotStudio.Environment;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
-using DRAVEVIO.Robotics.RobotStudio.UI.PropertyGridView;
 using DRAVEVIO.Robotics.Controllers;
 using DRAVEVIO.Robotics.Controllers.Discovery;
-using DRAVEVIO.Robotics.Controllers.EventLogDomain;
-using DRAVEVIO.Robotics.Controllers.FileSystemDomain;
 using DRAVEVIO.Robotics.Controllers.RapidDomain;
-using DRAVEVIO.Robotics.Controllers.ConfigurationDomain;
 using DRAVEVIO.Robotics.Controllers.IOSystemDomain;
-using DRAVEVIO.Robotics.RobotStudio.Simulation;
 using PickMasterPP.Common;
 
 namespace PickMasterPP.DataLayer
@@ -88,7 +83,7 @@ namespace PickMasterPP.DataLayer
         public new PickMasterPP.Common.LoadError LoadData(XmlNode node, Object objectPool)
         {
             if(node == null)
-                return PickMasterPP.Common.LoadError.NoError;
+                return PickMasterPP.Common.LoadError.None;
             // Accepts either the HotSpots element itself or a node that contains it.
             XmlNode rootnode = node.SelectSingleNode("HotSpots");
             if(rootnode != null)
@@ -99,13 +94,13 @@ namespace PickMasterPP.DataLayer
                 Hotspot hotspot = new Hotspot();
                 // A hotspot whose load reports an error is skipped rather than failing the whole
                 // collection.
-                if(hotspot.LoadData(childnode, objectPool) == PickMasterPP.Common.LoadError.NoError)
+                if(hotspot.LoadData(childnode, objectPool) == PickMasterPP.Common.LoadError.None)
                 {
                     this.Add(hotspot, true);
                 }
             }
             // Existing entries are not cleared first, so loading twice appends duplicates.
-            return PickMasterPP.Common.LoadError.NoError;
+            return PickMasterPP.Common.LoadError.None;
         }
         #endregion
     }

@@ -1115,7 +1115,7 @@ namespace PickMasterPP.DataLayer
         {
             if (node == null)
             {
-                return LoadError.Success;
+                return LoadError.None;
             }
             try
             {
@@ -1183,7 +1183,7 @@ namespace PickMasterPP.DataLayer
                 Helper.OutputLog(e);
             }
 
-            return LoadError.Success;
+            return LoadError.None;
         }
         #endregion
         public bool FromPppLibrary
@@ -1258,9 +1258,9 @@ namespace PickMasterPP.DataLayer
                 return;
             }
 
-            // Marked green at first and turned red when size, margin or facing differ from the
+            // Marked Unchanged at first and Succeed when size, margin or facing differ from the
             // source.
-            AutoCorrectResult = eAutoCorrectResult.green;
+            AutoCorrectResult = eAutoCorrectResult.Unchanged;
 
             this.m_ItemType = item.ItemType;
             Weight = item.Weight;
@@ -1274,7 +1274,7 @@ namespace PickMasterPP.DataLayer
 
             if (!this.Size.AlmostEquals(item.Size))
             {
-                AutoCorrectResult = eAutoCorrectResult.red;
+                AutoCorrectResult = eAutoCorrectResult.Succeed;
                 // Setting Size through the property raises SizeChanged.
                 Size = item.Size;
                 GraphicChanged = true;
@@ -1282,7 +1282,7 @@ namespace PickMasterPP.DataLayer
 
             if (!ItemMargin.AlmostEquals(item.ItemMargin))
             {
-                AutoCorrectResult = eAutoCorrectResult.red;
+                AutoCorrectResult = eAutoCorrectResult.Succeed;
                 ItemMargin = item.ItemMargin;
             }
 
@@ -1303,7 +1303,7 @@ namespace PickMasterPP.DataLayer
 
             if (!this.FacingData.Equals(item.FacingData))
             {
-                AutoCorrectResult = eAutoCorrectResult.red;
+                AutoCorrectResult = eAutoCorrectResult.Succeed;
                 FacingData = item.FacingData;
             }
 

@@ -115,7 +115,7 @@ namespace PickMasterPP.DataLayer
                 double y = P0.y;
                 if (Item != null)
                 {
-                    if (Item.ItemType == eItemType.Part || Item.ItemType == eItemType.ItemGroup)
+                    if (Item.ItemType == eItemType.Item || Item.ItemType == eItemType.ItemGroup)
                     { //calculate part center by bounding box center
                         x = ((P0.x + P2.x) / 2.0);
                         y = ((P0.y + P2.y) / 2.0);
@@ -238,7 +238,7 @@ namespace PickMasterPP.DataLayer
 
         public void CalculateFourPoint(Vector2 blpoint, Vector3 size, BoxAlignment tAlign)
         {
-            if (tAlign == BoxAlignment.Length)
+            if (tAlign == BoxAlignment.Horizontal)
             {
                 this.P0 = new Vector3(blpoint.u, blpoint.v, 0);
                 this.Rot = 0;
@@ -395,7 +395,7 @@ namespace PickMasterPP.DataLayer
             // and the corners untouched.
             if (Item == null)
             {
-                return LoadError.ObjRefError;
+                return LoadError.MissItem;
             }
             
             Accepted = XmlHelper.ReadAttributeBool(parentNode, "Accepted", true);
@@ -405,7 +405,7 @@ namespace PickMasterPP.DataLayer
             XmlElement nodePos = parentNode.SelectSingleNode("Position") as XmlElement;
             pos = XmlHelper.ReadAttributeVector3(nodePos);
 
-            if (Item.ItemType == eItemType.Part)
+            if (Item.ItemType == eItemType.Item)
             {//It's part center point
                 // This reverses the Origin centre. P0 lies half the diagonal from the centre, at
                 // the rotation plus the diagonal's angle. With a 4x3 size at rot 0 and centre
@@ -430,7 +430,7 @@ namespace PickMasterPP.DataLayer
                 P0 = pos;
             }
             UpdatePointsByP0();
-            return LoadError.OK;
+            return LoadError.None;
         } // LoadData
 
 

@@ -186,7 +186,7 @@ namespace PickMasterPP.DataLayer
         public LoadError LoadData(XmlNode node, object objectPool, bool itemGroups)
         {
             if (node == null)
-                return LoadError.OK;
+                return LoadError.None;
 
             XmlNode itemsNode = node.SelectSingleNode("Items");
             if (itemsNode != null)
@@ -203,12 +203,12 @@ namespace PickMasterPP.DataLayer
                 LoadError err = itm.LoadData(itemNode, objectPool);
                 // Items that fail to load, or whose ID is already present, are skipped silently,
                 // and the method still returns OK.
-                if (err == LoadError.OK && this[itm.ID] == null)
+                if (err == LoadError.None && this[itm.ID] == null)
                 {
                     this.Add(itm, true);
                 }
             }
-            return LoadError.OK;
+            return LoadError.None;
         }
 
         public void Save(XmlDocument dom, XmlElement parentNode)
@@ -243,12 +243,12 @@ namespace PickMasterPP.DataLayer
         public LoadError LoadFromLibrary(XmlNode node, object objectPool, bool itemGroups)
         {
             if (node == null)
-                return LoadError.OK;
+                return LoadError.None;
 
             XmlNode itemsNode = node.SelectSingleNode("Items");
             if (itemsNode == null)
             {
-                return LoadError.OK;
+                return LoadError.None;
             }
 
             XmlNodeList itemNodeList = itemsNode.SelectNodes("Item");
@@ -260,12 +260,12 @@ namespace PickMasterPP.DataLayer
                 else
                     itm = new ItemGroup();
                 LoadError err = itm.LoadData(itemNode, objectPool);
-                if (err == LoadError.OK)
+                if (err == LoadError.None)
                 {
                     Add(itm as BaseObject, true);
                 }
             }
-            return LoadError.OK;
+            return LoadError.None;
         }
 
         public void SaveToLibrary(XmlDocument dom, XmlElement parentNode)

@@ -233,7 +233,7 @@ namespace PickMasterPP.DataLayer
         public override LoadError LoadData(XmlNode node, object objectPool)
         {
             if (node == null)
-                return LoadError.OK;
+                return LoadError.None;
            
             try
             {
@@ -272,7 +272,7 @@ namespace PickMasterPP.DataLayer
                 Helper.OutputLog(e);
             }
 
-            return LoadError.OK;
+            return LoadError.None;
         }
 
         public override Item Clone()

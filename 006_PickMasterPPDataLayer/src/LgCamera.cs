@@ -385,7 +385,7 @@ namespace PickMasterPP.DataLayer
         public LoadError LoadData(XmlNode node, object objectPool)
         {
             // An absent node leaves the constructor defaults in place and still counts as success.
-            if (node == null) return LoadError.NoError;
+            if (node == null) return LoadError.None;
 
             LoadObjectHead(node);
             this.GCUniqueId = XmlHelper.ReadAttributeString(node, "UniqueId", String.Empty);
@@ -421,7 +421,7 @@ namespace PickMasterPP.DataLayer
             m_visionWindow.Left = XmlHelper.ReadAttributeInt(windowNode, "Left", -200);
             m_visionWindow.Right = XmlHelper.ReadAttributeInt(windowNode, "Right", 200);
             EnableCameraWidth = XmlHelper.ReadAttributeBool(windowNode, "CameraWidth", false);
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
         /// <summary>

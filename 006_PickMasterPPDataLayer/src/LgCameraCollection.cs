@@ -54,8 +54,8 @@ namespace PickMasterPP.DataLayer
         public LoadError LoadData(XmlNode node, object objectPool)
         {
             // Without an open station nothing is loaded and the call still reports NoError.
-            if (Helper.GetStation() == null) return LoadError.NoError;
-            if (node == null) return LoadError.NoError;
+            if (Helper.GetStation() == null) return LoadError.None;
+            if (node == null) return LoadError.None;
 
             // Accepts both the parent of a Cameras element and the Cameras element itself.
             XmlNode tempNode = node.SelectSingleNode("Cameras");
@@ -69,7 +69,7 @@ namespace PickMasterPP.DataLayer
                 lgCamera.LoadData(childNode, objectPool);
                 this.Add(lgCamera);
             }
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
         public void Save(XmlDocument dom, XmlElement parentNode)

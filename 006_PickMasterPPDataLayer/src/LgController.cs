@@ -1,5 +1,4 @@
 using DRAVEVIO.Robotics.Controllers;
-using DRAVEVIO.Robotics.Controllers.ConfigurationDomain;
 using DRAVEVIO.Robotics.Controllers.IOSystemDomain;
 using DRAVEVIO.Robotics.RobotStudio;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
@@ -251,11 +250,11 @@ namespace PickMasterPP.DataLayer
                 {
                     foreach (LgConvWA convWA in task.ConvWAs)
                     {
-                        // CheckBaseFrame is queued on the creating thread's dispatcher and each
-                        // call is awaited, so the checks run one after another in task order.
-                        await dispatcher.BeginInvoke(new Action(convWA.CheckBaseFrame), null);
+                        // CheckBaseFrame is queued on the creating thread's dispatcher, so the
+                        // checks run one after another in task order.
+                        dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(convWA.CheckBaseFrame));
                     }
-                    await dispatcher.BeginInvoke(new Action(task.CheckBaseFrame), null);
+                    dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(task.CheckBaseFrame));
                 }
 
             }
@@ -886,7 +885,7 @@ namespace PickMasterPP.DataLayer
         {
 
             if (node == null)
-                return LoadError.NO_ERROR;
+                return LoadError.None;
 
             LoadObjectHead(node);
 
@@ -981,7 +980,7 @@ namespace PickMasterPP.DataLayer
                 }
             }
 
-            return LoadError.NO_ERROR;
+            return LoadError.None;
         }
 
         /// <summary>
@@ -1080,11 +1079,10 @@ namespace PickMasterPP.DataLayer
             }
 
             // Task results run after the controller checks, and an error from them also marks the
-            // controller as Error; NoServerSideResult counts as no error.
+            // controller as Error; Unchanged counts as no error.
             m_tasks.AutoCorrect();
             eAutoCorrectResult tasksResult = this.m_tasks.AutoCorrectResult;
-            if (tasksResult != eAutoCorrectResult.NoServerSideResult
-                   && tasksResult != eAutoCorrectResult.NoErrors)
+            if (tasksResult != eAutoCorrectResult.Unchanged)
             {
                 ObjectStatus = eObjectStatus.Error;
                 AutoCorrectResult = tasksResult;

@@ -69,13 +69,13 @@ namespace PickMasterPP.DataLayer
             // Without a station nothing is loaded and the call still reports success.
             if (Helper.GetStation() == null)
             {
-                return LoadError.LE_OK;
+                return LoadError.None;
             }
 
             //获取根节点
             if (node == null)
             {
-                return LoadError.LE_OK;
+                return LoadError.None;
             }
             // Accepts either the parent of PickingControllers or that element itself, since it
             // falls back to the given node when no such child exists.
@@ -97,7 +97,7 @@ namespace PickMasterPP.DataLayer
                 Add(ctrl);
             }
 
-            return LoadError.LE_OK;
+            return LoadError.None;
         }
 
         public void Save(XmlDocument dom, XmlElement parentNode)

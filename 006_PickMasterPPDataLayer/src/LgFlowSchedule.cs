@@ -1,4 +1,3 @@
-using DRAVEVIO.Robotics.RobotStudio.UI.PropertyGridView;
 using DRAVEVIO.Robotics.RobotStudio;
 using PickMasterPP.Common;
 using System;
@@ -49,11 +48,11 @@ namespace PickMasterPP.DataLayer
             // With no station open, nothing is loaded and the current values stay unchanged.
             if (Helper.GetStation() == null)
             {
-                return LoadError.NoError;
+                return LoadError.None;
             }
             if (node == null)
             {
-                return LoadError.NoError;
+                return LoadError.None;
             }
 
             // Expects the node to be a Project element with at most one LgFlowSchedule child;
@@ -73,7 +72,7 @@ namespace PickMasterPP.DataLayer
             this.Id = flowschedule.Id;
             this.Name = flowschedule.Name;
             this.Flows = flowschedule.Flows;
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
     }

@@ -57,8 +57,8 @@ namespace PickMasterPP.DataLayer
         public LoadError LoadData(XmlNode node, object objectPool)
         {
             // Without an open station nothing is loaded and the call still reports NoError.
-            if (Helper.GetStation() == null) return LoadError.NoError;
-            if (node == null) return LoadError.NoError;
+            if (Helper.GetStation() == null) return LoadError.None;
+            if (node == null) return LoadError.None;
 
             // Accepts both the parent of an IOSensors element and the IOSensors element itself.
             XmlNode tempNode = node.SelectSingleNode("IOSensors");
@@ -70,7 +70,7 @@ namespace PickMasterPP.DataLayer
                 lgIOSensor.LoadData(childNode, objectPool);
                 this.Add(lgIOSensor);
             }
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
         public void Save(XmlDocument dom, XmlElement parentNode)

@@ -419,7 +419,7 @@ namespace PickMasterPP.DataLayer
         {
             if (node == null)
             {
-                return LoadError.Success;
+                return LoadError.None;
             }
             LoadObjectHead(node);
             // Missing attributes fall back to the constructor defaults, so older files without
@@ -473,7 +473,7 @@ namespace PickMasterPP.DataLayer
                 }
             }
             m_hotspots.LoadData(node, this);
-            return LoadError.Success;
+            return LoadError.None;
         }
         public void Save(XmlDocument dom, XmlElement parentNode)
         {
@@ -575,11 +575,11 @@ namespace PickMasterPP.DataLayer
             // resolved.
             if (Helper.GetStation() == null)
             {
-                return LoadError.Success;
+                return LoadError.None;
             }
             if (node == null)
             {
-                return LoadError.Success;
+                return LoadError.None;
             }
             // Accepts either the parent node or the IndexedWorkAreas node itself.
             XmlNode indexWorkAreasNode = node.SelectSingleNode("IndexedWorkAreas");
@@ -595,7 +595,7 @@ namespace PickMasterPP.DataLayer
                 indexWorkarea.LoadData(indexWorkAreaNode, objectPool);
                 Add(indexWorkarea);
             }
-            return LoadError.Success;
+            return LoadError.None;
         }
         public void Save(XmlDocument dom, XmlElement parentNode)
         {
@@ -682,13 +682,13 @@ namespace PickMasterPP.DataLayer
                 AngleX = XmlHelper.ReadAttributeInt(node, "AngleX");
                 AngleY = XmlHelper.ReadAttributeInt(node, "AngleY");
                 AngleZ = XmlHelper.ReadAttributeInt(node, "AngleZ");
-                return LoadError.Success;
+                return LoadError.None;
             }
             catch (Exception)
             {
                 // Any read error makes the whole load fail, leaving the values read so far in
                 // place.
-                return LoadError.Failure;
+                return LoadError.Error;
             }
         }
 

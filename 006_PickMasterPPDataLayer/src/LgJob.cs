@@ -197,7 +197,7 @@ namespace PickMasterPP.DataLayer
 		}
 
         /// <summary>
-        /// Setting Unknown stores Stopped, so the stored state is never Unknown. Setting Stopped
+        /// Setting Undefined stores Stopped, so the stored state is never Undefined. Setting Stopped
         /// also stops the simulation and closes the status socket, but only if a RobotStudio
         /// simulation is running and the job was not already Stopped. StateChanged is raised on the
         /// dispatcher thread captured at construction every time, even when the value does not
@@ -207,7 +207,7 @@ namespace PickMasterPP.DataLayer
             get { return m_state; }
             set
             {
-                if (value == JobState.Unknown)
+                if (value == JobState.Undefined)
                 {
                     m_state = JobState.Stopped;
                 }
@@ -225,7 +225,7 @@ namespace PickMasterPP.DataLayer
                     else
                         m_state = value;
                 }
-                dispatcher.Invoke(new Action(SendStateChanged));
+                dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(SendStateChanged));
             }
         }
 
@@ -420,9 +420,9 @@ namespace PickMasterPP.DataLayer
                     //Make sure all controllers are started before beginning sim
                     if(!PPProject.Project.VerifyAllControllersStarted())
                     {
-                        Logger.AddMessage(new LogMessage("", LogMessageSeverity.Warning));
+                        Logger.AddMessage(new LogMessage(Resources.SimulationStart_ControllerNotReady, LogMessageSeverity.Warning));
 
-                        dispatcher.Invoke(() => MessageBox.Show(Resources.SimulationStart_ControllerNotReady));
+                        dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => System.Windows.Forms.MessageBox.Show(Resources.SimulationStart_ControllerNotReady)));
                         Helper.SetSimulationStarting(false);
                         return;
                     }
@@ -512,10 +512,9 @@ namespace PickMasterPP.DataLayer
             {
                 try
                 {
-                    // Invoke returns when the async lambda reaches its first await, not when the
-                    // stop has finished. The undo and event restore below can therefore run before
-                    // the simulator has fully stopped.
-                    dispatcher.Invoke(new Action(async () => await Simulator.StopAsync()));
+                    // The stop is queued on the dispatcher, so the undo and event restore below can
+                    // run before the simulator has stopped.
+                    dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(async () => await Simulator.StopAsync()));
                 }
                 catch (Exception ex)
                 {
@@ -574,9 +573,9 @@ namespace PickMasterPP.DataLayer
         {
             Helper.SetSimulationStarting(false);
 
-            // The project is only started from Undefined, Stopped, Paused or Aborted. In any other
+            // The project is only started from Undefined, Stopped, Paused or Error. In any other
             // state this does nothing apart from clearing the starting flag.
-            if (State == JobState.Undefined || State == JobState.Stopped || State == JobState.Paused || State == JobState.Aborted)
+            if (State == JobState.Undefined || State == JobState.Stopped || State == JobState.Paused || State == JobState.Error)
             {
                 State = JobState.Starting;
                 // Blocks the continuation thread for one second before the socket is opened and
@@ -660,7 +659,7 @@ namespace PickMasterPP.DataLayer
             }
             // The statistics list holds only the robots that returned data, so it can be shorter
             // than robotIds or empty.
-            dispatcher.Invoke(new Action(() =>
+            dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
             {
                 SendStatisticsChanged(_lstRobotStats);
             }));
@@ -690,7 +689,7 @@ namespace PickMasterPP.DataLayer
                     }
                 }
 
-                dispatcher.Invoke(new Action(() =>
+                dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
                 {
                     SendTuningChanged(_tuningparameters);
                 }));
@@ -829,7 +828,7 @@ namespace PickMasterPP.DataLayer
                             {
                                 string state = args[2];
                                 // The numeric value is cast straight to JobState, so it goes
-                                // through the State setter with its Unknown and Stopped handling.
+                                // through the State setter with its Undefined and Stopped handling.
                                 State = (JobState)Convert.ToInt16(state);
                             }
                             break;
@@ -1251,7 +1250,7 @@ namespace PickMasterPP.DataLayer
         public LoadError LoadData(XmlNode node, object objectPool)
         {
             // A missing node counts as success and leaves the job with its default content.
-            if (node == null) return LoadError.Success;
+            if (node == null) return LoadError.None;
 
             LoadObjectHead(node);
 
@@ -1287,7 +1286,7 @@ namespace PickMasterPP.DataLayer
             }
            
             JobTasks.LoadData(node, null);
-            return LoadError.Success;
+            return LoadError.None;
         }
 
         public void ExportToPMProject(string path)
@@ -1310,7 +1309,7 @@ namespace PickMasterPP.DataLayer
             {
                 // if custom path location is passed in, export project to that folder
                 dom.Save(path + Name + ".pmproj");
-                Logger.AddMessage("Project exported to " + path + Name.Replace(' ', '_') + ".pmproj");
+                Logger.AddMessage("Project exported to " + path + Name + ".pmproj");
             }
         }
 

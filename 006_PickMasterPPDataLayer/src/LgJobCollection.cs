@@ -56,7 +56,7 @@ namespace PickMasterPP.DataLayer
                     await Simulator.ResumeAsync();
                 }
 
-                if (job.State == JobState.Started)
+                if (job.State == JobState.Running)
                 {
                     // The state is set to Stopping before the await, so observers see the
                     // transition while the stop request is still running.

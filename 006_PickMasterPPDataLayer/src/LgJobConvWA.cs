@@ -172,13 +172,13 @@ namespace PickMasterPP.DataLayer
         /// </summary>
         public LoadError LoadData(XmlNode node, object objectPool)
         {
-            if (node == null) return LoadError.Ok;
+            if (node == null) return LoadError.None;
 
             var wa = node.SelectSingleNode("ConveyorWorkArea");
 
             var id = XmlHelper.ReadAttributeString(wa, "Id");
             bool found = false;
-            foreach (var pfl in (objectPool as LgJobPosFlowConv).RefLgConvFlow.ConvWAs)
+            foreach (LgConvWA pfl in (objectPool as LgJobPosFlowConv).RefLgConvFlow.ConvWAs)
             {
                 if (pfl.ID == id)
                 {
@@ -202,7 +202,7 @@ namespace PickMasterPP.DataLayer
             if (robotSettings != null)
                 RobotSettings.LoadData(robotSettings, null);
 
-            return LoadError.Ok;
+            return LoadError.None;
         }
 
         #endregion [Save/Load Methods]
@@ -294,27 +294,24 @@ namespace PickMasterPP.DataLayer
 
             switch (param)
             {
-                // int.Parse of the double's text throws for fractional values such as 2.5, and
-                // also for values whose text is culture-formatted, after the file has already been
-                // written.
                 case "TuneX":
-                    ConveyorSettings.AngleX = int.Parse(value.ToString());
+                    ConveyorSettings.AngleX = Convert.ToInt32(value);
                     break;
 
                 case "TuneY":
-                    ConveyorSettings.AngleY = int.Parse(value.ToString());
+                    ConveyorSettings.AngleY = Convert.ToInt32(value);
                     break;
 
                 case "TuneZ":
-                    ConveyorSettings.AngleZ = int.Parse(value.ToString());
+                    ConveyorSettings.AngleZ = Convert.ToInt32(value);
                     break;
 
                 case "ConveyorEnter":
-                    ConveyorSettings.Enter = int.Parse(value.ToString());
+                    ConveyorSettings.Enter = Convert.ToInt32(value);
                     break;
 
                 case "ConveyorExit":
-                    ConveyorSettings.Exit = int.Parse(value.ToString());
+                    ConveyorSettings.Exit = Convert.ToInt32(value);
                     break;
 
                 // Pick and place variants share one robot setting, so tuning either one overwrites

@@ -232,7 +232,7 @@ namespace PickMasterPP.DataLayer
         {
             if (node == null)
             {
-                return LoadError.NoError;
+                return LoadError.None;
             }         
    
             XmlNode jobConvNode = node.SelectSingleNode("JobConveyor");
@@ -265,7 +265,7 @@ namespace PickMasterPP.DataLayer
             {
                 m_hotspot = RefLgConveyor.Hotspots.GetHotspotById(id);
             }
-            return LoadError.NoError;
+            return LoadError.None;
         }
         #endregion
 

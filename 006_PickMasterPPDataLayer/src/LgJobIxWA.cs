@@ -10,8 +10,7 @@ using PickMasterPP.DataLayer.Properties;
 namespace PickMasterPP.DataLayer
 {
     /// <summary>
-    /// Tuning angles of an indexed work area. They are not written by Save of LgJobIxWA, and its
-    /// export always writes zero angles.
+    /// Tuning angles of an indexed work area, saved, cloned and exported with LgJobIxWA.
     /// </summary>
     public class WorkAreaIxSettings : ISerXML
     {
@@ -39,7 +38,7 @@ namespace PickMasterPP.DataLayer
                 AngleX = XmlHelper.ReadAttributeInt(node, "AngleX");
                 AngleY = XmlHelper.ReadAttributeInt(node, "AngleY");
                 AngleZ = XmlHelper.ReadAttributeInt(node, "AngleZ");
-                return LoadError.Ok;
+                return LoadError.None;
             }
             catch (Exception)
             {
@@ -192,8 +191,7 @@ namespace PickMasterPP.DataLayer
         }
 
         /// <summary>
-        /// IxSettings is not copied, so a clone starts with default angles. Reading job.Hotspot can
-        /// resolve the source's default hotspot as a side effect.
+        /// Reading job.Hotspot can resolve the source's default hotspot as a side effect.
         /// </summary>
         public override void CloneFrom(BaseObject bo)
         {
@@ -206,6 +204,9 @@ namespace PickMasterPP.DataLayer
             this.m_hotspot = job.Hotspot;
             
 			this.FlowDelay = job.FlowDelay;
+            this.IxSettings.AngleX = job.IxSettings.AngleX;
+            this.IxSettings.AngleY = job.IxSettings.AngleY;
+            this.IxSettings.AngleZ = job.IxSettings.AngleZ;
         }
 
         #endregion [Cloning/Copy Methods]
@@ -222,6 +223,7 @@ namespace PickMasterPP.DataLayer
             var wa = XmlHelper.AddElement(dom, parentNode, "IndexedWorkArea");
             XmlHelper.AddAttribute(dom, wa, "Id", RefLgIxWA.ID);
             XmlHelper.AddAttribute(dom, wa, "Delay", FlowDelay);
+            IxSettings.Save(dom, wa);
 
             var simProductFlow = XmlHelper.AddElement(dom, parentNode, "SimulatedProductFlow");
             if (this.SimProductFlow != null)
@@ -241,13 +243,13 @@ namespace PickMasterPP.DataLayer
         /// </summary>
         public LoadError LoadData(XmlNode node, object objectPool)
         {
-            if (node == null) return LoadError.Ok;
+            if (node == null) return LoadError.None;
 
             var wa = node.SelectSingleNode("IndexedWorkArea");
 
             var id = XmlHelper.ReadAttributeString(wa, "Id");
             bool found = false;
-            foreach (var pfl in (objectPool as LgJobPosFlowIx).RefLgIxFlow.IxWAs)
+            foreach (LgIxWA pfl in (objectPool as LgJobPosFlowIx).RefLgIxFlow.IxWAs)
             {
                 if (pfl.ID == id)
                 {
@@ -262,6 +264,7 @@ namespace PickMasterPP.DataLayer
 
             var value = XmlHelper.ReadAttributeString(wa, "Delay", string.Empty);
             if (!string.IsNullOrEmpty(value)) FlowDelay = Double.Parse(value);
+            IxSettings.LoadData(wa, null);
 
             id = XmlHelper.ReadAttributeString(node.SelectSingleNode("SimulatedProductFlow"), "Id", string.Empty);
             if (id != string.Empty)
@@ -279,7 +282,7 @@ namespace PickMasterPP.DataLayer
             if (robotSettings != null)
                 RobotSettings.LoadData(robotSettings, null);
 
-            return LoadError.Ok;
+            return LoadError.None;
         }
 
         #endregion [Save/Load Methods]
@@ -297,12 +300,10 @@ namespace PickMasterPP.DataLayer
             var workAreaSettings = XmlHelper.AddElement(dom, parentNode, "WorkAreaSettings");
             XmlHelper.AddAttribute(dom, workAreaSettings, "Id", ID);
 
-            // Indexed work areas always export zero tuning angles, even after Tune has changed
-            // IxSettings.
             var tune = XmlHelper.AddElement(dom, workAreaSettings, "Tune");
-            XmlHelper.AddElement(dom, tune, "X", 0);            
-            XmlHelper.AddElement(dom, tune, "Y", 0);
-            XmlHelper.AddElement(dom, tune, "Z", 0);
+            XmlHelper.AddElement(dom, tune, "X", IxSettings.AngleX);
+            XmlHelper.AddElement(dom, tune, "Y", IxSettings.AngleY);
+            XmlHelper.AddElement(dom, tune, "Z", IxSettings.AngleZ);
 
             var robotSettings = XmlHelper.AddElement(dom, workAreaSettings, "RobotSettings");
             XmlHelper.AddElement(dom, robotSettings, "FollowTime", RobotSettings.FollowTime);
@@ -346,15 +347,15 @@ namespace PickMasterPP.DataLayer
             switch (param)
             {
                 case "TuneX":
-                    IxSettings.AngleX = int.Parse(value.ToString());
+                    IxSettings.AngleX = Convert.ToInt32(value);
                     break;
 
                 case "TuneY":
-                    IxSettings.AngleY = int.Parse(value.ToString());
+                    IxSettings.AngleY = Convert.ToInt32(value);
                     break;
 
                 case "TuneZ":
-                    IxSettings.AngleZ = int.Parse(value.ToString());
+                    IxSettings.AngleZ = Convert.ToInt32(value);
                     break;
 
                 case "PickElevation":

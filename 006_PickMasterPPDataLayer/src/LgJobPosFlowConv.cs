@@ -109,7 +109,7 @@ namespace PickMasterPP.DataLayer
             try
             {
 
-                if (this.RefLgConvFlow.Detection.Detection == LgDetection.Vision)
+                if (this.RefLgConvFlow.Detection.Detection == DetectionType.Camera)
                 {
                     this.VirtualPosFlow = Helper.ImportGCAsLineChild(directory + "PMVision.rslib", PPProject.Project.SCLineUniqueId) as SmartComponent;
                     (this.RefLgConvFlow.Detection.Camera.VirtualCamera as Part).Attach(this.VirtualPosFlow, true, Matrix4.Identity);
@@ -119,7 +119,7 @@ namespace PickMasterPP.DataLayer
                     // in the station.
                     if (this.RefLgConvFlow.Detection.Camera.SpotLight == null || Helper.GetLightFromStationByUniqueID(this.RefLgConvFlow.Detection.Camera.SpotLight.UniqueId) == null)
                     {
-                        this.RefLgConvFlow.Detection.Camera.SpotLight = new Light(LightType.SpotLight);
+                        this.RefLgConvFlow.Detection.Camera.SpotLight = new Light(LightType.Spotlight);
                         station.Lights.Add(this.RefLgConvFlow.Detection.Camera.SpotLight);
                         this.RefLgConvFlow.Detection.Camera.SpotLight.Enabled = true;
                         this.RefLgConvFlow.Detection.Camera.SpotLight.Direction = new Vector3(0, 0, 1);
@@ -304,7 +304,7 @@ namespace PickMasterPP.DataLayer
                 if (wa is LgJobConvWA)
                 {
                     wasList.Add(wa as LgJobConvWA);
-                    if ((wa as LgJobConvWA).RefLgConvWA.SourceType != WASourceType.ISAMD)
+                    if ((wa as LgJobConvWA).RefLgConvWA.SourceType != WaSourceType.Pick)
                     {
                         allWAsISAMD = false;
                     }
@@ -322,7 +322,7 @@ namespace PickMasterPP.DataLayer
             XmlHelper.AddElement(dom, ePosFlowGui, "ShowName", "true");
 
             // Type 0 means vision and 1 means anything else.
-            if (this.RefLgConvFlow.Detection.Detection != LgDetection.Vision)
+            if (this.RefLgConvFlow.Detection.Detection != DetectionType.Camera)
             {
                 XmlHelper.AddElement(dom, posSrcEle, "Type", 1);
             }
@@ -350,7 +350,7 @@ namespace PickMasterPP.DataLayer
 
             BaseObjectCollection distObjs = this.Distribution.DetectedObjects;
             XmlElement ePredefined = XmlHelper.AddElement(dom, posSrcEle, "Predefined");
-            if (this.RefLgConvFlow.Detection.Detection != LgDetection.Vision)
+            if (this.RefLgConvFlow.Detection.Detection != DetectionType.Camera)
             {
                 string name = string.Empty;
                 if (distObjs.Count != 0)
@@ -358,7 +358,7 @@ namespace PickMasterPP.DataLayer
                     // Only the first detected object names the predefined object.
                     BaseObject bo = distObjs.OfType<BaseObject>().FirstOrDefault() as BaseObject;
                     // With an IO trigger, a container pattern uses its IO pick id when all work
-                    // areas are ISAMD and its IO place id otherwise.
+                    // areas pick and its IO place id otherwise.
                     if (bo is ContainerPattern && this.RefLgConvFlow.Detection.Trigger == TriggerType.IO)
                     {
                         if (allWAsISAMD)
@@ -542,7 +542,7 @@ namespace PickMasterPP.DataLayer
         {
             if (node == null)
             {
-                return LoadError.OK;
+                return LoadError.None;
             }
 
             string id = XmlHelper.ReadAttributeString(node.SelectSingleNode("ConveyorPositionFlow"), "Id");
@@ -595,7 +595,7 @@ namespace PickMasterPP.DataLayer
                 this.DistributorMap.Add(item, distLst);
             }
 
-            return LoadError.OK;
+            return LoadError.None;
         }
         #endregion
     }

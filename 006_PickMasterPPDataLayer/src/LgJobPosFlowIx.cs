@@ -223,7 +223,7 @@ namespace PickMasterPP.DataLayer
                 if (wa is LgJobIxWA)
                 {
                     ixWAList.Add(wa as LgJobIxWA);
-                    if ((wa as LgJobIxWA).RefLgIxWA.SourceType != SourceType.Pattern)
+                    if ((wa as LgJobIxWA).RefLgIxWA.SourceType != WaSourceType.Pick)
                     {
                         converted = false;
                     }
@@ -445,7 +445,7 @@ namespace PickMasterPP.DataLayer
         public new LoadError LoadData(XmlNode node, Object objectPool)
         {
             if (node == null)
-                return LoadError.NoError;
+                return LoadError.None;
 
             string refId = XmlHelper.ReadAttributeString(node.SelectSingleNode("IndexedPositionFlow")
                 , "Id");
@@ -485,7 +485,7 @@ namespace PickMasterPP.DataLayer
                 DistributorMap.Add(item, vDistList);
             }
 
-            return LoadError.NoError;
+            return LoadError.None;
         }
         #endregion
     }

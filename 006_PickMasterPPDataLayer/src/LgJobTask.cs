@@ -185,9 +185,7 @@ namespace PickMasterPP.DataLayer
             var lastPart = path.Substring(path.LastIndexOf('/') + 1);
             if (lastPart == "Speed")
             {
-                // int.Parse throws if the value has a fractional part. For example, 12.5 gives
-                // "12.5", which cannot be parsed.
-                RobotSettings.RobotSpeed = int.Parse(value.ToString());
+                RobotSettings.RobotSpeed = Convert.ToInt32(value);
             }
             else
             {

@@ -93,7 +93,7 @@ namespace PickMasterPP.DataLayer
             VacOffDelay = XmlHelper.ReadAttributeFloat(node, "VacOffDelay", -0.025f);
             LogActivate = XmlHelper.ReadAttributeBool(node, "ActivatePickWareLog", true);
 
-            return LoadError.Ok;
+            return LoadError.None;
         }
 
         #endregion [Save/Load Methods]

@@ -165,7 +165,7 @@ namespace PickMasterPP.DataLayer
         public LoadError LoadData(XmlNode node, Object objectPool)
         {
             if (node == null)
-                return LoadError.NoError;
+                return LoadError.None;
 
             LoadObjectHead(node);
 
@@ -236,7 +236,7 @@ namespace PickMasterPP.DataLayer
                 ConvWAs.Add(wa);
             }
 
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
         public void Save(XmlDocument dom, XmlElement parentNode)

@@ -35,10 +35,10 @@ namespace PickMasterPP.DataLayer
         {
             // With no station open nothing is loaded and no error is returned.
             if (Helper.GetStation() == null)
-                return LoadError.NoError;
+                return LoadError.None;
  
             if (node == null)
-                return LoadError.NoError;
+                return LoadError.None;
             // Takes either the wrapper node or its parent: it steps into ConveyorPositionFlows
             // when that is present.
             XmlNode rootNode = node.SelectSingleNode("ConveyorPositionFlows");
@@ -52,7 +52,7 @@ namespace PickMasterPP.DataLayer
                 Add(posFlow);
             }
 
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
         public void Save(XmlDocument dom, XmlElement parentNode)

@@ -41,7 +41,7 @@ namespace PickMasterPP.DataLayer
             foreach (LgIxWA wa in IxWAs)
                 wa.PositionFlow = null;
 
-            if (Detection != null && Detection.Detection == DetectionType.Virtual
+            if (Detection != null && Detection.Detection == DetectionType.Camera
                 && Detection.Camera != null)
                 Detection.Camera.PositionFlow = null;
         }
@@ -99,7 +99,7 @@ namespace PickMasterPP.DataLayer
             }
 
             // Camera defined in station
-            if (Detection.Detection == DetectionType.Virtual && Detection.Camera != null)
+            if (Detection.Detection == DetectionType.Camera && Detection.Camera != null)
             {
                 if (!Helper.IsGCExistInStn(Detection.Camera.VirtualCamera))
                 {
@@ -153,7 +153,7 @@ namespace PickMasterPP.DataLayer
             // A missing node leaves the defaults from the constructor in place and still reports
             // success.
             if (node == null)
-                return LoadError.NoError;
+                return LoadError.None;
 
             LoadObjectHead(node);
 
@@ -178,13 +178,13 @@ namespace PickMasterPP.DataLayer
                 }
             }
 
-            // This replaces any earlier Detection. Only the virtual type reads a camera reference,
+            // This replaces any earlier Detection. Only the camera type reads a camera reference,
             // and the camera links back to this flow.
             Detection = new ItemDetection();
             XmlNode detectionNode = node.SelectSingleNode("ItemDetection");
             Detection.Detection = (DetectionType)XmlHelper.ReadAttributeInt(detectionNode, "Type");
 
-            if (Detection.Detection == DetectionType.Virtual)
+            if (Detection.Detection == DetectionType.Camera)
             {
                 string cameraId = XmlHelper.ReadAttributeString(detectionNode.SelectSingleNode("Camera"), "Id");
                 Detection.Camera = PPProject.Project.Cameras.GetBaseObjectByID(cameraId) as LgCamera;
@@ -195,7 +195,7 @@ namespace PickMasterPP.DataLayer
             // The trigger is not stored in XML and is always IO after a load.
             Detection.Trigger = TriggerType.IO;
 
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
         public void Save(XmlDocument dom, XmlElement parentNode)
@@ -214,9 +214,9 @@ namespace PickMasterPP.DataLayer
 
             XmlElement detectionNode = XmlHelper.AddElement(dom, posFlowNode, "ItemDetection");
             XmlHelper.AddAttribute(dom, detectionNode, "Type", (int)Detection.Detection);
-            // A virtual detection always writes a Camera element, with an empty Id when no camera
+            // A camera detection always writes a Camera element, with an empty Id when no camera
             // is set, so that LoadData finds the node it expects.
-            if (Detection.Detection == DetectionType.Virtual)
+            if (Detection.Detection == DetectionType.Camera)
             {
                 XmlElement cameraNode = XmlHelper.AddElement(dom, detectionNode, "Camera");
                 if (Detection.Camera != null)

@@ -26,11 +26,11 @@ namespace PickMasterPP.DataLayer
             // With no station open, nothing is loaded, yet the result is still NoError.
             if (Helper.GetStation() == null)
             {
-                return LoadError.NoError;
+                return LoadError.None;
             }
 
             if (node == null)
-                return LoadError.NoError;
+                return LoadError.None;
 
             // Accepts either the IndexedPositionFlows wrapper or its parent node directly.
             XmlNode flowsNode = node.SelectSingleNode("IndexedPositionFlows");
@@ -46,7 +46,7 @@ namespace PickMasterPP.DataLayer
                 Add(flow);
             }
 
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
         public void Save(XmlDocument dom, XmlElement parentNode)

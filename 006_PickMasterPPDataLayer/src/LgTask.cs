@@ -101,6 +101,7 @@ namespace PickMasterPP.DataLayer
 
             #endregion
 
+            m_parent = lgCon;
             m_convWAs.Parent = this;
             m_ixWAs.Parent = this;
 
@@ -124,6 +125,7 @@ namespace PickMasterPP.DataLayer
             Name = m_task.Name;
             // don't need to set DisplayName here, cause we didn't load the old displayname
 
+            m_parent = lgCon;
             m_convWAs.Parent = this;
             m_ixWAs.Parent = this;
 
@@ -146,6 +148,7 @@ namespace PickMasterPP.DataLayer
             Name = taskName;
             // don't need to set DisplayName here, cause we didn't load the old displayname
 
+            m_parent = lgCon;
             m_convWAs.Parent = this;
             m_ixWAs.Parent = this;
 
@@ -428,7 +431,7 @@ namespace PickMasterPP.DataLayer
         public LoadError LoadData(XmlNode conNode, object objectPool)
         {
             if (conNode == null)
-                return LoadError.Correct;
+                return LoadError.None;
 
             // Expects a "Tasks" child node; when it is absent this throws instead of returning a
             // load error.
@@ -467,7 +470,7 @@ namespace PickMasterPP.DataLayer
                     m_ixWAs.LoadData(robotNode, null);
                 }
             }
-            return LoadError.Correct;
+            return LoadError.None;
         }
         #endregion
         #region Save

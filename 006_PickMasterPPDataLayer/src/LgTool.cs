@@ -264,7 +264,7 @@ namespace PickMasterPP.DataLayer
         {
             if (node == null)
             {
-                return LoadError.NoError;
+                return LoadError.None;
             }            
             LoadObjectHead(node);
 
@@ -299,7 +299,7 @@ namespace PickMasterPP.DataLayer
                 activator.LoadData(actNode, objectPool);
                 Activators.Add(activator);
             }
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
         /// <summary>

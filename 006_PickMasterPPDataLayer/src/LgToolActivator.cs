@@ -225,7 +225,7 @@ namespace PickMasterPP.DataLayer
         {
             if (node == null)
             {
-                return LoadError.NoError;
+                return LoadError.None;
             }
             //Process <ToolActivator>
             LoadObjectHead(node);
@@ -270,7 +270,7 @@ namespace PickMasterPP.DataLayer
                     IOMap = GetDefaultIOPlaceHolders();
                 }
             }
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
         /// <summary>
@@ -441,11 +441,11 @@ namespace PickMasterPP.DataLayer
             {
                 Helper.OutputLogDebug(e);
             }
-            foreach (var task in refActivator.RefTool.RefTask.ParentCtrl.Tasks)
+            foreach (LgTask task in refActivator.RefTool.RefTask.ParentCtrl.Tasks)
             {
                 if (task.Tool != null)
                 {
-                    foreach (var activator in task.Tool.Activators)
+                    foreach (LgToolActivator activator in task.Tool.Activators)
                     {
                         // Compared by activator ID, so another activator with the same ID (such as
                         // a clone) is not counted as a collision.

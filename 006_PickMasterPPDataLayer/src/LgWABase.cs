@@ -6,7 +6,6 @@ using PickMasterPP.DataLayer.Properties;
 using System.Windows.Forms;
 using DRAVEVIO.Robotics.Controllers;
 
-using PickMasterPP.DataLayer.IO;
 #pragma warning disable 1591
 
 namespace PickMasterPP.DataLayer

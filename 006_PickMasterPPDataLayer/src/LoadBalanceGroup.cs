@@ -150,9 +150,8 @@ namespace PickMasterPP.DataLayer
         }
 
         /// <summary>
-        /// Work-area members are looked up again by ID in the given Distribution. ATC group members
-        /// are copied as the same reference, so the clone still points at the source's ATCGroup
-        /// objects.
+        /// Work-area and ATC group members are looked up again by ID in the given Distribution,
+        /// whose ATC groups must already be cloned.
         /// </summary>
         public LoadBalanceGroup Clone(Distribution distr)
         {
@@ -166,7 +165,7 @@ namespace PickMasterPP.DataLayer
                     g.WorkAreas.Add(distr.GetWorkAreaById((item as LgJobWABase).ID));
                 else if (item is ATCGroup)
                 {
-                    g.WorkAreas.Add(item);
+                    g.WorkAreas.Add(distr.ATCGroups.Find(a => a.Id == (item as ATCGroup).Id));
                 }
             }
             return g;
@@ -252,7 +251,7 @@ namespace PickMasterPP.DataLayer
                 }
             }
 
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
         public void ExportToPMLine(XmlDocument dom, XmlElement parentNode)

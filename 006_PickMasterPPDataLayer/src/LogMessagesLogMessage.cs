@@ -1,5 +1,16 @@
 #pragma warning disable 1591
 
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class LogMessages {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("LogMessage", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public LogMessagesLogMessage[] Items { get; set; }
+    }
+
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

@@ -14,14 +14,9 @@ using DRAVEVIO.Robotics.RobotStudio;
 using DRAVEVIO.Robotics.RobotStudio.Environment;
 using DRAVEVIO.Robotics.RobotStudio.Controllers;
 using DRAVEVIO.Robotics.RobotStudio.Stations.Forms;
-using DRAVEVIO.Robotics.RobotStudio.Services.RobApi;
 
 using PickMasterPP.Common;
 
-using PickMasterPP.Common.Def;
-using PickMasterPP.Common.HmiCtrl;
-using PickMasterPP.Common.PlcCtrl;
-using PickMasterPP.Common.SocketComm;
 using System.Threading.Tasks;
 
 namespace PickMasterPP.DataLayer
@@ -731,7 +726,7 @@ namespace PickMasterPP.DataLayer
                 //No virtual camera
                 if (lgCam.VirtualCamera == null)
                 {
-                    if (lgCam.ObjectStatus != eObjectStatus.Normal)
+                    if (lgCam.ObjectStatus != eObjectStatus.Correct)
                     {
                         lgCam.ObjectStatus = eObjectStatus.Error;
                         lgCam.StatusErrorReason = PickMasterPP.DataLayer.Properties.Resources.Camera_NoVirtualCamera;
@@ -744,7 +739,7 @@ namespace PickMasterPP.DataLayer
                 //No virtual IO sensor
                 if (lgIOSensor.VirtualIOSensor == null)
                 {
-                    if (lgIOSensor.ObjectStatus != eObjectStatus.Normal)
+                    if (lgIOSensor.ObjectStatus != eObjectStatus.Correct)
                     {
                         lgIOSensor.ObjectStatus = eObjectStatus.Error;
                         lgIOSensor.StatusErrorReason = PickMasterPP.DataLayer.Properties.Resources.IOSensor_NoVirtualSensor;
@@ -757,7 +752,7 @@ namespace PickMasterPP.DataLayer
                 //No virtual conveyor
                 if (lgConv.ConveyorGC == null)
                 {
-                    if (lgConv.ObjectStatus != eObjectStatus.Normal)
+                    if (lgConv.ObjectStatus != eObjectStatus.Correct)
                     {
                         lgConv.ObjectStatus = eObjectStatus.Error;
                         lgConv.StatusErrorReason = PickMasterPP.DataLayer.Properties.Resources.Conveyor_NoVirtualConveyor;
@@ -790,16 +785,16 @@ namespace PickMasterPP.DataLayer
 
             LogMessageSeverity logMsgType = LogMessageSeverity.Information;
 
-            // Unknown log types map to Information, the same as LOG_INFO.
+            // Unknown log types map to Information, the same as enumInfo.
             switch (LogType)
             {
-                case eLogMsgType.LOG_INFO:
+                case eLogMsgType.enumInfo:
                     logMsgType = LogMessageSeverity.Information;
                     break;
-                case eLogMsgType.LOG_WARNING:
+                case eLogMsgType.enumWarning:
                     logMsgType = LogMessageSeverity.Warning;
                     break;
-                case eLogMsgType.LOG_ERROR:
+                case eLogMsgType.enumError:
                     logMsgType = LogMessageSeverity.Error;
                     break;
                 default:
@@ -831,7 +826,7 @@ namespace PickMasterPP.DataLayer
                 curMsgs = sCurMsgs.Deserialize<LogMessages>();
                 // The continuation after await may run off the UI thread, so the event is
                 // marshalled to keep UI handlers on the creating thread.
-                dispatcher.Invoke(new Action(() => { SendLogMessagesChanged(curMsgs); }));
+                dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(() => { SendLogMessagesChanged(curMsgs); }));
             }
         }
         #endregion
@@ -1067,7 +1062,7 @@ namespace PickMasterPP.DataLayer
         public LoadError LoadData(XmlNode node, object objectPool)
         {
             if (node == null)
-                return LoadError.NoError;
+                return LoadError.None;
 
             // Accepts either the Root element written by SaveStationObjects or the Project node
             // itself.
@@ -1138,7 +1133,7 @@ namespace PickMasterPP.DataLayer
             //Flow Schedule
             this.FlowSchedule.LoadData(node, null);
 
-            return LoadError.NoError;
+            return LoadError.None;
         }
 
         /// <summary>
@@ -1281,7 +1276,7 @@ namespace PickMasterPP.DataLayer
             else
             {
                 domOut.Save(path + "PMPPLine.pmline");
-                Logger.AddMessage("Line exported to " + path + Station.ActiveStation.Name + ".pmline");
+                Logger.AddMessage("Line exported to " + path + "PMPPLine.pmline");
             }
         }
 

@@ -42,9 +42,9 @@ namespace PickMasterPP.DataLayer
         private FileInfo GetMultiMoveTemplate()
         {
             FileInfo fi = null;
-            // The major and minor numbers are compared separately, so version 7.0 fails both
-            // checks and returns null. A file that is absent also gives null.
-            if (RWMajor >= 6 && RWMinor >= 4)
+            // Versions from 6.4 on, 7.x included, take the current template. A file that is
+            // absent gives null.
+            if (RWMajor > 6 || RWMajor == 6 && RWMinor >= 4)
                 fi = RapidFiles.ToList().Find(file => file.Name.Equals("PMppa360_IRC5_MM2.prg"));
             else if (RWMajor >= 6 && RWMinor == 3)
                 fi = RapidFiles.ToList().Find(file => file.Name.Equals("PMppa360_IRC5_MM2_6_03.prg"));
@@ -54,7 +54,7 @@ namespace PickMasterPP.DataLayer
         private FileInfo GetTemplate()
         {
             FileInfo fi = null;
-            if (RWMajor >= 6 && RWMinor >= 4)
+            if (RWMajor > 6 || RWMajor == 6 && RWMinor >= 4)
                 fi = RapidFiles.ToList().Find(file => file.Name.Equals("PMppa360_IRC5.prg"));
             else if (RWMajor >= 6 && RWMinor == 3)
                 fi = RapidFiles.ToList().Find(file => file.Name.Equals("PMppa360_IRC5_6_03.prg"));

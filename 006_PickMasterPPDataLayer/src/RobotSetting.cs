@@ -77,7 +77,7 @@ namespace PickMasterPP.DataLayer
         {
             // A null node leaves the current settings untouched and still reports success.
             if (node == null)
-                return LoadError.OK;
+                return LoadError.None;
             XmlNode xRobotSetting = node.SelectSingleNode("RobotSetting");
             // Accepts either the parent holding a "RobotSetting" element or that element itself.
             if (xRobotSetting != null)
@@ -90,9 +90,10 @@ namespace PickMasterPP.DataLayer
                 try
                 {
                     CRapidModule RapidModule = new CRapidModule();
-                    // Loads into the existing module; an exception here is logged and the rest of
-                    // the load continues.
-                    m_RapidModule.LoadData(node, null);
+                    // Loads into a new module that replaces the template one; an exception here is
+                    // logged and the rest of the load continues.
+                    RapidModule.LoadData(node, null);
+                    m_RapidModule = RapidModule;
                 }
                 catch (Exception ex)
                 {
@@ -110,7 +111,7 @@ namespace PickMasterPP.DataLayer
             }
 
             // Always reports OK; read errors are only logged.
-            return LoadError.OK;
+            return LoadError.None;
         }
 
         public void Save(XmlDocument dom, XmlElement parentNode)
@@ -210,7 +211,7 @@ namespace PickMasterPP.DataLayer
         public LoadError LoadData(XmlNode node, object objectPool)
         {
             if (node == null)
-                return LoadError.OK;
+                return LoadError.None;
             // Accepts either the parent of "WobjSettings" or that element itself.
             XmlNode xWobjSetting = node.SelectSingleNode("WobjSettings");
             if (xWobjSetting != null)
@@ -237,7 +238,7 @@ namespace PickMasterPP.DataLayer
             // The log flag defaults to true when the element is absent.
             m_bActivePMRCLog= XmlHelper.ReadChildBool(node, "ActivatePickWareLog", true);
             
-            return LoadError.OK;
+            return LoadError.None;
         }
         
         #endregion

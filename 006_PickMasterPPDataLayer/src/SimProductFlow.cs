@@ -453,14 +453,14 @@ namespace PickMasterPP.DataLayer
 			{
 				if(wa is LgJobConvWA)
 				{
-					if((wa as LgJobConvWA).RefLgConvWA.SourceType != SourceType.Pick)
+					if((wa as LgJobConvWA).RefLgConvWA.SourceType != WaSourceType.Pick)
 					{
 						samePickIDs = false;
 					}
 				}
 				else if(wa is LgJobIxWA)
 				{
-					if((wa as LgJobIxWA).RefLgIxWA.SourceType != SourceType.Pick)
+					if((wa as LgJobIxWA).RefLgIxWA.SourceType != WaSourceType.Pick)
 					{
 						samePickIDs = false;
 					}
@@ -507,10 +507,10 @@ namespace PickMasterPP.DataLayer
 					{
 						detType = (flow as LgJobPosFlowIx).RefLgIxFlow.Detection.Detection;
 					}
-					// Choice of the container Id. Timer or distance detection uses PickId when
+					// Choice of the container Id. Distance detection uses PickId when
 					// every work area picks, and ID otherwise. Other detection uses IOPickId or
 					// IOPlaceId on a conveyor flow, and PickId or ID on an indexing flow.
-					if(detType == DetectionType.Timer || detType == DetectionType.Distance)
+					if(detType == DetectionType.Distance)
 					{
 						if(samePickIDs)
 						{
@@ -871,7 +871,7 @@ namespace PickMasterPP.DataLayer
 			// A missing node leaves the constructor defaults and returns no error.
 			if(node == null)
 			{
-				return LoadError.NoError;
+				return LoadError.None;
 			}
 
 			this.LoadObjectHead(node);
@@ -962,7 +962,7 @@ namespace PickMasterPP.DataLayer
 				}
 			}
 
-			return LoadError.NoError;
+			return LoadError.None;
 		}
 		#endregion
 	}

@@ -84,7 +84,7 @@ namespace PickMasterPP.DataLayer
             
             if (node == null)
             {
-                return LoadError.NoError;
+                return LoadError.None;
             }
             // Accepts either the container's parent or the flow nodes' direct parent; when no
             // "SimulatedProductFlows" child exists, flows are read straight from the given node.
@@ -103,7 +103,7 @@ namespace PickMasterPP.DataLayer
                 Add(productFlow);
             }
 
-            return LoadError.NoError;
+            return LoadError.None;
         }
     }
 }

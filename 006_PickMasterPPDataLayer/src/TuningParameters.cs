@@ -1,5 +1,16 @@
 #pragma warning disable 1591
 
+    /// <remarks/>
+    [global::System.SerializableAttribute()]
+    [global::System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    [global::System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class TuningParameter {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Value { get; set; }
+    }
+
     
     /// <remarks/>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]

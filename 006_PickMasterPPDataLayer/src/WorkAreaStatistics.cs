@@ -1,5 +1,39 @@
 #pragma warning disable 1591
 
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public partial class WorkAreaStatistics {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("WorkArea", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public WorkAreaStatisticsWorkArea[] Items { get; set; }
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public partial class WorkAreaStatisticsWorkArea {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string CnvStops { get; set; }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ContainerStatistics", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public WorkAreaStatisticsWorkAreaContainerStatistics[] ContainerStatistics { get; set; }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("Item", typeof(WorkAreaStatisticsWorkAreaItemStatisticsItem), Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
+        public WorkAreaStatisticsWorkAreaItemStatisticsItem[] ItemStatistics { get; set; }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Guid { get; set; }
+    }
+
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]

@@ -7,7 +7,7 @@ using DRAVEVIO.Robotics.Math;
 
 namespace DRAVEVIO.Robotics.RobotStudio.Stations.Forms
 {
-    public class GraphicControl : IDisposable
+    public partial class GraphicControl : IDisposable
     {
         private static readonly List<GraphicControl> _controls = new List<GraphicControl>();
 
@@ -32,8 +32,6 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations.Forms
 
         public TemporaryGraphics TemporaryGraphics { get; private set; }
 
-        public event EventHandler Disposed;
-
         /// <summary>Redraws every open view.</summary>
         public static void UpdateAll()
         {
@@ -43,10 +41,11 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations.Forms
             }
         }
 
-        public void Dispose()
+        /// <summary>Closes the view; its Disposed event tells the users of its graphics.</summary>
+        protected override void Dispose(bool disposing)
         {
             _controls.Remove(this);
-            Disposed?.Invoke(this, EventArgs.Empty);
+            base.Dispose(disposing);
         }
     }
 

@@ -35,6 +35,22 @@ namespace DRAVEVIO.Robotics.RobotStudio.Project
 
         public static string CurrentUndoStepName { get; set; }
 
+        /// <summary>How many steps are kept; older ones are forgotten.</summary>
+        public static int QueueSize
+        {
+            get { return _queueSize; }
+            set
+            {
+                _queueSize = value;
+                if (_steps.Count > value)
+                {
+                    _steps.RemoveRange(value, _steps.Count - value);
+                }
+            }
+        }
+
+        private static int _queueSize = 100;
+
         /// <summary>Names of the finished steps, newest first.</summary>
         public static string[] GetUndoNames()
         {

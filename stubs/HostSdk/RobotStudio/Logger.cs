@@ -39,10 +39,18 @@ namespace DRAVEVIO.Robotics.RobotStudio
     {
         private static readonly List<LogMessage> _messages = new List<LogMessage>();
 
+        /// <summary>The caption shown for each message category.</summary>
+        public static IDictionary<string, string> CategoryCaptions { get; } = new Dictionary<string, string>();
+
         /// <summary>Every message added so far, oldest first.</summary>
         public static IList<LogMessage> Messages
         {
             get { lock (_messages) return _messages.ToArray(); }
+        }
+
+        public static void AddMessage(string text)
+        {
+            AddMessage(new LogMessage(text));
         }
 
         public static void AddMessage(LogMessage message)

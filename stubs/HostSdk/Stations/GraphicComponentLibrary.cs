@@ -6,7 +6,8 @@ using System.Xml.Linq;
 
 namespace DRAVEVIO.Robotics.RobotStudio.Stations
 {
-    public class GraphicComponentLibrary
+    /// <summary>A library file is a host document, so it is a project with its file.</summary>
+    public class GraphicComponentLibrary : Project
     {
         public GraphicComponent RootComponent { get; private set; }
 
@@ -15,7 +16,16 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
         /// <summary>Throws when the file is missing or not a component file.</summary>
         public static GraphicComponentLibrary Load(string fileName, bool readOnly)
         {
-            return new GraphicComponentLibrary { FileName = fileName, RootComponent = ReadComponent(XElement.Load(fileName)) };
+            GraphicComponentLibrary library = new GraphicComponentLibrary { FileName = fileName, RootComponent = ReadComponent(XElement.Load(fileName)) };
+            library.FileInfo = new System.IO.FileInfo(fileName);
+            library.RootComponent.Library = library;
+            return library;
+        }
+
+        /// <summary>Writes a copy of the library file.</summary>
+        public void SaveCopyAs(string fileName)
+        {
+            System.IO.File.Copy(FileName, fileName, true);
         }
 
         private static GraphicComponent ReadComponent(XElement element)

@@ -31,6 +31,11 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
             _items.Add(property);
         }
 
+        public bool Contains(string name)
+        {
+            return _items.Exists(p => p.Name == name);
+        }
+
         /// <summary>The property of that name, or null.</summary>
         public DynamicProperty this[string name]
         {
@@ -81,6 +86,18 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
         public IEnumerable<ProjectObject> Children
         {
             get { return GraphicComponents; }
+        }
+
+        /// <summary>The child components.</summary>
+        public GraphicComponentCollection ChildInstances
+        {
+            get { return GraphicComponents; }
+        }
+
+        /// <summary>Makes the component the station's own, no longer tied to its library.</summary>
+        public void DisconnectFromLibrary()
+        {
+            Library = null;
         }
 
         protected override void OnCopy()

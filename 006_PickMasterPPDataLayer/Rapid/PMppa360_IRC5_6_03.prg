@@ -1,0 +1,39 @@
+%%%
+  VERSION:1
+  LANGUAGE:ENGLISH
+%%%
+
+MODULE PMppa360
+    ! Pick-and-place program of the first robot (system version 6.3).
+    ! The picking runtime writes the next pick and place targets and sets
+    ! diPosAvail1; the robot picks with doVacuum1, places, blows off with doBlow1
+    ! and reports each finished cycle with doCycleDone1.
+
+    PERS tooldata tGripper:=[TRUE,[[0,0,100],[1,0,0,0]],[1,[0,0,50],[1,0,0,0],0,0,0]];
+    PERS wobjdata wobjPick:=[FALSE,TRUE,"",[[0,0,0],[1,0,0,0]],[[0,0,0],[1,0,0,0]]];
+    PERS wobjdata wobjPlace:=[FALSE,TRUE,"",[[0,0,0],[1,0,0,0]],[[0,0,0],[1,0,0,0]]];
+    PERS robtarget pPick:=[[0,0,0],[0,1,0,0],[0,0,0,0],[9E9,9E9,9E9,9E9,9E9,9E9]];
+    PERS robtarget pPlace:=[[0,0,0],[0,1,0,0],[0,0,0,0],[9E9,9E9,9E9,9E9,9E9,9E9]];
+    PERS num nApproach:=100;
+    PERS speeddata vPick:=[5000,500,5000,1000];
+
+    PROC main()
+        WHILE TRUE DO
+            WaitDI diPosAvail1,1;
+            PickPlace;
+        ENDWHILE
+    ENDPROC
+
+    PROC PickPlace()
+        MoveL Offs(pPick,0,0,nApproach),vPick,z50,tGripper\WObj:=wobjPick;
+        MoveL pPick,vPick,fine,tGripper\WObj:=wobjPick;
+        SetDO doVacuum1,1;
+        MoveL Offs(pPick,0,0,nApproach),vPick,z50,tGripper\WObj:=wobjPick;
+        MoveL Offs(pPlace,0,0,nApproach),vPick,z50,tGripper\WObj:=wobjPlace;
+        MoveL pPlace,vPick,fine,tGripper\WObj:=wobjPlace;
+        SetDO doVacuum1,0;
+        PulseDO\PLength:=0.1,doBlow1;
+        MoveL Offs(pPlace,0,0,nApproach),vPick,z50,tGripper\WObj:=wobjPlace;
+        PulseDO\PLength:=0.1,doCycleDone1;
+    ENDPROC
+ENDMODULE
