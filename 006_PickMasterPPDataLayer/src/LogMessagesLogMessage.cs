@@ -6,9 +6,14 @@
     [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
     public partial class LogMessages {
         
-        /// <remarks/>
+        /// <summary>
+        /// An empty log reads as no messages: the serializer leaves the array null, and the
+        /// operator panel lists Items as they are.
+        /// </summary>
         [System.Xml.Serialization.XmlElementAttribute("LogMessage", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public LogMessagesLogMessage[] Items { get; set; }
+        public LogMessagesLogMessage[] Items { get { return itemsField ?? new LogMessagesLogMessage[0]; } set { itemsField = value; } }
+
+        private LogMessagesLogMessage[] itemsField;
     }
 
     

@@ -9,6 +9,10 @@ namespace PickMasterPP.DataLayer
         Container,
         Cylinder,
         ItemGroup,
-        Item
+        Item,
+        // Named by the item editors; no item of this version has these types.
+        CAD,
+        PickPlace,
+        Feeder
     }
 }

@@ -8,6 +8,10 @@ namespace PickMasterPP.DataLayer
         ContainerPattern,
         Flow,
         LibraryLayout,
-        ItemGroup
+        ItemGroup,
+        // Named by the layout editor; no layout of this version has these types.
+        Simple,
+        Stack,
+        Unload
     }
 }

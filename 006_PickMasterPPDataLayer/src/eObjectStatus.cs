@@ -6,6 +6,8 @@ namespace PickMasterPP.DataLayer
     public enum eObjectStatus
     {
         Error,
-        Correct
+        Correct,
+        // Named by the work-area editor; no object of this version has this status.
+        Add
     }
 }

@@ -370,7 +370,7 @@ namespace PickMasterSimulation.Modeling
                         }
                     }
                 }
-                else if (graphicObject is SmartComponent pmItemInGroup && pmItemInGroup.GetTypeName() == "PMItem")
+                else if (graphicObject is SmartComponent pmItemInGroup && ComponentHelper.GetTypeName(pmItemInGroup) == "PMItem")
                 {
                     PMItemBase.SetAccepted(pmItemInGroup, bAccepted);
                     foreach (var pmGraphicObject in ((SmartComponent)pmItemInGroup).GraphicComponents)

@@ -75,7 +75,7 @@ namespace PickMasterSimulation.Modeling
     {
       if (changedProperty.Name == "Enabled")
       {
-        if ((Simulator.State == SimulationState.Starting) ||
+        if ((Simulator.State == SimulationState.Initialized) ||
             (Simulator.State == SimulationState.Running))
         {
           // The property value is boxed, so it is cast to bool before it is compared.

@@ -5,7 +5,6 @@ using PickMasterPP.Common;
 using PickMasterSimulation.Modeling.RIS2;
 using System.Collections.Generic;
 using System;
-using Matrix4x4 = DRAVEVIO.Robotics.Math.Matrix4x4;
 using Quaternion = DRAVEVIO.Robotics.Math.Quaternion;
 using System.Linq;
 

@@ -156,7 +156,7 @@ namespace PickMasterSimulation.Modeling
         {
             PMWorkAreaBase.WorkAreaType type = PMWorkAreaBase.GetWorkAreaType(scWorkArea);
 
-            if (type == PMWorkAreaBase.WorkAreaType.Undefined)
+            if (type == PMWorkAreaBase.WorkAreaType.Invalid)
             {
                 ComponentHelper.LogError("The type for workarea '{0}' is invalid", scWorkArea.DisplayName);
                 return;
@@ -182,7 +182,7 @@ namespace PickMasterSimulation.Modeling
         {
             PMWorkAreaBase.WorkAreaType type = PMWorkAreaBase.GetWorkAreaType(scWorkArea);
 
-            if (type == PMWorkAreaBase.WorkAreaType.Undefined)
+            if (type == PMWorkAreaBase.WorkAreaType.Invalid)
             {
                 ComponentHelper.LogError("The type for workarea '{0}' is invalid", scWorkArea.DisplayName);
                 return;

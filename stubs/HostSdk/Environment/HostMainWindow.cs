@@ -231,7 +231,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
                 {
                     item = new ToolStripDropDownButton(gallery.Caption, gallery.Image);
                 }
-                FillGallery(item, gallery);
+                item.DropDownItems.Add(EmptyGalleryItem());
                 item.DropDownOpening += (s, e) => FillGallery(item, gallery);
                 item.ToolTipText = gallery.HelpText;
                 return item;
@@ -270,7 +270,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
             if (gallery != null)
             {
                 ToolStripMenuItem item = new ToolStripMenuItem(gallery.Caption, gallery.Image) { ToolTipText = gallery.HelpText };
-                FillGallery(item, gallery);
+                item.DropDownItems.Add(EmptyGalleryItem());
                 item.DropDownOpening += (s, e) => FillGallery(item, gallery);
                 return item;
             }
@@ -292,7 +292,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
             return CreateStripItem(control);
         }
 
-        /// <summary>Asks the gallery for its content, then shows it as menu entries.</summary>
+        /// <summary>Asks the gallery for its content as it opens, then shows it as menu entries.</summary>
         private void FillGallery(ToolStripDropDownItem item, CommandBarGalleryPopup gallery)
         {
             gallery.RaiseUpdateContent();
@@ -303,9 +303,15 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
             }
             if (item.DropDownItems.Count == 0)
             {
-                item.DropDownItems.Add(new ToolStripLabel("(empty)") { Enabled = false });
+                item.DropDownItems.Add(EmptyGalleryItem());
             }
             UpdateItems(item.DropDownItems);
+        }
+
+        /// <summary>Stands in a gallery until its content is asked for, so it can be opened.</summary>
+        private static ToolStripItem EmptyGalleryItem()
+        {
+            return new ToolStripLabel("(empty)") { Enabled = false };
         }
 
         private void UpdateCommands()

@@ -6,7 +6,7 @@ using System.Globalization;
 
 namespace DRAVEVIO.Robotics.Math
 {
-    public struct Matrix4
+    public partial struct Matrix4
     {
         internal const double Epsilon = 1e-6;
 

@@ -33,7 +33,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
         Running = Started
     }
 
-    public class RsIrc5Controller : ProjectObject
+    public partial class RsIrc5Controller : ProjectObject
     {
         public string SystemId { get; set; }
 

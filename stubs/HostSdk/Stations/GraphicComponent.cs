@@ -10,7 +10,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
     /// Placement of a component or body: Matrix relative to the component holding it, GlobalMatrix
     /// in the station. Moving a component tells the project's change subscribers.
     /// </summary>
-    public class Transform
+    public partial class Transform
     {
         private readonly ProjectObject _owner;
         private Matrix4 _matrix = Matrix4.Identity;
@@ -191,7 +191,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
         GraphicComponentCollection GraphicComponents { get; }
     }
 
-    public class GraphicComponentCollection : IEnumerable<GraphicComponent>
+    public partial class GraphicComponentCollection : IEnumerable<GraphicComponent>
     {
         private readonly ProjectObject _owner;
         private readonly List<GraphicComponent> _items = new List<GraphicComponent>();

@@ -7,7 +7,7 @@ using System.Xml.Linq;
 namespace DRAVEVIO.Robotics.RobotStudio.Stations
 {
     /// <summary>A library file is a host document, so it is a project with its file.</summary>
-    public class GraphicComponentLibrary : Project
+    public partial class GraphicComponentLibrary : Project
     {
         public GraphicComponent RootComponent { get; private set; }
 
@@ -16,7 +16,9 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
         /// <summary>Throws when the file is missing or not a component file.</summary>
         public static GraphicComponentLibrary Load(string fileName, bool readOnly)
         {
-            GraphicComponentLibrary library = new GraphicComponentLibrary { FileName = fileName, RootComponent = ReadComponent(XElement.Load(fileName)) };
+            XElement root = XElement.Load(fileName);
+            GraphicComponentLibrary library = new GraphicComponentLibrary { FileName = fileName, RootComponent = ReadComponent(root) };
+            ReadWiring(library.RootComponent, root, library.RootComponent);
             library.FileInfo = new System.IO.FileInfo(fileName);
             library.RootComponent.Library = library;
             return library;
@@ -35,10 +37,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
             {
                 case "SmartComponent":
                     SmartComponent sc = new SmartComponent { CodeBehindLocation = (string)element.Attribute("CodeBehind") ?? string.Empty };
-                    foreach (XElement property in element.Elements("Property"))
-                    {
-                        sc.Properties.Add(new DynamicProperty((string)property.Attribute("Name"), (string)property.Attribute("Value")));
-                    }
+                    ReadMembers(sc, element);
                     component = sc;
                     break;
                 case "GraphicComponentGroup":
@@ -58,7 +57,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
             IHasGraphicComponents parent = component as IHasGraphicComponents;
             foreach (XElement child in element.Elements())
             {
-                if (parent != null && child.Name.LocalName != "Property")
+                if (parent != null && IsComponentElement(child))
                 {
                     parent.GraphicComponents.Add(ReadComponent(child));
                 }

@@ -11,7 +11,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
         Spotlight
     }
 
-    public class Light : ProjectObject
+    public partial class Light : ProjectObject
     {
         public Light(LightType lightType)
         {

@@ -21,7 +21,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
         FreeRun
     }
 
-    public static class Simulator
+    public static partial class Simulator
     {
         public static SimulationConfiguration ActiveConfiguration { get; set; } = new SimulationConfiguration();
 
@@ -54,6 +54,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
             if (State == SimulationState.Started)
             {
                 CurrentTime += milliseconds;
+                StepComponents(CurrentTime - milliseconds);
                 Tick?.Invoke(null, EventArgs.Empty);
             }
         }
@@ -69,6 +70,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
             if (State == SimulationState.Stopped)
             {
                 CurrentTime = 0;
+                StartComponents();
             }
             State = SimulationState.Started;
             return Task.FromResult(0);
@@ -88,6 +90,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
 
         public static Task StopAsync()
         {
+            StopComponents();
             State = SimulationState.Stopped;
             return Task.FromResult(0);
         }

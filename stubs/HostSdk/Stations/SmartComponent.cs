@@ -9,7 +9,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
         DynamicPropertyCollection Properties { get; }
     }
 
-    public class DynamicProperty
+    public partial class DynamicProperty
     {
         public DynamicProperty(string name, object value)
         {
@@ -19,16 +19,21 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
 
         public string Name { get; private set; }
 
-        public object Value { get; set; }
+        public object Value
+        {
+            get { return _value; }
+            set { SetValue(value); }
+        }
     }
 
-    public class DynamicPropertyCollection : IEnumerable<DynamicProperty>
+    public partial class DynamicPropertyCollection : IEnumerable<DynamicProperty>
     {
         private readonly List<DynamicProperty> _items = new List<DynamicProperty>();
 
         public void Add(DynamicProperty property)
         {
             _items.Add(property);
+            property.Collection = this;
         }
 
         public bool Contains(string name)
@@ -63,13 +68,14 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
         }
     }
 
-    public class SmartComponent : GraphicComponent, IHasGraphicComponents, IHasIOConnections, IHasPropertyBindings, IHasDynamicProperties
+    public partial class SmartComponent : GraphicComponent, IHasGraphicComponents, IHasIOConnections, IHasPropertyBindings, IHasDynamicProperties
     {
         public SmartComponent()
         {
             GraphicComponents = new GraphicComponentCollection(this);
             Connections = new IOConnectionCollection(this);
             Bindings = new PropertyBindingCollection(this);
+            InitSimulation();
         }
 
         /// <summary>"TypeName, Assembly" of the component's code-behind.</summary>
@@ -102,11 +108,13 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
 
         protected override void OnCopy()
         {
+            SmartComponent original = Properties.Owner;
             base.OnCopy();
             Properties = Properties.Copy();
             GraphicComponents = GraphicComponents.CopyTo(this);
             Connections = new IOConnectionCollection(this);
             Bindings = new PropertyBindingCollection(this);
+            CopySimulation(original);
         }
     }
 }

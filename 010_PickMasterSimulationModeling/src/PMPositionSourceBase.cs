@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using DRAVEVIO.Robotics.Math;
 
-namespace PickMasterSimulationAddin.Modeling
+namespace PickMasterSimulation.Modeling
 {
 	/// <summary>
 	/// A soft representation of a PickMaster PositionSourceBase smart component.
@@ -134,7 +134,7 @@ namespace PickMasterSimulationAddin.Modeling
         public override SimulationActorState QuerySimulationState(SmartComponent scPositionSource)
         {
             // Return default state.
-            return SimulationActorState.Stopped;
+            return SimulationActorState.NotRunning;
         }
         #endregion
 

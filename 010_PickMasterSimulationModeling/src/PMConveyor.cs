@@ -3,7 +3,7 @@ using DRAVEVIO.Robotics.Math;
 using DRAVEVIO.Robotics.RobotStudio;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
 
-namespace PickMasterSimulationAddin.Modeling
+namespace PickMasterSimulation.Modeling
 {
     public class PMConveyor : PMWorkAreaGroupBase
 	{
@@ -34,7 +34,7 @@ namespace PickMasterSimulationAddin.Modeling
             group.Transform.GlobalMatrix = scConveyor.Transform.GlobalMatrix;
             SetPosition(scConveyor, InitValue);
 
-            // "Running" is never set to false here, so QuerySimulationState keeps answering Unset.
+            // "Running" is never set to false here, so QuerySimulationState keeps answering Running.
             scConveyor.StateCache.Add("Running", true);
 			scConveyor.StateCache.Add("MoverLastPosition", 0.0);
 
@@ -68,9 +68,9 @@ namespace PickMasterSimulationAddin.Modeling
         public override DRAVEVIO.Robotics.RobotStudio.Stations.SimulationActorState QuerySimulationState(SmartComponent scConveyor)
 		{
 			if (!(bool)scConveyor.StateCache["Running"])
-				return DRAVEVIO.Robotics.RobotStudio.Stations.SimulationActorState.Set;
+				return DRAVEVIO.Robotics.RobotStudio.Stations.SimulationActorState.NotRunning;
 			else 
-				return DRAVEVIO.Robotics.RobotStudio.Stations.SimulationActorState.Unset;
+				return DRAVEVIO.Robotics.RobotStudio.Stations.SimulationActorState.Running;
 		}
 
         /// <summary>
