@@ -100,13 +100,13 @@ namespace PickMasterPP.OperatorsPanel
         public JobState State
         {
             get { return _state; }
-            // Simulating is green, Stopping and Stopped are yellow, and every other state is red.
+            // Running is green, Stopping and Stopped are yellow, and every other state is red.
             // Color is only raised here.
             set
             {
                 _state = value;
 
-                if(_state == JobState.Simulating)
+                if(_state == JobState.Running)
                 {
                     Color = "Green";
                 }
@@ -204,7 +204,7 @@ namespace PickMasterPP.OperatorsPanel
             Simulator.StateChanged += Simulator_StateChanged;
             // When the panel opens during a running simulation, statistics are requested at once
             // without awaiting. Results arrive through StatisticsChanged.
-            if (Job.State == JobState.Simulating)
+            if (Job.State == JobState.Running)
             {
                 var task = Task.Run(async () =>
                 {
@@ -449,7 +449,7 @@ namespace PickMasterPP.OperatorsPanel
 
                 // This check does not depend on the current entry, so every pass gives the same
                 // result. It stays false when the list is empty.
-                IsConveyorAvailable = Job.JobFlows.GetJobPosFlowConvCollection().Cast<LgJobPosFlowConv>().SelectMany(jf => jf.GetWorkAreas().Cast<LgJobConvWA>(), (jf, wa) => new { jf, wa }).Where(c => c.wa.ConveyorSettings.CnvStartOption == WACnvStart.Startup).Select(c => c.wa).Count() > 0;
+                IsConveyorAvailable = Job.JobFlows.GetJobPosFlowConvCollection().Cast<LgJobPosFlowConv>().SelectMany(jf => jf.GetWorkAreas().Cast<LgJobConvWA>(), (jf, wa) => new { jf, wa }).Where(c => c.wa.ConveyorSettings.CnvStartOption == WACnvStart.StartCnv).Select(c => c.wa).Count() > 0;
                 if (IsConveyorAvailable)
                 {
                     dtStopRow[flow.Name] = "";
@@ -638,7 +638,7 @@ namespace PickMasterPP.OperatorsPanel
 
                 // Tuning parameters are fetched once, on the first simulating state while AllItems
                 // is still empty. The result comes back through TuningChanged.
-                if (State == JobState.Simulating && AllItems.Count == 0)
+                if (State == JobState.Running && AllItems.Count == 0)
                 {
                     await (Job as LgJob).PMGetTuningParameters();
                 }
@@ -673,7 +673,7 @@ namespace PickMasterPP.OperatorsPanel
         /// </summary>
         private bool CanStopJob()
         {
-            if ((Job as LgJob).State == JobState.Simulating
+            if ((Job as LgJob).State == JobState.Running
                     || (Job as LgJob).State == JobState.Starting)
             {
                 return true;

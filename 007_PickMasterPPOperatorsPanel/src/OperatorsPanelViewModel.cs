@@ -7,11 +7,12 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows.Input;
 using System.Threading.Tasks;
-using DRAVEVIO.Robotics.RobotStudio.Stations;
+using Simulator = DRAVEVIO.Robotics.RobotStudio.Stations.Simulator;
+using SimulationState = DRAVEVIO.Robotics.RobotStudio.Stations.SimulationState;
 
 using PickMasterPP.Common;
 using PickMasterPP.DataLayer;
-using PickMasterPP.DataLayer.PPProject;
+using static PickMasterPP.DataLayer.PPProject;
 using PickMasterPP.OperatorsPanel.ViewModels;
 using System.Collections.Specialized;
 using System.Windows;
@@ -287,7 +288,7 @@ namespace PickMasterPP.OperatorsPanel
     if (_jobs.Count > 0)
     {
       // Get a running Job if any, otherwise select the first job in the list
-      CurrentJob = _jobs.Where(x => x.Job.State == JobState.RUNNING).FirstOrDefault();
+      CurrentJob = _jobs.Where(x => x.Job.State == JobState.Running).FirstOrDefault();
       if (CurrentJob == null)
       {
 				CurrentJob = _jobs.First();
@@ -365,13 +366,13 @@ namespace PickMasterPP.OperatorsPanel
 
   /// <summary>
   /// Continues the job schedule: a tick stops the simulator and the current job, and once the job
-  /// reports CANCELLED with the simulator stopped, the next scheduled job is started here.
+  /// reports Stopped with the simulator stopped, the next scheduled job is started here.
   /// </summary>
   private async void jobVM_StateChanged(object sender, EventArgs e)
     {
       // On job State changed, search the running jobs in schedule first and start the next one if any.
       // A simulation also might be ended by manual stop with a running job.      
-      if (JobSchedule.Active && (sender as LgJob).State == JobState.CANCELLED && Simulator.State == SimulationState.Stopped)
+      if (JobSchedule.Active && (sender as LgJob).State == JobState.Stopped && Simulator.State == SimulationState.Stopped)
       {
         if (JobSchedule.NextItem != null)
         {          
@@ -405,7 +406,7 @@ namespace PickMasterPP.OperatorsPanel
           JobSchedule.ScheduleItems.Single(j => j.Current).Current = false;
         }
       }
-      else if ((sender as LgJob).State == JobState.CONNECTED)
+      else if ((sender as LgJob).State == JobState.Open)
       {
           // Maybe the user has pressed 'Stop all' 
         JobViewModel jobVM = Jobs.Where(j =>j.Name == ((sender as LgJob).Name)).FirstOrDefault();
@@ -494,12 +495,12 @@ namespace PickMasterPP.OperatorsPanel
 
     private bool AllJobsStopped()
     {
-      return Jobs.Where(x => x.State != JobState.RUNNING).Count() > 0;
+      return Jobs.Where(x => x.State != JobState.Running).Count() > 0;
     }
 
   private LgJob GetCurrentRunningJob()
   {
-		var job = Jobs.FirstOrDefault(j => j.State == JobState.RUNNING);
+		var job = Jobs.FirstOrDefault(j => j.State == JobState.Running);
     return job != null ? job.Job : null;
   }
 
@@ -533,7 +534,7 @@ private async void Simulator_Tick(object sender, EventArgs e)
 			{
 				// Only the selected tab is refreshed, and only while the simulator and the current
 				// job are both running.
-				if (Simulator.State == SimulationState.Running && _currentJob.Job.State == JobState.RUNNING)
+				if (Simulator.State == SimulationState.Running && _currentJob.Job.State == JobState.Running)
 				{
 					try
 					{

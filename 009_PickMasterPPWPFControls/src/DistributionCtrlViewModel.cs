@@ -177,11 +177,11 @@ namespace PickMasterPP.WPFControls
         {
             if (value == null || parameter == null)
                 return false;
-            if (parameter.ToString() == "AllWa" && (LoadBalancePolicy)value == LoadBalancePolicy.ALL_WORK_AREAS)
+            if (parameter.ToString() == "AllWa" && (LoadBalancePolicy)value == LoadBalancePolicy.AllWa)
                 return true;
-            if (parameter.ToString() == "RunningAndPausedWa" && (LoadBalancePolicy)value == LoadBalancePolicy.RUNNING_AND_PAUSED_WORK_AREAS)
+            if (parameter.ToString() == "RunningAndPausedWa" && (LoadBalancePolicy)value == LoadBalancePolicy.RunningAndPausedWa)
                 return true;
-            if (parameter.ToString() == "RunningWa" && (LoadBalancePolicy)value == LoadBalancePolicy.RUNNING_WORK_AREAS)
+            if (parameter.ToString() == "RunningWa" && (LoadBalancePolicy)value == LoadBalancePolicy.RunningWa)
                 return true;
             return false;
         }
@@ -192,11 +192,11 @@ namespace PickMasterPP.WPFControls
                 return null;
 
             if (parameter.ToString() == "AllWa" && (bool)value)
-                return LoadBalancePolicy.ALL_WORK_AREAS;
+                return LoadBalancePolicy.AllWa;
             if (parameter.ToString() == "RunningAndPausedWa" && (bool)value)
-                return LoadBalancePolicy.RUNNING_AND_PAUSED_WORK_AREAS;
+                return LoadBalancePolicy.RunningAndPausedWa;
             if (parameter.ToString() == "RunningWa" && (bool)value)
-                return LoadBalancePolicy.RUNNING_WORK_AREAS;
+                return LoadBalancePolicy.RunningWa;
             // Unchecking a button returns null instead of a policy, so the button being cleared
             // never overwrites the policy the newly checked button set.
             return null;

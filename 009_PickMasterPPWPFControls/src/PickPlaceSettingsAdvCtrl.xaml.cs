@@ -310,7 +310,9 @@ namespace PickMasterPP.WPFControls
         /// </summary>
         private void WACheckBox_Checked(object sender, RoutedEventArgs e)
         {
-            if (_blockEventFlag)
+            // The view binds IsChecked to UsedInJob, so a check box also raises this while it
+            // loads; only a loaded check box's tick changes the distribution.
+            if (_blockEventFlag || !(sender as CheckBox).IsLoaded)
             {
                 return;
             }
@@ -353,7 +355,9 @@ namespace PickMasterPP.WPFControls
 
         private void WACheckBox_Unchecked(object sender, RoutedEventArgs e)
         {
-            if (_blockEventFlag)
+            // The view binds IsChecked to UsedInJob, so a check box also raises this while it
+            // loads; only a loaded check box's tick changes the distribution.
+            if (_blockEventFlag || !(sender as CheckBox).IsLoaded)
             {
                 return;
             }

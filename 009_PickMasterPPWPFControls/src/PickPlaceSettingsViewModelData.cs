@@ -217,9 +217,9 @@ namespace PickMasterPP.WPFControls
             // areas this call fills.
             CreateDistribution(flow, item, itemVM, itemDetectionVM);
 
-            // With detection disabled the item is always shown as detectable, whatever the flow
-            // would say.
-            if (GetDetectionType(flow) != DetectionType.Disabled)
+            // With distance detection (no detecting device) the item is always shown as
+            // detectable, whatever the flow would say.
+            if (GetDetectionType(flow) != DetectionType.Distance)
             {
                 itemDetectionVM.Detectable = flow.Detectable(item);
             }
@@ -326,7 +326,7 @@ namespace PickMasterPP.WPFControls
 
             CreateDistribution(flow, item, itemVM, itemDetectionVM);
 
-            if (GetDetectionType(flow) != DetectionType.Disabled)
+            if (GetDetectionType(flow) != DetectionType.Distance)
             {
                 itemDetectionVM.Detectable = flow.Detectable(item);
             }
@@ -403,7 +403,7 @@ namespace PickMasterPP.WPFControls
             flowVM.ItemDetections.Add(itemDetectionVM);
 
             // Detectability and detection state are judged for the whole pattern, not per item.
-            if (GetDetectionType(flow) != DetectionType.Disabled)
+            if (GetDetectionType(flow) != DetectionType.Distance)
             {
                 itemDetectionVM.Detectable = flow.Detectable(pattern);
             }
@@ -504,7 +504,7 @@ namespace PickMasterPP.WPFControls
 
             flowVM.ItemDetections.Add(itemDetectionVM);
 
-            if (GetDetectionType(flow) != DetectionType.Disabled)
+            if (GetDetectionType(flow) != DetectionType.Distance)
             {
                 itemDetectionVM.Detectable = flow.Detectable(pattern);
             }

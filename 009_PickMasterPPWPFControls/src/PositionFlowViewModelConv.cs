@@ -3,7 +3,7 @@ using PickMasterPP.DataLayer;
 namespace PickMasterPP.WPFControls
 {
     /// <summary>
-    /// Conveyor position flow; the policy starts as FIFO and the distributor context menu is off.
+    /// Conveyor position flow; the policy starts as a new distribution's default and the distributor context menu is off.
     /// </summary>
     public class PositionFlowViewModelConv : PositionFlowViewModel
     {
@@ -12,7 +12,7 @@ namespace PickMasterPP.WPFControls
         {
             FlowName = lgJobPosFlow.Name;
             Id = lgJobPosFlow.ID;
-            Policy = LoadBalancePolicy.FIFO;
+            Policy = LoadBalancePolicy.RunningAndPausedWa;
             TrigDistance = lgJobPosFlow.TrigDistance;
             PosFilterDistance = lgJobPosFlow.PosFilterDistance;
             DistrContextMenu = false;

@@ -27,8 +27,8 @@ namespace PickMasterPP.WPFControls
             vm.Exit = waVM.Exit;
             vm.ConvStart = waVM.ConvStart;
             vm.ConvStop = waVM.ConvStop;
-            vm.IsPickWA = waVM.SourceType == WaSourceType.PickItem;
-            vm.IsPlaceWA = waVM.SourceType == WaSourceType.PlaceItem;
+            vm.IsPickWA = waVM.SourceType == WaSourceType.Pick;
+            vm.IsPlaceWA = waVM.SourceType == WaSourceType.Place;
             vm.FollowTime = waVM.FollowTime;
             vm.ZOffset = waVM.ZOffset;
             vm.VacActDelay = waVM.VacActDelay;
@@ -42,8 +42,8 @@ namespace PickMasterPP.WPFControls
             WAPropertiesViewModel vm = this.DataContext as WAPropertiesViewModel;
             vm.WaName = waVM.Name;
             vm.IsIxWA = true;
-            vm.IsPickWA = waVM.SourceType == WaSourceType.PickItem;
-            vm.IsPlaceWA = waVM.SourceType == WaSourceType.PlaceItem;
+            vm.IsPickWA = waVM.SourceType == WaSourceType.Pick;
+            vm.IsPlaceWA = waVM.SourceType == WaSourceType.Place;
             vm.FollowTime = waVM.FollowTime;
             vm.ZOffset = waVM.ZOffset;
             vm.VacActDelay = waVM.VacActDelay;
@@ -87,8 +87,8 @@ namespace PickMasterPP.WPFControls
 
         /// <summary>
         /// Binding validation errors are checked first. The limit ordering checks apply only to
-        /// conveyor work areas and depend on the start option: Immediate requires Enter &lt; Exit,
-        /// for example 100 &lt; 500, and Follow requires Enter &lt; Start &lt; Stop &lt; Exit, for
+        /// conveyor work areas and depend on the start option: StartCnv requires Enter &lt; Exit,
+        /// for example 100 &lt; 500, and StartStop requires Enter &lt; Start &lt; Stop &lt; Exit, for
         /// example 100 &lt; 200 &lt; 300 &lt; 500.
         /// </summary>
         private void OK_Click(object sender, RoutedEventArgs e)
@@ -102,7 +102,7 @@ namespace PickMasterPP.WPFControls
 
             if (!vm.IsIxWA)
             {
-                if (vm.ConvStartOption == WACnvStart.Immediate)
+                if (vm.ConvStartOption == WACnvStart.StartCnv)
                 {
                     if (vm.Enter >= vm.Exit)
                     {
@@ -110,7 +110,7 @@ namespace PickMasterPP.WPFControls
                         return;
                     }
                 }
-                else if(vm.ConvStartOption == WACnvStart.Follow)
+                else if(vm.ConvStartOption == WACnvStart.StartStop)
                 {
                     if (vm.Enter >= vm.ConvStart || vm.ConvStart >= vm.ConvStop || vm.ConvStop >= vm.Exit)
                     {

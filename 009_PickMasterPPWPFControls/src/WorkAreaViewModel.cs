@@ -25,7 +25,7 @@ namespace PickMasterPP.WPFControls
         {
             _name = String.Empty;
             _id = String.Empty;
-            _sourceType = WaSourceType.None;
+            _sourceType = WaSourceType.Other;
             _usedInJob = false;
             _imageSource = String.Empty;
 

@@ -37,6 +37,12 @@ namespace PickingRuntime
 
 		class StatusChannel : WebSocketBehavior
 		{
+			internal Runtime Runtime;
+
+			protected override void OnOpen()
+			{
+				Runtime.SendCurrentStates(Send);
+			}
 		}
 
 		RuntimeServer(string host, int port, string url, string user, string password, int webSocketPort)
@@ -46,7 +52,8 @@ namespace PickingRuntime
 			foreach (IPAddress address in Dns.GetHostAddresses(host))
 				http.Add(new TcpListener(address, port));
 			ws = new WebSocketServer(IPAddress.Loopback, webSocketPort);
-			ws.AddWebSocketService<StatusChannel>(WebSocketPath);
+			runtime = new Runtime(frames => ws.WebSocketServices.Broadcast(frames));
+			ws.AddWebSocketService(WebSocketPath, () => new StatusChannel { Runtime = runtime });
 			if (!string.IsNullOrEmpty(user))
 			{
 				authorization = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + password));
@@ -54,7 +61,6 @@ namespace PickingRuntime
 				ws.Realm = "pickmaster";
 				ws.UserCredentialsFinder = id => id.Name == user ? new WebSocketSharp.Net.NetworkCredential(user, password) : null;
 			}
-			runtime = new Runtime(frames => ws.WebSocketServices.Broadcast(frames));
 		}
 
 		/// <summary>Starts a server on this machine; the websocket channel listens on webSocketPort.</summary>
