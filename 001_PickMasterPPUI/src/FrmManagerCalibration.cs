@@ -50,7 +50,7 @@ namespace PickMasterPP.UI
             // controllers.
             foreach(LgConveyor conv in PPProject.Project.Conveyors)
             {
-                conv.SetConvWAOrder();
+                conv.UpdateConvWAOrder();
             }
         }
         #endregion

@@ -13,18 +13,15 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using DRAVEVIO.Robotics.RobotStudio;
-using DRAVEVIO.Robotics.RobotStudio.Diagnostics;
 using DRAVEVIO.Robotics.RobotStudio.Environment;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
 using DRAVEVIO.Robotics.RobotStudio.Stations.Forms;
 using DRAVEVIO.Robotics.RobotStudio.Controllers;
-using DRAVEVIO.Robotics.RobotStudio.Controllers.FileSystem;
 
 using PickMasterPP.UI;
 
 using PickMasterPP.DataLayer;
 using PickMasterPP.LayoutCalculator;
-using PickMasterPP.Controls;
 using PickMasterPP.GraphicDraw;
 using PickMasterPP.Common;
 using PickMasterPP;								

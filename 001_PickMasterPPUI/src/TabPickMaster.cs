@@ -136,7 +136,6 @@ namespace PickMasterPP.UI
             // also registers it and forces DefaultEnabled to true.
             cmdBarBtn = new CommandBarButton("Rbn_AddPickctrl_ID", Resources.Ribbon_BuildLine_AddPickctrl);
             cmdBarBtn.Image = Resources.Rbn_IRC5_48x57;
-            cmdBarBtn.ExecuteCommand += cmd_ExecuteCommand;
             cmdBarBtn.HelpText = Resources.Ribbon_Line_ControllerHelp;
             cmdBarBtn.DefaultEnabled = true;
             AddCmdBarBtnIntoGroup(cmdBarBtn, ribbonGroup1, ribbonControlLayouts1);
@@ -1502,7 +1501,7 @@ namespace PickMasterPP.UI
             // is imported into a new LgTool, while an .rslib file is opened as a library.
             string libFile = FileOperation.SelectFileDialog(Resources.Ribbon_BuildLine_BrowseLib,
                                     "Library Files (*.rslib;*.xml)|*.rslib;*.xml",
-                                    FileOperation.FileDialogImportMode.OptionalCheckExistFile);
+                                    FileOperation.FileDialogImportMode.ImportLibrary);
             if (!string.IsNullOrEmpty(libFile))
             {
                 LgTool selectedTool = null;
@@ -1600,6 +1599,7 @@ namespace PickMasterPP.UI
         public static void CheckAddIOSensor(string libFile)
         {
             FrmCheckAddIOSensor frm = new FrmCheckAddIOSensor();
+            frm.LibraryFile = libFile;
             frm.ShowDialog();
         }
 
@@ -1679,7 +1679,7 @@ namespace PickMasterPP.UI
 
                 foreach (LgConveyor cv in PPProject.Project.Conveyors)
                 {
-                    cv.SetConvWAOrder();
+                    cv.UpdateConvWAOrder();
                 }
             }
         }

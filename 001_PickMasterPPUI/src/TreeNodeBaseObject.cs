@@ -183,7 +183,7 @@ namespace PickMasterPP.UI
         {
             // Returns null when there is nothing to report, so callers must check for null. Any
             // status other than Normal, not only Error, produces the menu.
-            if (RefBaseObject == null || RefBaseObject.ObjectStatus == eObjectStatus.Normal)
+            if (RefBaseObject == null || RefBaseObject.ObjectStatus == eObjectStatus.Correct)
             {
                 return null;
             }

@@ -187,7 +187,7 @@ namespace PickMasterPP.UI
 
             // A new hotspot editor is created on each click and bound to this conveyor before it
             // is shown in the right window.
-            UserControl uc = new UCConveyorHotspots() { RefConveyor = RefLgConveyor};
+            UCBase uc = new UCConveyorHotspots() { RefConveyor = RefLgConveyor};
             UIManager.ShowUCIntoRightTW(uc);
         }
 

@@ -73,11 +73,11 @@ namespace PickMasterPP.UI
                 // inside a job gets Delete only.
                 if (!UsedForJob)
                 {
-                    AddCopyMenu();
+                    AddCopyMenu(null);
                 }
                 if (!RefItem.FromPppLibrary)
                 {
-                    AddDeleteMenu();
+                    AddDeleteMenu(null);
                 }
         }
 
@@ -90,11 +90,11 @@ namespace PickMasterPP.UI
             {
                 TreeNodeImageKey = "TN_ImageKey_Box";
             }
-            else if (RefItem.ItemType == eItemType.Cylindrical)
+            else if (RefItem.ItemType == eItemType.Cylinder)
             {
                 TreeNodeImageKey = "TN_ImageKey_Cyl";
             }
-            else if (RefItem.ItemType == eItemType.Layer)
+            else if (RefItem.ItemType == eItemType.ItemGroup)
             {
                 TreeNodeImageKey = "TN_ImageKey_Layout";
             }

@@ -107,35 +107,35 @@ namespace PickMasterPP.UI
 
             // Each listed type adds its own entry, so a branch built for several types offers
             // several add entries in this fixed order.
-            if (m_itemType.Contains(eItemType.PR_General))
+            if (m_itemType.Contains(eItemType.Item))
             {
                 ContextMenuStrip.Items.Add(new ToolStripMenuItem(Resources.Menu_Items_AddItem
                                                                               , null
                                                                               , new EventHandler(MenuAddItem_Click)));
             }
 
-            if (m_itemType.Contains(eItemType.PR_Box))
+            if (m_itemType.Contains(eItemType.Box))
             {
                 ContextMenuStrip.Items.Add(new ToolStripMenuItem(Resources.Menu_Items_AddBox
                                                                               , null
                                                                               , new EventHandler(MenuAddBox_Click)));
             }
 
-            if (m_itemType.Contains(eItemType.PR_Cyl))
+            if (m_itemType.Contains(eItemType.Cylinder))
             {
                 ContextMenuStrip.Items.Add(new ToolStripMenuItem(Resources.Menu_Items_AddCyl
                                                                               , null
                                                                               , new EventHandler(MenuAddCyl_Click)));
             }
 
-            if (m_itemType.Contains(eItemType.IG))
+            if (m_itemType.Contains(eItemType.ItemGroup))
             {
                 ContextMenuStrip.Items.Add(new ToolStripMenuItem(Resources.Menu_Items_AddCyl
                                                                               , null
                                                                               , new EventHandler(MenuAddItemGroup_Click)));
             }
 
-            if (m_itemType.Contains(eItemType.CN_General))
+            if (m_itemType.Contains(eItemType.Container))
             {
                 ContextMenuStrip.Items.Add(new ToolStripMenuItem(Resources.Menu_Items_AddCont
                                                                               , null
@@ -147,14 +147,14 @@ namespace PickMasterPP.UI
         {
             base.UpdateTreeNode();
 
-            if (m_itemType.Contains(eItemType.PR_General)
-                || m_itemType.Contains(eItemType.PR_Box)
-                || m_itemType.Contains(eItemType.PR_Cyl))
+            if (m_itemType.Contains(eItemType.Item)
+                || m_itemType.Contains(eItemType.Box)
+                || m_itemType.Contains(eItemType.Cylinder))
                 TreeNodeImageKey = "TN_ImageKey_Products";
 
             // Checked after the product types, so a list holding both product and container types
             // ends up with the container icon.
-            if (m_itemType.Contains(eItemType.CN_General))
+            if (m_itemType.Contains(eItemType.Container))
                 TreeNodeImageKey = "TN_ImageKey_Conts";
 
             UpdateTreeNodeImage();
@@ -164,14 +164,14 @@ namespace PickMasterPP.UI
         {
             base.UpdateTreeNodeText();
 
-            if (m_itemType.Contains(eItemType.PR_General)
-                || m_itemType.Contains(eItemType.PR_Box)
-                || m_itemType.Contains(eItemType.PR_Cyl))
+            if (m_itemType.Contains(eItemType.Item)
+                || m_itemType.Contains(eItemType.Box)
+                || m_itemType.Contains(eItemType.Cylinder))
                 Text = Resources.TreeNode_Items;
 
             // Checked last for the same reason, so the container text wins over the product text
             // when both kinds are listed.
-            if (m_itemType.Contains(eItemType.CN_General))
+            if (m_itemType.Contains(eItemType.Container))
                 Text = Resources.TreeNode_Conts;
         }
 

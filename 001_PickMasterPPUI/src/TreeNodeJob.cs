@@ -99,9 +99,7 @@ namespace PickMasterPP.UI
                 switch (lgJob.State)
                 {
                     case PickMasterPP.Common.JobState.Running:
-                    case PickMasterPP.Common.JobState.RunError:
-                    case PickMasterPP.Common.JobState.Simulating:
-                    case PickMasterPP.Common.JobState.SimulationError:
+                    case PickMasterPP.Common.JobState.Error:
                         Helper.ShowPPPMessageBox(Properties.Resources.Job_ContextMenu_StartWarning);
                         break;
                     default:

@@ -11,7 +11,6 @@ using DRAVEVIO.Robotics.RobotStudio.Stations;
 using PickMasterPP.Common;
 using PickMasterPP.DataLayer;
 using PickMasterPP.Properties;
-using DRAVEVIO.Robotics.RobotStudio.Math;
 
 namespace PickMasterPP.UI
 {

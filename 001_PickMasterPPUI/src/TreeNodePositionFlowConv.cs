@@ -62,7 +62,7 @@ namespace PickMasterPP.UI
             }
             // Show VCamera / Sensor
             if (RefLgPosFlow.Detection.Camera != null 
-                && RefLgPosFlow.Detection.Detection == DetectionType.VisionSystem)
+                && RefLgPosFlow.Detection.Detection == DetectionType.Camera)
             {
                 // With vision detection and a camera, the camera is highlighted. The sensor is
                 // added as well only when the trigger is Sensor; a vision flow with any other
@@ -70,14 +70,14 @@ namespace PickMasterPP.UI
                 Helper.AddSelectionInStation(RefLgPosFlow.Detection.Camera.VirtualCamera);
 
                 // If trigger is sensor, show it too.
-                if (RefLgPosFlow.Detection.Trigger == TriggerType.Sensor
+                if (RefLgPosFlow.Detection.Trigger == TriggerType.IO
                     && RefLgPosFlow.Detection.Sensor != null)
                 {
                     Helper.AddSelectionInStation(RefLgPosFlow.Detection.Sensor.VirtualIOSensor);
                 }
             }
             else if (RefLgPosFlow.Detection.Sensor != null
-                && RefLgPosFlow.Detection.Detection == DetectionType.Sensor 
+                && RefLgPosFlow.Detection.Detection == DetectionType.IO 
                 && RefLgPosFlow.Detection.Sensor != null)
             {
                 // This is reached only when the vision branch did not apply. With sensor

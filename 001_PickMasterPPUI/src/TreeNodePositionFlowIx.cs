@@ -72,7 +72,7 @@ namespace PickMasterPP.UI
 
             // Show VCamera / Sensor
             if (RefLgPosFlow.Detection.Camera != null 
-                && RefLgPosFlow.Detection.Detection == DetectionType.VisionSystem)
+                && RefLgPosFlow.Detection.Detection == DetectionType.Camera)
             {
                 // Only a camera with vision detection is highlighted for this flow; this method
                 // adds no sensor.

@@ -87,19 +87,19 @@ namespace PickMasterPP.UI
                 }
                 // Show VCamera / Sensor
                 if (posFlowConv.Detection.Camera != null 
-                    && posFlowConv.Detection.Detection == DetectionType.VisionSystem)
+                    && posFlowConv.Detection.Detection == DetectionType.Camera)
                 {
                     Helper.AddSelectionInStation(posFlowConv.Detection.Camera.VirtualCamera);
 
                     // If trigger is sensor, show it too.
-                    if (posFlowConv.Detection.Trigger == TriggerType.Sensor
+                    if (posFlowConv.Detection.Trigger == TriggerType.IO
                         && posFlowConv.Detection.Sensor != null)
                     {
                         Helper.AddSelectionInStation(posFlowConv.Detection.Sensor.VirtualIOSensor);
                     }
                 }
                 else if (posFlowConv.Detection.Sensor != null
-                    && posFlowConv.Detection.Detection == DetectionType.Sensor
+                    && posFlowConv.Detection.Detection == DetectionType.IO
                     && posFlowConv.Detection.Sensor != null)
                 {
                     // With sensor detection, only the sensor is highlighted for that flow.

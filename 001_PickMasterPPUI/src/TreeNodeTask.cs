@@ -15,7 +15,6 @@ using System.Windows.Forms;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
 
 using PickMasterPP.DataLayer;
-using DLUtility = PickMasterPP.DataLayer.Utility;
 using PickMasterPP.Common;
 using PickMasterPP.Properties;
 
@@ -154,8 +153,7 @@ namespace PickMasterPP.UI
         public override void UpdateTreeNode()
         {
             base.UpdateTreeNode();
-            // The image key is the enum member's name as a string, not its numeric value.
-            TreeNodeImageKey = SharedImageListHolder.ImageKeyEnum.TN_ImageKey_Line_Task.ToString();
+            TreeNodeImageKey = UIDef.TN_ImageKey_Line_Task;
             UpdateTreeNodeImage();
         }
 
@@ -334,7 +332,7 @@ namespace PickMasterPP.UI
             {
                 // Generally, if Robotstudio is not active, this menu is disabled in PickMaster and does not appear in UI for the user to submit the command.
                 // But because of a hole in Robotstudio, Robotstudio could be state of none and in this state, we allow JumpHome.
-                if (Simulator.State != DRAVEVIO.Robotics.RobotStudio.Stations.SimulationState.Playing &&
+                if (Simulator.State != DRAVEVIO.Robotics.RobotStudio.Stations.SimulationState.Started &&
                     Simulator.State != DRAVEVIO.Robotics.RobotStudio.Stations.SimulationState.Paused)
                 {
                     Helper.JumpHome(RefTask.Task);

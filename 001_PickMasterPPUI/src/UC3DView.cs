@@ -89,7 +89,7 @@ namespace PickMasterPP.UI
 
         ~UC3DView()
         {
-            base.Dispose();
+            Dispose(false);
         }
 
         void IDisposable.Dispose()

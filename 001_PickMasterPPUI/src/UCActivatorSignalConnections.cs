@@ -310,10 +310,10 @@ namespace PickMasterPP.UI
                     case IOSignalType.DigitalOutput:
                         _lsvWASignals.SetColumnComboBoxValues(ColumnIndexVcSig, _doVcSignals);
                         break;
-                    case IOSignalType.GroupInput:
+                    case IOSignalType.DigitalGroupInput:
                         _lsvWASignals.SetColumnComboBoxValues(ColumnIndexVcSig, _giVcSignals);
                         break;
-                    case IOSignalType.GroupOutput:
+                    case IOSignalType.DigitalGroupOutput:
                         _lsvWASignals.SetColumnComboBoxValues(ColumnIndexVcSig, _goVcSignals);
                         break;
                 }

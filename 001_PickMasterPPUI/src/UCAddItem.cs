@@ -103,9 +103,9 @@ namespace PickMasterPP.UI
 
                 // No other item type is listed, e.g. a group item is skipped when noItemGroups is
                 // true even if it is not yet in Items.
-                if (obj.ItemType == eItemType.HollowCylinder
-                        || obj.ItemType == eItemType.SolidBox
-                        ||(obj.ItemType == eItemType.GroupItem && !m_noItemGroups))
+                if (obj.ItemType == eItemType.Cylinder
+                        || obj.ItemType == eItemType.Box
+                        ||(obj.ItemType == eItemType.ItemGroup && !m_noItemGroups))
                 {
                     if (!itemInListed)
                     {
@@ -124,15 +124,15 @@ namespace PickMasterPP.UI
             // Types without a case get no image key; only the three listable types get one.
             switch (item.ItemType)
             {
-                case eItemType.SolidBox:
+                case eItemType.Box:
                     lsvItem.ImageKey = "TN_ImageKey_Box";
                     break;
 
-                case eItemType.HollowCylinder:
+                case eItemType.Cylinder:
                     lsvItem.ImageKey = "TN_ImageKey_Cyl";
                     break;
 
-                case eItemType.GroupItem:
+                case eItemType.ItemGroup:
                     lsvItem.ImageKey = "TN_ImageKey_Layout";
                     break;
 

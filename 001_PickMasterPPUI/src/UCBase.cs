@@ -14,8 +14,6 @@ using DRAVEVIO.Robotics.RobotStudio.Stations;
 using System.Drawing;
 using PickMasterPP.Common;
 using PickMasterPP.DataLayer;
-using PickMasterPP.Commissioning;
-using PickMasterPP.Language;
 using DRAVEVIO.Robotics.Math;
 
 namespace PickMasterPP.UI

@@ -129,7 +129,7 @@ namespace PickMasterPP.UI
         {
             // Points the file dialog at the library folder so it opens among the known models.
             FileOperation.DefaultImportDirectory = Helper.PPLibFolderFeeder;
-            string str = FileOperation.SelectFileDialog(Resources.Ribbon_BuildLine_BrowseLib, "Library Files (*.rslib)|*.rslib", FileOperation.FileDialogImportMode.Rslib);
+            string str = FileOperation.SelectFileDialog(Resources.Ribbon_BuildLine_BrowseLib, "Library Files (*.rslib)|*.rslib", FileOperation.FileDialogImportMode.ImportLibrary);
             // Only a path ending in .rslib is processed; any other return value leaves the list
             // unchanged.
             if (str.EndsWith(".rslib"))

@@ -35,8 +35,8 @@ namespace PickMasterPP.UI
         /// </summary>
         private bool _bAddIOSensor = true;
         /// <summary>
-        /// First .rslib file found by BuildControl, loaded when the sensor has no component in the
-        /// station; stays null if the search failed or found nothing.
+        /// First .rslib file found by BuildControl unless LibraryFile names one, loaded when the
+        /// sensor has no component in the station; stays null if the search failed or found nothing.
         /// </summary>
         private String _libraryFile;
 
@@ -112,6 +112,16 @@ namespace PickMasterPP.UI
 
                 _tbName.Text = _IOSensor.Name;
             }
+        }
+
+
+        /// <summary>
+        /// Library file of the sensor component, loaded when the sensor has none in the station.
+        /// </summary>
+        public String LibraryFile
+        {
+            get { return _libraryFile; }
+            set { _libraryFile = value; }
         }
 
         #endregion

@@ -14,7 +14,6 @@ using PickMasterPP.Properties;
 using PickMasterPP.DataLayer;
 using PickMasterPP.Common;
 using DRAVEVIO.Robotics.Controllers;
-using DRAVEVIO.Robotics.Controllers.EventLogDomain;
 
 namespace PickMasterPP.UI
 {

@@ -14,13 +14,10 @@ using DRAVEVIO.Robotics.RobotStudio;
 using DRAVEVIO.Robotics.RobotStudio.Environment;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
 using DRAVEVIO.Robotics.Math;
-using PickMasterPP.NamePolicy;
 using PickMasterPP.Properties;
 using PickMasterPP.DataLayer;
 using PickMasterPP.Common;
 using DRAVEVIO.Robotics.Controllers;
-using DRAVEVIO.Robotics.Controllers.ConfigurationDomain;
-using DRAVEVIO.Robotics.Controllers.ProgramDomain;
 using DRAVEVIO.Robotics.Controllers.RapidDomain;
 
 namespace PickMasterPP.UI

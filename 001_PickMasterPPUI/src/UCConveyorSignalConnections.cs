@@ -207,7 +207,7 @@ namespace PickMasterPP.UI
 			// text is stored as it stands by the text-changed handler; column 1 is the signal
 			// column.
 			_lsvWASignals.EditComboBoxStyle = ComboBoxStyle.DropDown;
-			_lsvWASignals.SetColumnMode(1, Common.ListViewEx.ColumnMode.AutoCompleteComboBox);
+			_lsvWASignals.SetColumnMode(1, Common.ListViewEx.ColumnMode.ComboBox);
 			
 			_groupBoxTitle = groupBoxTitle;
 			_grIOConnections.Text = _groupBoxTitle;

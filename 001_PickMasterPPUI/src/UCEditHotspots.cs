@@ -14,13 +14,10 @@ using DRAVEVIO.Robotics.RobotStudio;
 using DRAVEVIO.Robotics.RobotStudio.Environment;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
 using DRAVEVIO.Robotics.Math;
-using PickMasterPP.NamePolicy;
 using PickMasterPP.Properties;
 using PickMasterPP.DataLayer;
 using PickMasterPP.Common;
 using DRAVEVIO.Robotics.Controllers;
-using DRAVEVIO.Robotics.Controllers.ConfigurationDomain;
-using DRAVEVIO.Robotics.Controllers.ProgramDomain;
 using DRAVEVIO.Robotics.Controllers.RapidDomain;
 using System.Collections.Generic;
 
@@ -333,7 +330,7 @@ namespace PickMasterPP.UI
       {
         // Size is set only at creation, so later RefItemSize changes do not resize an existing
         // plate; a RefItemSize of 0.4 gives a 0.4 by 0.4 plate that is 0.001 thick.
-        m_dummyIndicator = new Item(eItemType.CUBE);
+        m_dummyIndicator = new Item(eItemType.Box);
         m_dummyIndicator.Size = new Vector3(RefItemSize, RefItemSize, 0.001);
         m_dummyIndicator.ItemColor = Color.White;
         m_dummyIndicator.Name = "_dummy_hotspot_indicator_";

@@ -177,7 +177,7 @@ namespace PickMasterPP.UI
         /// </summary>
         private void _btnBrowseTexture_Click(object sender, EventArgs e)
         {
-            string file = FileOperation.SelectFileDialog("Choose Item Picture", "Image Files(*.BMP;*.JPG;*.GIF)|*.BMP;*.JPG;*.GIF|All files (*.*)|*.*", FileOperation.FileDialogImportMode.ImportFromProject);
+            string file = FileOperation.SelectFileDialog("Choose Item Picture", "Image Files(*.BMP;*.JPG;*.GIF)|*.BMP;*.JPG;*.GIF|All files (*.*)|*.*", FileOperation.FileDialogImportMode.ImportNormalFiles);
             if (!string.IsNullOrEmpty(file))
             {
                 _tbItemTexturePath.Text = file;
@@ -192,7 +192,7 @@ namespace PickMasterPP.UI
         /// </summary>
         private void _btnBrowseLabel_Click(object sender, EventArgs e)
         {
-            string file = FileOperation.SelectFileDialog("Choose Item Picture", "Image Files(*.BMP;*.JPG;*.GIF;*PNG)|*.BMP;*.JPG;*.GIF;*.PNG|All files (*.*)|*.*", FileOperation.FileDialogImportMode.ImportFromProject);
+            string file = FileOperation.SelectFileDialog("Choose Item Picture", "Image Files(*.BMP;*.JPG;*.GIF;*PNG)|*.BMP;*.JPG;*.GIF;*.PNG|All files (*.*)|*.*", FileOperation.FileDialogImportMode.ImportNormalFiles);
             if(!string.IsNullOrEmpty(file))
             {
                 _tbLabelPicPath.Text = file;
@@ -236,7 +236,7 @@ namespace PickMasterPP.UI
         private void _btnBrowseCadModel_Click(object sender, EventArgs e)
         {
             string path = null;
-            GraphicComponent comp = FileOperation.ImportCadFileAsGraphicComponentModel(false, ref path);
+            GraphicComponent comp = FileOperation.ImportGrphicComponentModel(false, out path);
             if (comp != null)
             {
                 _tbModelPath.Text = comp.Name;

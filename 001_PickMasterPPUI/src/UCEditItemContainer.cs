@@ -156,7 +156,7 @@ namespace PickMasterPP.UI
 				_btnExport.Visible = true;
 				_btnExport.Enabled = true;
 				break;
-			case eItemType.Group:
+			case eItemType.ItemGroup:
 				AddToPanel(_ug);
 				_itemEditor = _ug;
 				// Groups get no save button, so only boxes, containers and cylinders can become

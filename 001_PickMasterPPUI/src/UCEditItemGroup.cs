@@ -203,7 +203,7 @@ namespace PickMasterPP.UI
 
         private void _btnEditLayout_Click(object sender, EventArgs e)
         {
-            UCEditLayout ucPage = new UCEditLayout(eLayoutType.LayoutItems, false);
+            UCEditLayout ucPage = new UCEditLayout(eLayoutType.ItemGroup, false);
             BaseObjectCollection bsObjCol = new BaseObjectCollection();
             foreach (ListViewItem lsvViewItem in _lsvProducts.Items)
             {

@@ -103,15 +103,15 @@ namespace PickMasterPP.UI
                     AddToPanel(_ub);
                     _itemEditor = _ub;
                     break;
-                case eItemType.Group:
+                case eItemType.ItemGroup:
                     AddToPanel(_ug);
                     _itemEditor = _ug;
                     break;
-                case eItemType.WGCylinder:
+                case eItemType.Cylinder:
                     AddToPanel(_ucy);
                     _itemEditor = _ucy;
                     break;
-                case eItemType.WGContour:
+                case eItemType.Container:
                     AddToPanel(_uco);
                     _itemEditor = _uco;
                     break;

@@ -233,7 +233,7 @@ namespace PickMasterPP.UI
             if (tnItems != null)
             {
                 tnItems.Items = ic;
-                tnItems.UpdateDataToUI();
+                tnItems.UpdateDataToUI(false);
 
                 //新建选中的Item并选中
                 foreach (Item tItem in tnItems.Items)
@@ -321,7 +321,7 @@ namespace PickMasterPP.UI
             // graphic is built from the finished item.
             newItem.InitPost();
 
-            newItem.UpdateLinkedGC();
+            newItem.UpdateLinkedGC(false);
 
             return AddNewItemTreeNode(newItem);
         }

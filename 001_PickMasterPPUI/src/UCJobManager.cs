@@ -144,7 +144,7 @@ namespace PickMasterPP.UI
             // Init Items
             var types = new List<eItemType>();
             // The products root offers only the Product type for adding.
-            types.Add(eItemType.Product);
+            types.Add(eItemType.Item);
             _tnProducts = new TreeNodeItems(types);
             _tnProducts.AddItemMenuClicked += _tnProducts_AddItemMenuClicked;
             _tvItems.Nodes.Add(_tnProducts);
@@ -1094,7 +1094,7 @@ namespace PickMasterPP.UI
                 item.RemoveVisualGc();
                 Helper.ShowInGraphicControl(_uc3DView.GraphicCtrl, item.GetVisualGc());
                 Helper.ExamineObjectBySize(_uc3DView.GraphicCtrl, item.LocalCenterPoint, item.Size,
-                    item.ItemType == eItemType.Tray);
+                    item.ItemType == eItemType.Container);
 
                 // Create new view model. It builds the VM for all detected objects
                 var viewModelData = new PickPlaceSettingsViewModelData(_jobCopy, item);

@@ -53,7 +53,7 @@ namespace PickMasterPP.UI
         /// collection.
         /// </summary>
         private ContainerLayoutCollection m_layouts = new ContainerLayoutCollection();
-        private UCEditLayout ucEditLayout = new UCEditLayout(eLayoutType.Pallet, false);
+        private UCEditLayout ucEditLayout = new UCEditLayout(eLayoutType.LibraryLayout, false);
 
 		/// <summary>
 		/// Set while the panel shows data and cleared in DeactivateControl, so it is non-null only

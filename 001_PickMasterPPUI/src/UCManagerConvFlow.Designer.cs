@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using PickMasterPP.Common;
-using PickMasterPP.UI.Common;
 namespace PickMasterPP.UI
 {
     partial class UCManagerConvFlow
@@ -22,7 +21,7 @@ namespace PickMasterPP.UI
             this.components = new System.ComponentModel.Container();
             this._gbSigConfig = new System.Windows.Forms.GroupBox();
             this._ckbDefaultSig = new System.Windows.Forms.CheckBox();
-            this._ucStatusLight = new PickMasterPP.UI.Common.UCStatusLight();
+            this._ucStatusLight = new PickMasterPP.UI.UCStatusLight();
             this._btnSigConfig = new System.Windows.Forms.Button();
             this._lbSigInfo = new System.Windows.Forms.Label();
             this._gbItemDetection = new System.Windows.Forms.GroupBox();
@@ -83,7 +82,7 @@ namespace PickMasterPP.UI
             this._ucStatusLight.Location = new System.Drawing.Point(175, 42);
             this._ucStatusLight.Margin = new System.Windows.Forms.Padding(4);
             this._ucStatusLight.Name = "_ucStatusLight";
-            this._ucStatusLight.ReachStatus = PickMasterPP.Common.eReachStatus.Gray;
+            this._ucStatusLight.ReachStatus = PickMasterPP.Common.eReachStatus.Unknown;
             this._ucStatusLight.Size = new System.Drawing.Size(24, 24);
             this._ucStatusLight.TabIndex = 10;
             this._ucStatusLight.ToolTip = "";

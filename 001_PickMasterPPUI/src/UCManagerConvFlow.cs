@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using PickMasterPP.Common;
 using PickMasterPP.DataLayer;
 using PickMasterPP.LayoutCalculator;
-using PickMasterPP.UI.Common;
 
 namespace PickMasterPP.UI
 {
@@ -22,7 +21,7 @@ namespace PickMasterPP.UI
     /// Overrides the UCBase pair UpdateDataToControls and UpdateDataFromControls, which move data
     /// between the flow object and the controls in opposite directions.
     /// </summary>
-    public class UCManagerConvFlow : UCBase
+    public partial class UCManagerConvFlow : UCBase
     {
         #region Declarations
 
@@ -201,7 +200,7 @@ namespace PickMasterPP.UI
                     {
                         // The sensor comes from the first sensor combo, the one inside the trigger
                         // panel.
-                        _detection.Trigger = TriggerType.IOSensor;
+                        _detection.Trigger = TriggerType.IO;
                         //checkbox
                         if (_ckbIOSensor.Checked)
                         {
@@ -233,8 +232,8 @@ namespace PickMasterPP.UI
                 {
                     // I/O detection uses the same sensor for detection and trigger, so both fields
                     // are IOSensor and the camera is released.
-                    _detection.Detection = DetectionType.IOSensor;
-                    _detection.Trigger = TriggerType.IOSensor;
+                    _detection.Detection = DetectionType.IO;
+                    _detection.Trigger = TriggerType.IO;
 
                     if (_detection.Camera != null)
                     {
@@ -308,7 +307,7 @@ namespace PickMasterPP.UI
                             _cbCamera.SelectedItem = _detection.Camera;
                         else if (_cbCamera.Items.Count > 0) _cbCamera.SelectedIndex = 0;
 
-                        if (_detection.Trigger == TriggerType.IOSensor)
+                        if (_detection.Trigger == TriggerType.IO)
                         {
                             _rbtnIOTrig.Checked = true;
                             if (_detection.Sensor != null)
@@ -327,7 +326,7 @@ namespace PickMasterPP.UI
                         else
                             _rbtnDistTrig.Checked = true;
                     }
-                    else if (_detection.Detection == DetectionType.IOSensor)
+                    else if (_detection.Detection == DetectionType.IO)
                     {
                         // No trigger radio is touched here, because the trigger panel is disabled
                         // for I/O detection.

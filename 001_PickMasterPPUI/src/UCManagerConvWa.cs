@@ -204,14 +204,14 @@ namespace PickMasterPP.UI
 
                 foreach (LgWABase wa in WAs)
                 {
-                    if (wa.SourceType == WaSourceType.SOURCE_REFERENCE)
+                    if (wa.SourceType == WaSourceType.Pick)
                     {
                         if (!refTasks.Contains(wa.RefTask))
                             refTasks.Add(wa.RefTask);
                         if(wa is LgConvWA && !refCnvs.Contains((wa as LgConvWA).Conveyor))
                             refCnvs.Add((wa as LgConvWA).Conveyor);
                     }
-                    else if (wa.SourceType == WaSourceType.SOURCE_LOGICAL)
+                    else if (wa.SourceType == WaSourceType.Place)
                     {
                         if (!logTasks.Contains(wa.RefTask))
                             logTasks.Add(wa.RefTask);
@@ -225,7 +225,7 @@ namespace PickMasterPP.UI
                 LgConveyor cnv = null;
                 LgTask task = null;
                 // Pick is the default type when no task is free for place.
-                WaSourceType freeWA = WaSourceType.SOURCE_REFERENCE;
+                WaSourceType freeWA = WaSourceType.Pick;
 
                 // Controllers are searched in order, and only the first unused board of the first
                 // controller that has one is taken; the break at the end of this branch stops the
@@ -254,20 +254,20 @@ namespace PickMasterPP.UI
                             if (task == null)
                             {
                                 task = loopTask;
-                                freeWA = WaSourceType.SOURCE_REFERENCE;
+                                freeWA = WaSourceType.Pick;
                             }
                             // When we find the first free reference task we break
                             if (!refTasks.Contains(loopTask))
                             {
                                 task = loopTask;
-                                freeWA = WaSourceType.SOURCE_REFERENCE;
+                                freeWA = WaSourceType.Pick;
                                 break;
                             }
                             // If the task in the conveyor board is free to use with a logical task
                             if (!logTasks.Contains(loopTask))
                             {
                                 task = loopTask;
-                                freeWA = WaSourceType.SOURCE_LOGICAL;
+                                freeWA = WaSourceType.Place;
                                 break;
                             }
                             
@@ -288,7 +288,7 @@ namespace PickMasterPP.UI
                             if (cnv == null)
                                 cnv = c;
 
-                            if (freeWA == WaSourceType.SOURCE_REFERENCE )
+                            if (freeWA == WaSourceType.Pick )
                             {
                                 if (!logCnvs.Contains(c))
                                 {
@@ -296,7 +296,7 @@ namespace PickMasterPP.UI
                                     break;
                                 }
                             }
-                            else if(freeWA == WaSourceType.SOURCE_LOGICAL)
+                            else if(freeWA == WaSourceType.Place)
                             {
                                 if (!refCnvs.Contains(c))
                                 {
@@ -313,8 +313,8 @@ namespace PickMasterPP.UI
                 // _ckbDefaultSig here fires its handler, which loads DefaultIoMap into IoMap.
                 if (cnvBoard != null)
                 {
-                    _rbtnPick.Checked = freeWA == WaSourceType.SOURCE_REFERENCE;
-                    _rbtnPlace.Checked = freeWA == WaSourceType.SOURCE_LOGICAL;
+                    _rbtnPick.Checked = freeWA == WaSourceType.Pick;
+                    _rbtnPlace.Checked = freeWA == WaSourceType.Place;
                     _ckbDefaultSig.Checked = true;
                     SelectedTask = task;
                     Controller = ctrl;
@@ -328,13 +328,13 @@ namespace PickMasterPP.UI
                 // conveyor.
                 switch (_convWA.SourceType)
                 {
-                    case WaSourceType.SOURCE_REFERENCE:
+                    case WaSourceType.Pick:
                         _rbtnPick.Checked = true;
                         break;
-                    case WaSourceType.SOURCE_LOGICAL:
+                    case WaSourceType.Place:
                         _rbtnPlace.Checked = true;
                         break;
-                    case WaSourceType.SOURCE_OTHER:
+                    case WaSourceType.Other:
                         _rbtnOther.Checked = true;
                         break;
                 }
@@ -382,11 +382,11 @@ namespace PickMasterPP.UI
             base.UpdateDataFromControls();
             // When no button is checked, the fall-through stores SOURCE_OTHER.
             if (_rbtnPick.Checked)
-                _convWA.SourceType = WaSourceType.SOURCE_REFERENCE;
+                _convWA.SourceType = WaSourceType.Pick;
             else if (_rbtnPlace.Checked)
-                _convWA.SourceType = WaSourceType.SOURCE_LOGICAL;
+                _convWA.SourceType = WaSourceType.Place;
             else
-                _convWA.SourceType = WaSourceType.SOURCE_OTHER;
+                _convWA.SourceType = WaSourceType.Other;
 
             // Rebuilt from IoMap rather than merged, so signals removed in the panel also
             // disappear from the work area.
@@ -451,13 +451,13 @@ namespace PickMasterPP.UI
             if (info.isValid)
             {
                 _lbWASigInfo.Text = Resources.Signals_MsgSignalsAreValid;
-                _ucStatusLight.LightStatus = eStatusLight.Valid;
+                _ucStatusLight.LightStatus = eStatusLight.Green;
             }
             else
             {
                 _lbWASigInfo.Text = Resources.Signals_MsgSignalsAreInvalid;
                 _errorProvider.SetError(_lbWASigInfo, info.ioMapErrorMsg);
-                _ucStatusLight.LightStatus = eStatusLight.NotValid;
+                _ucStatusLight.LightStatus = eStatusLight.Red;
             }
         }
         /// <summary>
@@ -673,7 +673,7 @@ namespace PickMasterPP.UI
             this._gbSigConfig = new System.Windows.Forms.GroupBox();
             this._ckbDefaultSig = new System.Windows.Forms.CheckBox();
             this._lbWASigInfo = new System.Windows.Forms.Label();
-            this._ucStatusLight = new PickMasterPP.UI.Common.UCStatusLight();
+            this._ucStatusLight = new PickMasterPP.UI.UCStatusLight();
             this._btnSigConfig = new System.Windows.Forms.Button();
             this._gbRobot = new System.Windows.Forms.GroupBox();
             this._ucControllerTaskCnv = new PickMasterPP.UI.UCControllerTaskCnvH();
@@ -863,7 +863,7 @@ namespace PickMasterPP.UI
             // 
             // _ucStatusLight
             // 
-            this._ucStatusLight.LightStatus = PickMasterPP.Common.eStatusLight.Valid;
+            this._ucStatusLight.LightStatus = PickMasterPP.Common.eStatusLight.Green;
             this._ucStatusLight.Location = new System.Drawing.Point(143, 37);
             this._ucStatusLight.Margin = new System.Windows.Forms.Padding(4);
             this._ucStatusLight.Name = "_ucStatusLight";
@@ -960,7 +960,7 @@ namespace PickMasterPP.UI
         private GroupBox _gbProperties;
         private Label _lbName;
         private TextBox _tbName;
-        private PickMasterPP.UI.Common.UCStatusLight _ucStatusLight;
+        private PickMasterPP.UI.UCStatusLight _ucStatusLight;
         private Label _lbWASigInfo;
         private ErrorProvider _errorProvider;
         private CheckBox _ckbDefaultSig;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using PickMasterPP.Common;
-using PickMasterPP.UI.Common;
 
 namespace PickMasterPP.UI
 {
@@ -35,7 +34,7 @@ namespace PickMasterPP.UI
       this.components = new System.ComponentModel.Container();
       this._gbSigConfig = new System.Windows.Forms.GroupBox();
       this._ckbDefaultSig = new System.Windows.Forms.CheckBox();
-      this._ucStatusLight = new PickMasterPP.UI.Common.UCStatusLight();
+      this._ucStatusLight = new PickMasterPP.UI.UCStatusLight();
       this._btnSigConfig = new System.Windows.Forms.Button();
       this._lbSigInfo = new System.Windows.Forms.Label();
       this._gbItemDetection = new System.Windows.Forms.GroupBox();
@@ -78,7 +77,7 @@ namespace PickMasterPP.UI
       // 
       // _ucStatusLight
       // 
-      this._ucStatusLight.LightStatus = PickMasterPP.Common.eStatusLight.Ready;
+      this._ucStatusLight.LightStatus = PickMasterPP.Common.eStatusLight.Green;
       this._ucStatusLight.Location = new System.Drawing.Point(100, 50);
       this._ucStatusLight.Name = "_ucStatusLight";
       this._ucStatusLight.ReachStatus = PickMasterPP.Common.eReachStatus.Unknown;

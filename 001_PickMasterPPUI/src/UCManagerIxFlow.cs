@@ -13,7 +13,6 @@ using DRAVEVIO.Robotics.RobotStudio.Stations.Forms;
 using PickMasterPP.Common;
 using PickMasterPP.DataLayer;
 using PickMasterPP.Properties;
-using PickMasterPP.UI.Common;
 
 namespace PickMasterPP.UI
 {
@@ -81,7 +80,7 @@ namespace PickMasterPP.UI
       {
         if (_rbtnCamera.Checked)
         {
-          _detection.Detection = DetectionType.camera;
+          _detection.Detection = DetectionType.Camera;
           var cam = _cbCamera.SelectedItem as LgCamera;
           if (cam != null)
           {
@@ -99,7 +98,7 @@ namespace PickMasterPP.UI
           }
         }
 
-        _detection.Trigger = TriggerType.PosFlow;
+        _detection.Trigger = TriggerType.IO;
         return _detection;
       }
       // Setting the radio buttons raises their CheckedChanged handlers. A stored camera that is
@@ -107,7 +106,7 @@ namespace PickMasterPP.UI
       set
       {
         _detection = value;
-        if (_detection.Detection == DetectionType.camera)
+        if (_detection.Detection == DetectionType.Camera)
         {
           _rbtnCamera.Checked = true;
           if (_detection.Camera != null && _cbCamera.Items.Contains(_detection.Camera))
@@ -294,13 +293,13 @@ namespace PickMasterPP.UI
       if (signalsAreValid)
       {
         _lbSigInfo.Text = Resources.AddIdxWA_MsgSignalsArevalid;
-        _ucStatusLight.LightStatus = eStatusLight.Ready;
+        _ucStatusLight.LightStatus = eStatusLight.Green;
       }
       else
       {
         _lbSigInfo.Text = Resources.AddIdxWA_MsgSignalsAreInvalid;
         _errorProvider.SetError(_lbSigInfo, strErrorTooltip);
-        _ucStatusLight.LightStatus = eStatusLight.Error;
+        _ucStatusLight.LightStatus = eStatusLight.Red;
       }
     }
 

@@ -14,7 +14,6 @@ using DRAVEVIO.Robotics.RobotStudio;
 using PickMasterPP.Common;
 using PickMasterPP.DataLayer;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
-using PickMasterPP.UI.Common;
 
 namespace PickMasterPP.UI
 {

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System;
 using System.Windows.Forms;
-using PickMasterPP.NamePolicy;
 using PickMasterPP.Properties;
 using DRAVEVIO.Robotics.RobotStudio;
 

@@ -8,7 +8,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using PickMasterPP.NamePolicy;
 using PickMasterPP.Properties;
 using DRAVEVIO.Robotics.RobotStudio;
 

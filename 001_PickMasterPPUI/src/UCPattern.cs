@@ -15,7 +15,6 @@ using PickMasterPP.Common;
 using PickMasterPP.DataLayer;
 using PickMasterPP.GraphicDraw;
 using PickMasterPP.LayoutCalculator;
-using PickMasterPP.PatternManager;
 using PickMasterPP.Properties;
 using System;
 using System.Collections.Generic;
@@ -92,20 +91,20 @@ namespace PickMasterPP.UI
             {
                 if (_rbNone.Checked)
                 {
-                    return SortMethodType.NoSort;
+                    return SortMethodType.None;
                 }
 
                 if (_rbXdir.Checked)
                 {
-                    return SortMethodType.XDirSort;
+                    return SortMethodType.XDirection;
                 }
 
                 if (_rbStrict.Checked)
                 {
-                    return SortMethodType.StrictSort;
+                    return SortMethodType.Strict;
                 }
 
-                return SortMethodType.NoSort;
+                return SortMethodType.None;
             }
             set {
                 // Checking one radio button unchecks the others in the same group box, so the
@@ -113,13 +112,13 @@ namespace PickMasterPP.UI
                 // the buttons as they are.
                 switch (value)
                 {
-                    case SortMethodType.NoSort:
+                    case SortMethodType.None:
                         _rbNone.Checked = true;
                         break;
-                    case SortMethodType.XDirSort:
+                    case SortMethodType.XDirection:
                         _rbXdir.Checked = true;
                         break;
-                    case SortMethodType.StrictSort:
+                    case SortMethodType.Strict:
                         _rbStrict.Checked = true;
                         break;
                 }
@@ -298,7 +297,7 @@ namespace PickMasterPP.UI
 
             // Only the offset cell can be edited in place. Each edit is routed to
             // _lsvLayers_EditItemEdited, which reads the cell back as millimetres.
-            _lsvLayers.SetColumnMode(_lsvLayers.Columns.IndexOf(_chOffset), ListViewEx.ColumnMode.EditString);
+            _lsvLayers.SetColumnMode(_lsvLayers.Columns.IndexOf(_chOffset), ListViewEx.ColumnMode.TextBox);
             _lsvLayers.EditItemEdited += new ItemEditedEventHandler(_lsvLayers_EditItemEdited);
         }
 
@@ -366,7 +365,7 @@ namespace PickMasterPP.UI
             {
                 switch (item.ItemType)
                 {
-                    case eItemType.pallet:
+                    case eItemType.Container:
                         if (ActivePattern.UsedContainer != null)
                         {
                             if (ActivePattern.UsedContainer.ID != item.ID)
@@ -380,11 +379,7 @@ namespace PickMasterPP.UI
                         }
 
                         break;
-                    case eItemType.item:
-                        break;
-                    case eItemType.tool:
-                        break;
-                    case eItemType.stack:
+                    case eItemType.Item:
                         break;
                 }
             }
@@ -1058,7 +1053,7 @@ namespace PickMasterPP.UI
 
             ContainerLayout layout = CurrentSelectedLayout;
 
-            UCEditLayout uc = new UCEditLayout(eLayoutType.OriginalLayout, false);
+            UCEditLayout uc = new UCEditLayout(eLayoutType.ContainerPattern, false);
             uc.RefItems = ActivePattern.Items;
             uc.CurrentLayout = layout;
             uc.UpdateDataToControls();

@@ -464,10 +464,10 @@ namespace PickMasterPP.UI
                     case DRAVEVIO.Robotics.RobotStudio.Stations.IOSignalType.DigitalOutput:
                         _lsvWASignals.SetColumnComboBoxValues(ColumnIndexVcSig, _doVcSignals);
                         break;
-                    case DRAVEVIO.Robotics.RobotStudio.Stations.IOSignalType.GroupInput:
+                    case DRAVEVIO.Robotics.RobotStudio.Stations.IOSignalType.DigitalGroupInput:
                         _lsvWASignals.SetColumnComboBoxValues(ColumnIndexVcSig, _giVcSignals);
                         break;
-                    case DRAVEVIO.Robotics.RobotStudio.Stations.IOSignalType.GroupOutput:
+                    case DRAVEVIO.Robotics.RobotStudio.Stations.IOSignalType.DigitalGroupOutput:
                         _lsvWASignals.SetColumnComboBoxValues(ColumnIndexVcSig, _goVcSignals);
                         break;
                 }

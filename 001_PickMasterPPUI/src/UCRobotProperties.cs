@@ -190,7 +190,7 @@ namespace PickMasterPP.UI
         private void _btnAdd_Click(object sender, EventArgs e)
         {
             List<string> fileNames = FileOperation.SelectFileDialog("Load RAPID", "RAPID Programs(*.prg)|*.prg|All files (*.*)|*.*",
-                                                        FileOperation.FileDialogImportMode.ImportFile,
+                                                        FileOperation.FileDialogImportMode.ImportNormalFiles,
                                                         true, FileOperation.DefaultImportDirectory);
             // Each selected file replaces the selection in turn, so with several files only the
             // last one remains.
@@ -210,7 +210,7 @@ namespace PickMasterPP.UI
                         // Reset before LoadFile so the reload starts empty. The object stays the
                         // same, so the setter and its button refresh are not needed.
                         SelectedModule.Reset();
-                        SelectedModule.LoadFile(fileName);
+                        SelectedModule.LoadFile(fileName, true);
                         toBreak = true;
                         break;
                     }
@@ -218,7 +218,7 @@ namespace PickMasterPP.UI
                 if (toBreak == false)
                 {
                     CRapidModule module = new CRapidModule();
-                    module.LoadFile(fileName);
+                    module.LoadFile(fileName, true);
                     SelectedModule = module;
                 }
             }
@@ -277,7 +277,7 @@ namespace PickMasterPP.UI
                 {
                     // OK reloads the edited temp file into the same module. Cancel leaves the
                     // module unchanged.
-                    SelectedModule.LoadFile(filePath);
+                    SelectedModule.LoadFile(filePath, true);
                 }
 
                 // Runs after either answer. An exception earlier in the try skips it and is only
@@ -337,7 +337,7 @@ namespace PickMasterPP.UI
             try
             {
                 string strFilter = "Executable Files(*.exe)|*.exe;";
-                string fileName = FileOperation.SelectFileDialog("Select RAPID editor",strFilter, FileOperation.FileDialogImportMode.ImportFile);
+                string fileName = FileOperation.SelectFileDialog("Select RAPID editor",strFilter, FileOperation.FileDialogImportMode.ImportNormalFiles);
                 // A cancelled dialog leaves the current editor unchanged.
                 if (string.IsNullOrEmpty(fileName) == false)
                 {

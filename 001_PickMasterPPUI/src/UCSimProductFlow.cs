@@ -149,7 +149,7 @@ namespace PickMasterPP.UI
                 _numLineTroughput.Enabled = false;
                 _numLineTroughput.Value = CalculateLineThroughput();
             }
-            else if (m_activeSimProductFlow.TriggerBase == TriggerBase.LineThroughput)
+            else if (m_activeSimProductFlow.TriggerBase == TriggerBase.ThroughPut)
             {
                 // The stored throughput is loaded before the radio button is checked, so the mode
                 // branch of _numLineTroughput_ValueChanged follows whatever button state was in
@@ -499,7 +499,7 @@ namespace PickMasterPP.UI
             // disables its box.
             if (_rbtnLineThroughput.Checked)
             {
-                m_activeSimProductFlow.TriggerBase = TriggerBase.LineThroughput;
+                m_activeSimProductFlow.TriggerBase = TriggerBase.ThroughPut;
                 _numLineTroughput.Enabled = true;
             }
             else
@@ -579,7 +579,7 @@ namespace PickMasterPP.UI
         {
             // The reference items come from the list's row tags rather than the model, which is
             // why add and delete keep the two in step.
-            UCEditLayout layoutCtrl = new UCEditLayout(eLayoutType.Simulated,false);
+            UCEditLayout layoutCtrl = new UCEditLayout(eLayoutType.Flow,false);
             BaseObjectCollection items = new BaseObjectCollection();
             foreach (ListViewItem item in _lsvProducts.Items)
             {

@@ -30,7 +30,7 @@ namespace PickMasterPP.UI
         {
             this.components = new System.ComponentModel.Container();
             this._lbFlowInfo = new System.Windows.Forms.Label();
-            this._ucStatusLight = new PickMasterPP.UI.Common.UCStatusLight();
+            this._ucStatusLight = new PickMasterPP.UI.UCStatusLight();
             this._grProductMap = new System.Windows.Forms.GroupBox();
             this._lsvProductMap = new PickMasterPP.Common.ListViewEx();
             this.columnHeader1 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
@@ -61,7 +61,7 @@ namespace PickMasterPP.UI
             this._ucStatusLight.Location = new System.Drawing.Point(8, 41);
             this._ucStatusLight.Margin = new System.Windows.Forms.Padding(4);
             this._ucStatusLight.Name = "_ucStatusLight";
-            this._ucStatusLight.ReachStatus = PickMasterPP.Common.eReachStatus.NoTarget;
+            this._ucStatusLight.ReachStatus = PickMasterPP.Common.eReachStatus.Unknown;
             this._ucStatusLight.Size = new System.Drawing.Size(24, 24);
             this._ucStatusLight.TabIndex = 11;
             this._ucStatusLight.ToolTip = "";
@@ -176,7 +176,7 @@ namespace PickMasterPP.UI
         private PickMasterPP.Common.ListViewEx _lsvProductMap;
         private System.Windows.Forms.ColumnHeader columnHeader1;
         private System.Windows.Forms.ColumnHeader columnHeader2;
-        private PickMasterPP.UI.Common.UCStatusLight _ucStatusLight;
+        private PickMasterPP.UI.UCStatusLight _ucStatusLight;
         private System.Windows.Forms.ErrorProvider _errorProvider;
         private System.Windows.Forms.Label _lbFlowInfo;
         private System.Windows.Forms.Button _btnRefresh;

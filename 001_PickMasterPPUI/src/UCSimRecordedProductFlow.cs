@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using PickMasterPP.Common;
 using PickMasterPP.DataLayer;
 using PickMasterPP.Properties;
-using PickMasterPP.UI.Common;
 
 namespace PickMasterPP.UI
 {
@@ -79,7 +78,7 @@ namespace PickMasterPP.UI
         {
             // define column cbedit mode
             _lsvProductMap.SetColumnMode(ColumnIndexSimProduct, 
-                ListViewEx.ColumnMode.ComboBoxList);
+                ListViewEx.ColumnMode.ComboBox);
         }
 
 

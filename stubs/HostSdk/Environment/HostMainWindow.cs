@@ -39,7 +39,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
             TabControl left = AddArea(DockStyle.Left, 280);
             TabControl bottom = AddArea(DockStyle.Bottom, 150);
             _ribbon.Dock = DockStyle.Top;
-            _ribbon.Height = 96;
+            _ribbon.Height = 110;
             _ribbon.SelectedIndexChanged += Ribbon_SelectedIndexChanged;
             Controls.Add(_ribbon);
 
@@ -187,7 +187,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
 
         private ToolStrip CreateToolStrip(RibbonTab tab)
         {
-            ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, ImageScalingSize = new Size(32, 32) };
+            ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.Flow };
             foreach (RibbonGroup group in tab.Groups)
             {
                 if (strip.Items.Count > 0)
@@ -197,12 +197,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
                 strip.Items.Add(new ToolStripLabel(group.Caption) { ForeColor = SystemColors.GrayText });
                 foreach (CommandBarControl control in group.Controls)
                 {
-                    ToolStripItem item = CreateStripItem(control);
-                    if (item.Image != null && group.GetLayout(control) == RibbonControlLayout.Large)
-                    {
-                        item.TextImageRelation = TextImageRelation.ImageAboveText;
-                    }
-                    strip.Items.Add(item);
+                    strip.Items.Add(CreateStripItem(control));
                 }
             }
             return strip;

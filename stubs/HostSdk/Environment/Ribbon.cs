@@ -65,20 +65,10 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
 
         public CommandBarControlCollection Controls { get; private set; }
 
+        /// <summary>Keeps the sizes the control may take; the host's tool strips show every control alike.</summary>
         public void SetControlLayout(CommandBarControl control, RibbonControlLayout[] layouts)
         {
             _layouts[control] = layouts;
-        }
-
-        /// <summary>The roomiest layout set for the control; Large when none was set.</summary>
-        internal RibbonControlLayout GetLayout(CommandBarControl control)
-        {
-            RibbonControlLayout[] layouts;
-            if (_layouts.TryGetValue(control, out layouts) && layouts != null && layouts.Length > 0)
-            {
-                return layouts[0];
-            }
-            return RibbonControlLayout.Large;
         }
     }
 

@@ -1,0 +1,106 @@
+namespace PickMasterPP.UI
+{
+    partial class FrmManagerIxWa
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        private System.Windows.Forms.Button _btnHelp;
+        private System.Windows.Forms.Button _btnCancel;
+        private System.Windows.Forms.Button _btnOK;
+        private UCManagerIxWa _ucManagerIxWa;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this._btnHelp = new System.Windows.Forms.Button();
+            this._btnCancel = new System.Windows.Forms.Button();
+            this._btnOK = new System.Windows.Forms.Button();
+            this._ucManagerIxWa = new PickMasterPP.UI.UCManagerIxWa();
+            this.SuspendLayout();
+            // 
+            // _btnHelp
+            // 
+            this._btnHelp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this._btnHelp.Image = global::PickMasterPP.Properties.Resources.Ctrl_Help_16;
+            this._btnHelp.Location = new System.Drawing.Point(12, 724);
+            this._btnHelp.Name = "_btnHelp";
+            this._btnHelp.Size = new System.Drawing.Size(25, 25);
+            this._btnHelp.TabIndex = 3;
+            this._btnHelp.UseVisualStyleBackColor = true;
+            this._btnHelp.Click += new System.EventHandler(this._btnHelp_Click);
+            // 
+            // _btnCancel
+            // 
+            this._btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this._btnCancel.Location = new System.Drawing.Point(406, 726);
+            this._btnCancel.Name = "_btnCancel";
+            this._btnCancel.Size = new System.Drawing.Size(63, 23);
+            this._btnCancel.TabIndex = 2;
+            this._btnCancel.Text = "Cancel";
+            this._btnCancel.UseVisualStyleBackColor = true;
+            this._btnCancel.Click += new System.EventHandler(this._btnCancel_Click);
+            // 
+            // _btnOK
+            // 
+            this._btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this._btnOK.Location = new System.Drawing.Point(337, 726);
+            this._btnOK.Name = "_btnOK";
+            this._btnOK.Size = new System.Drawing.Size(63, 23);
+            this._btnOK.TabIndex = 1;
+            this._btnOK.Text = "OK";
+            this._btnOK.UseVisualStyleBackColor = true;
+            this._btnOK.Click += new System.EventHandler(this._btnOK_Click);
+            // 
+            // _ucManagerIxWa
+            // 
+            this._ucManagerIxWa.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this._ucManagerIxWa.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this._ucManagerIxWa.Location = new System.Drawing.Point(0, 0);
+            this._ucManagerIxWa.Name = "_ucManagerIxWa";
+            this._ucManagerIxWa.Size = new System.Drawing.Size(464, 714);
+            this._ucManagerIxWa.TabIndex = 0;
+            // 
+            // FrmManagerIxWa
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(469, 757);
+            this.Controls.Add(this._ucManagerIxWa);
+            this.Controls.Add(this._btnOK);
+            this.Controls.Add(this._btnCancel);
+            this.Controls.Add(this._btnHelp);
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "FrmManagerIxWa";
+            this.ShowInTaskbar = false;
+            this.Text = "Indexed Work Area";
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}

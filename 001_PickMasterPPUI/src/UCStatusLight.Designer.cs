@@ -1,0 +1,49 @@
+namespace PickMasterPP.UI
+{
+    partial class UCStatusLight
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        private System.Windows.Forms.ToolTip _toolTipCtrl;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this._toolTipCtrl = new System.Windows.Forms.ToolTip(this.components);
+            this.SuspendLayout();
+            // 
+            // UCStatusLight
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "UCStatusLight";
+            this.Size = new System.Drawing.Size(24, 24);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}
