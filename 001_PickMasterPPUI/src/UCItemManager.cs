@@ -141,6 +141,7 @@ namespace PickMasterPP.UI
             tnProducts = new TreeNodeItems(lstFilterType);
             tnProducts.AddBoxMenuClicked += _btnAddBox_Click;
             tnProducts.AddCylMenuClicked += _btnAddCyl_Click;
+            tnProducts.AddItemGroupMenuClicked += _btnAddItemGroup_Click;
             _tvItems.Nodes.Add(tnProducts);
 
             tnCont = new TreeNodeItems(eItemType.Container);

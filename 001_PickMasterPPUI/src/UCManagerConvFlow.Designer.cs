@@ -148,6 +148,7 @@ namespace PickMasterPP.UI
             this._cbIOSensor2.Name = "_cbIOSensor2";
             this._cbIOSensor2.Size = new System.Drawing.Size(121, 21);
             this._cbIOSensor2.TabIndex = 10;
+            this._cbIOSensor2.SelectedIndexChanged += new System.EventHandler(this._cbIOSensor2_SelectedIndexChanged);
             // 
             // _ckbIOSensor2
             // 
@@ -180,6 +181,7 @@ namespace PickMasterPP.UI
             this._cbIOSensor.Name = "_cbIOSensor";
             this._cbIOSensor.Size = new System.Drawing.Size(121, 21);
             this._cbIOSensor.TabIndex = 7;
+            this._cbIOSensor.SelectedIndexChanged += new System.EventHandler(this._cbIOSensor_SelectedIndexChanged);
             // 
             // _rbtnDistTrig
             // 
@@ -211,6 +213,7 @@ namespace PickMasterPP.UI
             this._cbCamera.Name = "_cbCamera";
             this._cbCamera.Size = new System.Drawing.Size(121, 21);
             this._cbCamera.TabIndex = 4;
+            this._cbCamera.SelectedIndexChanged += new System.EventHandler(this._cbCamera_SelectedIndexChanged);
             // 
             // _rbtnIOTrig
             // 

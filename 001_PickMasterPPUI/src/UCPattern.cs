@@ -1401,7 +1401,7 @@ namespace PickMasterPP.UI
             _tbTotalHeight.Text = Helper.ConvertLengthFromSI(ht).ToString();
             _tbTotalHeight.BackColor = Color.White;
 
-            var toolTip = string.Format("Pattern_TotaHeight", Environment.NewLine);
+            var toolTip = string.Format(Properties.Resources.ContainerPattern_TotaHeight, Environment.NewLine);
             m_toolTip.SetToolTip(_tbTotalHeight, toolTip);
 
             double cap = 0;

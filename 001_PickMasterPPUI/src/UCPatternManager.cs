@@ -475,7 +475,7 @@ namespace PickMasterPP.UI
                         }
 
                         ContainerPatternCollection containerPatternCollection = new ContainerPatternCollection();
-                        containerPatternCollection.LoadData(patterns2Import, null);
+                        containerPatternCollection.LoadData(patterns2Import, PPProject.Project.Items);
                         // Patterns whose ID is already in the working set are skipped. The rest
                         // get a unique name checked against ContainerPatterns and fresh layout and
                         // layer IDs, then join the tree, leaving the last one selected.

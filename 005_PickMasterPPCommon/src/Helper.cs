@@ -1110,7 +1110,7 @@ namespace PickMasterPP.Common
 
         public static Vector2 ReadNumericArrayLengthVec2(NumericTextBoxArray array)
         {
-            return ReadNumericArrayLengthVec2(array, false);
+            return ReadNumericArrayLengthVec2(array, true);
         }
 
         /// <summary>
