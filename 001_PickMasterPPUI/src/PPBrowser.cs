@@ -114,9 +114,10 @@ namespace PickMasterPP.UI
 
         public PPBrowser()
         {
-            // Only the programming window is built here; _propertiesToolWindow stays null until
-            // InitPropertiesToolWindow runs, and every handler that touches it checks for null.
+            // The programming window and the hidden properties window; every handler that
+            // touches the properties window still checks it for null.
             InitProgrammingToolWindow();
+            InitPropertiesToolWindow();
         }
 
         //=================================================================

@@ -519,7 +519,7 @@ namespace PickMasterPP.UI
             };
 
             // Help
-            CommandBarPopup cmdBarPopupHelp = new CommandBarPopup("Rbn_HelpGroup_Help_ID", Resources.Ribbon_Help);
+            CommandBarPopup cmdBarPopupHelp = new CommandBarPopup("Rbn_HelpGroup_HelpPop_ID", Resources.Ribbon_Help);
             cmdBarPopupHelp.Image = Resources.Rbn_General_Help_16;
             cmdBarPopupHelp.HelpText = Resources.Ribbon_Help_HelpHelp;
             cmdBarBtn = new CommandBarButton("Rbn_HelpGroup_Help_ID", Resources.Ribbon_Help);
@@ -1063,6 +1063,7 @@ namespace PickMasterPP.UI
                             // be triggered again from this button while QuickStartSimulation runs.
                             cmdBarBtn.DefaultEnabled = false;
                             await QuickStartSimulation();
+                            cmdBarBtn.DefaultEnabled = true;
                         }
                         else if (Helper.IsRobotStudioSimulationPaused())
                             Helper.GetCmdBarSimulatePlay().Execute();
@@ -1176,7 +1177,7 @@ namespace PickMasterPP.UI
                         }
                         if (theTasks.Count == 0)
                         {
-                            SetDisableReason(cmdBarBtn.Id, Resources.Ribbon_DisableReason_NoItemForJob);
+                            SetDisableReason(cmdBarBtn.Id, Resources.Ribbon_DisableReason_NoRobot);
                             e.Enabled = false;
                             break;
                         }

@@ -246,7 +246,6 @@ namespace PickMasterPP.UI
 
         public virtual void MenuRemove_Click(object sender, EventArgs e)
         {
-            Helper.GetCmdBarEditDelete().Execute();
         }
 
         protected ToolStripMenuItem AddCopyMenu(string menuName)

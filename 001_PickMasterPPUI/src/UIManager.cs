@@ -148,6 +148,10 @@ namespace PickMasterPP.UI
                 m_browser.ProgrammingToolWindow.DefaultTabVisibility = false;
             }
 
+            // The properties window goes beside the browser; it stays hidden until an editor is
+            // shown in it.
+            UIEnvironment.Windows.AddTabbed(m_browser.PropertiesToolWindow, m_browser.ProgrammingToolWindow);
+
             // Make sure that dropdown button corresponds to toolwindow layout and vice versa.
             m_browser.SetActiveTabAsLayout();
             // Adding or removing any controller rebuilds the line tree through RefreshLineBrowser;
