@@ -2,15 +2,10 @@
  * The operator panel in the right tool window: hosts the operators-panel WPF control in an
  * ElementHost, as UCJobManager hosts its settings control. The WPF control's view model listens to
  * the simulator and the project while it lives, so the control is created when the panel is
- * activated and dropped, with its handlers removed, when the panel is deactivated. The WPF types
- * are only touched inside CreateHostedControl and ReleaseHostedControl, so a host that cannot load
- * WPF logs the error and shows an empty panel.
+ * activated and dropped, with its handlers removed, when the panel is deactivated.
  */
-using System;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
-using PickMasterPP.Common;
 using PickMasterPP.OperatorsPanel;
 using PickMasterPP.Properties;
 
@@ -39,15 +34,8 @@ namespace PickMasterPP.UI
             base.ActivateControl();
             if (_operatorsPanelCtrlHost == null)
             {
-                try
-                {
-                    _operatorsPanelCtrlHost = CreateHostedControl();
-                    Controls.Add(_operatorsPanelCtrlHost);
-                }
-                catch (Exception ex)
-                {
-                    Helper.OutputLog(ex);
-                }
+                _operatorsPanelCtrlHost = CreateHostedControl();
+                Controls.Add(_operatorsPanelCtrlHost);
             }
         }
 
@@ -62,7 +50,6 @@ namespace PickMasterPP.UI
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static Control CreateHostedControl()
         {
             ElementHost host = new ElementHost();
@@ -74,7 +61,6 @@ namespace PickMasterPP.UI
         /// <summary>
         /// Removes the view model's simulator and project handlers and frees the host.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static void ReleaseHostedControl(Control hostControl)
         {
             ElementHost host = (ElementHost)hostControl;
