@@ -777,11 +777,17 @@ namespace PickMasterPP.Common
         }
 
         /// <summary>
-        /// The user manual, in the Help folder beside the add-in's assemblies.
+        /// The help pages and the user manual, in the Help folder beside the add-in's assemblies,
+        /// ending with a separator.
         /// </summary>
+        public static string PPHelpFolder
+        {
+            get { return AddinFolder + "Help" + Path.DirectorySeparatorChar; }
+        }
+
         public static string PPManualPdf
         {
-            get { return AddinFolder + "Help" + Path.DirectorySeparatorChar + ApplicationName + ".pdf"; }
+            get { return PPHelpFolder + ApplicationName + ".pdf"; }
         }
 
         /// <summary>
@@ -1145,7 +1151,7 @@ namespace PickMasterPP.Common
         /// </summary>
         public static void ShowSpecifiedHelpPage(string page)
         {
-            string path = AddinFolder + "Help" + Path.DirectorySeparatorChar + page;
+            string path = PPHelpFolder + page;
             if (File.Exists(path))
             {
                 System.Diagnostics.Process.Start(path);

@@ -393,7 +393,7 @@ namespace PickMasterPP.UI.Tests
         {
             Assert.True(File.Exists(Helper.PPManualPdf));
             foreach (FieldInfo topic in typeof(ChmDef).GetFields())
-                Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(Helper.PPManualPdf), (string)topic.GetValue(null))), topic.Name);
+                Assert.True(File.Exists(Helper.PPHelpFolder + topic.GetValue(null)), topic.Name);
         }
 
         // Job 17: browser commands on a robot task (jump home, set position, examine, and the
