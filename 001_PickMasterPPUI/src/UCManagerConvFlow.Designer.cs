@@ -242,7 +242,7 @@ namespace PickMasterPP.UI
             // _rbtnIO
             // 
             this._rbtnIO.AutoSize = true;
-            this._rbtnIO.Location = new System.Drawing.Point(6, 162+80);
+            this._rbtnIO.Location = new System.Drawing.Point(6, 162);
             this._rbtnIO.Name = "_rbtnIO";
             this._rbtnIO.Size = new System.Drawing.Size(41, 17);
             this._rbtnIO.TabIndex = 8;
@@ -254,7 +254,7 @@ namespace PickMasterPP.UI
             // _rbtnConvDist
             // 
             this._rbtnConvDist.AutoSize = true;
-            this._rbtnConvDist.Location = new System.Drawing.Point(6, 205+80);
+            this._rbtnConvDist.Location = new System.Drawing.Point(6, 205);
             this._rbtnConvDist.Name = "_rbtnConvDist";
             this._rbtnConvDist.Size = new System.Drawing.Size(67, 17);
             this._rbtnConvDist.TabIndex = 11;

@@ -518,10 +518,12 @@ namespace PickMasterPP.Common
         }
 
         /// <summary>
-        /// Mounts the tool on the robot's flange.
+        /// Mounts the tool on the robot's flange; a template system's task has no robot to mount on.
         /// </summary>
         public static void AttachTool(RsTask task, GraphicComponent tool)
         {
+            if (task == null)
+                return;
             DetachTool(task, tool);
             GetStation().Attachments.Add(new Attachment { AttachmentChild = tool, AttachmentParent = ToolMount(task) });
         }

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Collections.Concurrent;
 using System.Threading;
 using System.Windows.Forms;
-using DRAVEVIO.Robotics.Controllers;
 using DRAVEVIO.Robotics.RobotStudio.Environment;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
 using PickMasterPP.DataLayer;
@@ -16,25 +15,16 @@ using Xunit;
 namespace PickMasterPP.UI.Tests
 {
     /// <summary>
-    /// The host's part: a station with one robot controller (task T_ROB1 moving robot IRB_1) and
-    /// a line component; then the add-in's own start behind the licence check, where OpenAddIn
-    /// starts: the project is loaded and the UI built.
+    /// The host's part: the host example's station (controller System1 of a picking system, task
+    /// T_ROB1 moving robot IRB_1, conveyor unit CNV1); then the add-in's own start behind the
+    /// licence check, where OpenAddIn starts: the project is loaded and the UI built.
     /// </summary>
     static class Host
     {
         public static RsIrc5Controller OpenStation()
         {
-            var station = new Station { Name = "Station1" };
-            Project.ActiveProject = station;
-            var robot = new Mechanism { Name = "IRB_1" };
-            station.GraphicComponents.Add(robot);
-            var controller = new RsIrc5Controller { Name = "System1", SystemId = Guid.NewGuid().ToString() };
-            var task = new RsTask { Name = "T_ROB1", Mechanism = robot };
-            controller.AddTask(task);
-            controller.MechanicalUnits.Add(new RsMechanicalUnit { Name = "ROB_1", MechanicalUnitType = MechanicalUnitType.Robot, Mechanism = robot, Task = task });
-            station.Irc5Controllers.Add(controller);
-            new Controller(new Guid(controller.SystemId), "System1");
-            return controller;
+            HostExample.Program.OpenStation();
+            return Station.ActiveStation.Irc5Controllers[0];
         }
 
         /// <summary>

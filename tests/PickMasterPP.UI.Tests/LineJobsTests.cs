@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using DRAVEVIO.Robotics.Controllers;
-using DRAVEVIO.Robotics.Controllers.MotionDomain;
 using DRAVEVIO.Robotics.RobotStudio.Environment;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
 using PickMasterPP.DataLayer;
@@ -117,10 +115,6 @@ namespace PickMasterPP.UI.Tests
         public LineJobsTests()
         {
             _rsController = Host.OpenStation();
-            // A conveyor board: the controller's conveyor unit CNV1, in the station and in the
-            // controller's motion system.
-            _rsController.MechanicalUnits.Add(new RsMechanicalUnit { Name = "CNV1", MechanicalUnitType = MechanicalUnitType.Single, Task = _rsController.Tasks[0] });
-            ControllerOperation.GetController(new Guid(_rsController.SystemId)).MotionSystem.MechanicalUnits.Add(new MechanicalUnit { Name = "CNV1", Type = MechanicalUnitType.Single });
             _project = Host.LoadProject();
             UIManager.InitUI();
         }
@@ -272,6 +266,21 @@ namespace PickMasterPP.UI.Tests
         }
 
         [Fact]
+        public void GripperOnATemplateSystemsRobotIsAddedWithoutMounting()
+        {
+            Command("Rbn_AddPickctrl_ID", form =>
+            {
+                ListView systems = Find<ListView>(form, "_lsvVirtualControllers");
+                systems.Items[systems.Items.Count - 1].Selected = true;
+                Ok(form);
+            });
+            LgTask task = Assert.Single(Assert.Single(_project.Controllers.Cast<LgController>()).Tasks.Cast<LgTask>());
+            Assert.Equal(new[] { "FrmCheckAddTool" }, Run(Gallery("LocateDRAVEVIOGripperId")[0].Execute, Ok));
+            Assert.Equal("VacuumGripper", task.Tool.VirtualTool.Name);
+            Assert.Null(Common.Helper.GetAttachmentAsChild(task.Tool.VirtualTool));
+        }
+
+        [Fact]
         public void ConveyorIsAddedFromLibraryAndItsHotspotsEdited()
         {
             LgController controller = AddPickController();
@@ -287,9 +296,22 @@ namespace PickMasterPP.UI.Tests
             Assert.Equal("Infeed", conveyor.Name);
             Assert.Equal(new[] { 2000, 400, 500 }, new[] { conveyor.Length, conveyor.Width, conveyor.Height });
             Assert.Equal("Conveyor", conveyor.ConveyorGC.Name);
+            Assert.Equal(2000, ((SmartComponent)conveyor.ConveyorGC).Properties["Length"].Value);
             Assert.Contains(conveyor.ConveyorGC, Station.ActiveStation.GraphicComponents);
             Assert.Equal(controller.Name, conveyor.IOMapControllerName);
             Assert.Equal(0.5, conveyor.Hotspots.GetDefaultHotspot().RelativeLocation.Translation.z, 6);
+
+            // A camera and an I/O sensor attached to the conveyor.
+            Action<Form> attached = form =>
+            {
+                Find<RadioButton>(form, "_rbtnAttachToConveyor").Checked = true;
+                Find<ComboBox>(form, "_cbConveyor").SelectedItem = conveyor;
+                Ok(form);
+            };
+            Run(Gallery("LocateDRAVEVIOCameraId")[0].Execute, attached);
+            Run(Gallery("LocateABBIOSensorId")[0].Execute, attached);
+            foreach (GraphicComponent child in new GraphicComponent[] { _project.Cameras[0].VirtualCamera, _project.IOSensors[0].VirtualIOSensor })
+                Assert.Same(conveyor.ConveyorGC, Common.Helper.GetAttachmentAsChild(child).AttachmentParent);
 
             // Hotspots, from the conveyor's browser menu into the right tool window: one added.
             Menu(LineNode<TreeNodeConveyor>(), "Edit Conveyor Hotspots");
@@ -441,8 +463,11 @@ namespace PickMasterPP.UI.Tests
             Assert.Same(sensor, convFlow.Detection.Sensor);
 
             // Edited from the browser: conveyor distance, which frees the camera and the sensor.
+            // The detection choices stand inside their group, where they can be clicked.
             Run(() => LineNode<TreeNodePositionFlowConv>().MenuEdit_Click(null, null), form =>
             {
+                GroupBox detection = Find<GroupBox>(form, "_gbItemDetection");
+                Assert.All(new[] { "_rbtnIO", "_rbtnConvDist" }, name => Assert.True(detection.ClientRectangle.Contains(Find<RadioButton>(detection, name).Bounds)));
                 Find<RadioButton>(form, "_rbtnConvDist").Checked = true;
                 Ok(form);
             });

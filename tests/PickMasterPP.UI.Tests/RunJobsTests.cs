@@ -147,7 +147,6 @@ namespace PickMasterPP.UI.Tests
         public RunJobsTests()
         {
             _controller = Host.OpenStation();
-            Robot.Task = _controller.Tasks[0];
             _project = Host.LoadProject();
             Directory.CreateDirectory(_folder);
         }
@@ -260,6 +259,9 @@ namespace PickMasterPP.UI.Tests
             User.Answering(() => Run("Rbn_Simulation_QuickBaseFramCal_ID"), box => User.Press(box, "OK"));
 
             Assert.Equal(1, _controller.MechanicalUnits[0].BaseFrame.Matrix.Translation.x, 6);
+            LgTask task = _project.Controllers[0].Tasks[0];
+            task.CheckBaseFrame();
+            Assert.False(task.RobBaseFrameChanged);
         }
 
         // Job 12: the calibration editor, without restart.
@@ -366,7 +368,8 @@ namespace PickMasterPP.UI.Tests
             Assert.True(Helper.AutoStartVPM);
             Assert.False(Helper.GenerateLineFileAtSimStart);
             Assert.Equal("Normal", XmlHelper.GetConfigValue("WindowStyle"));
-            Assert.Equal(string.Empty, XmlHelper.GetConfigValue("PMInstallLocation"));
+            // The first installation found (the runtime stand-in once it has run here), else none.
+            Assert.Equal(Helper.GetVirtualPMInstallations().Select(i => i.InstallLocation).FirstOrDefault() ?? string.Empty, XmlHelper.GetConfigValue("PMInstallLocation"));
         }
 
         // Job 16: the About box.

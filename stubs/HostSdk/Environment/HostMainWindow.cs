@@ -2,11 +2,13 @@
 // tool strips (buttons, popups, galleries, combo boxes), tool windows dock at their side and are
 // tabbed there, document windows are tabs in the middle, the 3D view is a blank panel and the
 // output window lists the Logger's messages. A timer keeps the window in step with the ribbon
-// and window lists and asks each visible command whether it is enabled.
+// and window lists, asks each visible command whether it is enabled, and runs what is queued on
+// the UI thread's WPF dispatcher, as the host's message loop does.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Windows.Threading;
 using DRAVEVIO.Robotics.RobotStudio.Stations;
 using DRAVEVIO.Robotics.RobotStudio.Stations.Forms;
 
@@ -66,7 +68,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
 
             UIEnvironment.MainWindow = this;
             _timer.Interval = 250;
-            _timer.Tick += (s, e) => Synchronize();
+            _timer.Tick += (s, e) => { RunDispatcherQueue(); Synchronize(); };
             Synchronize();
             _timer.Start();
         }
@@ -115,6 +117,14 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
                 _splitters[side] = splitter;
             }
             return area;
+        }
+
+        /// <summary>Runs the work queued on this thread's WPF dispatcher, up to a last item queued now.</summary>
+        private static void RunDispatcherQueue()
+        {
+            DispatcherFrame frame = new DispatcherFrame();
+            Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => frame.Continue = false));
+            Dispatcher.PushFrame(frame);
         }
 
         /// <summary>Brings the window up to date with the host's lists; the timer calls it.</summary>
@@ -423,9 +433,23 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
             {
                 return;
             }
+            // Page by page: a tab control emptied while it holds the focus fails on its next Enter.
             TabPage selected = control.SelectedTab;
-            control.TabPages.Clear();
-            control.TabPages.AddRange(pages.ToArray());
+            for (int i = control.TabPages.Count - 1; i >= 0; i--)
+            {
+                if (!pages.Contains(control.TabPages[i]))
+                {
+                    control.TabPages.RemoveAt(i);
+                }
+            }
+            for (int i = 0; i < pages.Count; i++)
+            {
+                if (i >= control.TabPages.Count || control.TabPages[i] != pages[i])
+                {
+                    control.TabPages.Remove(pages[i]);
+                    control.TabPages.Insert(i, pages[i]);
+                }
+            }
             if (selected != null && pages.Contains(selected))
             {
                 control.SelectedTab = selected;

@@ -175,10 +175,14 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
             get { return _items.Find(w => w.Id == id); }
         }
 
-        /// <summary>Adds a document window as a tab, or a tool window docked on the left.</summary>
+        /// <summary>Adds a document window as a tab in front, or a tool window docked on the left.</summary>
         public void Add(Window window)
         {
             _items.Add(window);
+            if (window is DocumentWindow)
+            {
+                Window.ActiveWindow = window;
+            }
             UIEnvironment.OnLayoutChanged();
         }
 

@@ -32,6 +32,12 @@ namespace DRAVEVIO.Robotics.Math
             return (this - other).Length() < Matrix4.Epsilon;
         }
 
+        /// <summary>The three values, as "[x,y,z]".</summary>
+        public override string ToString()
+        {
+            return string.Format("[{0},{1},{2}]", x, y, z);
+        }
+
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }

@@ -104,8 +104,10 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
         /// <summary>Whether the controller was restarted after the last base frame write.</summary>
         public bool Restarted { get; private set; }
 
+        /// <summary>Writes the base frame; the station places the unit on it in the same controller world frame.</summary>
         public Task SetBaseFrameAsync(Matrix4 frame, bool restart)
         {
+            BaseFrame.GlobalMatrix = BaseFrame.GlobalMatrix.Multiply(BaseFrame.Matrix.Inverse()).Multiply(frame);
             BaseFrame.Matrix = frame;
             Restarted = restart;
             return System.Threading.Tasks.Task.FromResult(0);

@@ -68,7 +68,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Stations
         }
     }
 
-    public partial class SmartComponent : GraphicComponent, IHasGraphicComponents, IHasIOConnections, IHasPropertyBindings, IHasDynamicProperties
+    public partial class SmartComponent : GraphicComponent, IHasGraphicComponents, IHasIOConnections, IHasPropertyBindings, IHasDynamicProperties, IAttachableParent
     {
         public SmartComponent()
         {
