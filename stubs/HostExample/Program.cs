@@ -15,7 +15,7 @@ using PickMasterPP;
 
 namespace HostExample
 {
-    public static class Program
+    static class Program
     {
         [STAThread]
         static void Main()
@@ -45,7 +45,7 @@ namespace HostExample
         /// work area 1, and RAPID module ppaUser with the indexed work areas' work objects
         /// (NonCnvWOData, one item per IdxWobj1..25).
         /// </summary>
-        public static void OpenStation()
+        static void OpenStation()
         {
             Station station = new Station { Name = "Station1" };
             Mechanism robot = new Mechanism { Name = "IRB_1" };

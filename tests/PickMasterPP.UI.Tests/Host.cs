@@ -23,7 +23,7 @@ namespace PickMasterPP.UI.Tests
     {
         public static RsIrc5Controller OpenStation()
         {
-            HostExample.Program.OpenStation();
+            System.Reflection.Assembly.Load("HostExample").GetType("HostExample.Program").GetMethod("OpenStation", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null);
             return Station.ActiveStation.Irc5Controllers[0];
         }
 
