@@ -84,7 +84,7 @@ namespace HostExample
             }
             Module user = new Module("ppaUser");
             user.Add(new RapidData("NonCnvWOData", "noncnvwodata", workObjects));
-            DRAVEVIO.Robotics.Controllers.RapidDomain.Task rapidTask = new DRAVEVIO.Robotics.Controllers.RapidDomain.Task("T_ROB1");
+            Task rapidTask = new Task("T_ROB1");
             rapidTask.Modules.Add(user);
             virtualController.Rapid.Tasks.Add(rapidTask);
             ControllerManager.ControllerReferences.Add(new ControllerObjectReference(systemId, true));
