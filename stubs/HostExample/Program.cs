@@ -67,11 +67,14 @@ namespace HostExample
             }
             virtualController.MotionSystem.MechanicalUnits.Add(new DRAVEVIO.Robotics.Controllers.MotionDomain.MechanicalUnit { Name = "ROB_1", Type = MechanicalUnitType.Robot });
             virtualController.MotionSystem.MechanicalUnits.Add(new DRAVEVIO.Robotics.Controllers.MotionDomain.MechanicalUnit { Name = "CNV1", Type = MechanicalUnitType.Single });
-            foreach (string name in new[] { "doVacuum1", "doBlow1", "cnv1_doStartCnv", "cnv1_doQIdle", "cnv1_doPAvail", "ind1_doQIdle", "ind1_doPAvail" })
+            foreach (string name in new[] { "doVacuum1", "doBlow1", "cnv1_doStartCnv", "cnv1_doQIdle", "cnv1_doPAvail", "cnv1_doTrigVis", "ind1_doQIdle", "ind1_doPAvail", "ind1_doTrigVis" })
             {
                 virtualController.IOSystem.Signals.Add(new Signal(name, SignalType.DigitalOutput));
             }
-            virtualController.IOSystem.Signals.Add(new Signal("diVacuumOk1", SignalType.DigitalInput));
+            foreach (string name in new[] { "diVacuumOk1", "cnv1_diPosGen", "c1NewObjStrobe", "ind1_diPosGen", "ind1_diStrobe" })
+            {
+                virtualController.IOSystem.Signals.Add(new Signal(name, SignalType.DigitalInput));
+            }
 
             // A NonCnvWOData item: in use, its number, and its work object (robhold, ufprog, ufmec,
             // uframe, oframe) whose user frame the add-in sets.

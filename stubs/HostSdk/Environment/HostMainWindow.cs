@@ -435,6 +435,27 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
             }
             // Page by page: a tab control emptied while it holds the focus fails on its next Enter.
             TabPage selected = control.SelectedTab;
+            if (selected != null && !pages.Contains(selected))
+            {
+                // A selected page that is removed leaves the next one selected but hidden (Mono): select a staying one first.
+                int at = control.TabPages.IndexOf(selected);
+                selected = null;
+                for (int i = 0; i < control.TabPages.Count; i++)
+                {
+                    if (pages.Contains(control.TabPages[i]))
+                    {
+                        selected = control.TabPages[i];
+                        if (i > at)
+                        {
+                            break;
+                        }
+                    }
+                }
+                if (selected != null)
+                {
+                    control.SelectedTab = selected;
+                }
+            }
             for (int i = control.TabPages.Count - 1; i >= 0; i--)
             {
                 if (!pages.Contains(control.TabPages[i]))
