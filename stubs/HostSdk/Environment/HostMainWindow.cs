@@ -471,7 +471,7 @@ namespace DRAVEVIO.Robotics.RobotStudio.Environment
                     control.TabPages.Insert(i, pages[i]);
                 }
             }
-            if (selected != null && pages.Contains(selected))
+            if (selected != null)
             {
                 control.SelectedTab = selected;
             }
