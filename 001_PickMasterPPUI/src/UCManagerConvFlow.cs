@@ -774,11 +774,11 @@ namespace PickMasterPP.UI
                     item.Tag = wa;
                     // Items are checked if they already belong to this flow; for a new flow every
                     // listed item is checked.
+                    _lsvWorkAreas.Items.Add(item);
                     if (_posFlow.ConvWAs.GetBaseObjectByID(wa.ID) != null || _bNewFlow)
                     {
                         item.Checked = true;
                     }
-                    _lsvWorkAreas.Items.Add(item);
                 }
             }
             

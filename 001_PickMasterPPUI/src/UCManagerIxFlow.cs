@@ -206,9 +206,9 @@ namespace PickMasterPP.UI
             var item = new ListViewItem(ixWA.Name) {Tag = ixWA};
             // An area is listed only when it is free or already in this flow, and it is checked
             // when it belongs to this flow or when the flow is new.
+            _lsvWorkAreas.Items.Add(item);
             if (_posFlow.IxWAs.GetBaseObjectByID(ixWA.ID) != null || _bNewFlow)
               item.Checked = true;
-            _lsvWorkAreas.Items.Add(item);
           }
       UpdateHighLighting();
     }

@@ -461,6 +461,8 @@ namespace PickMasterPP.UI.Tests
             Assert.Equal(TriggerType.IO, convFlow.Detection.Trigger);
             Assert.Same(camera, convFlow.Detection.Camera);
             Assert.Same(sensor, convFlow.Detection.Sensor);
+            // The listed work area keeps its default position-flow signals.
+            Assert.Equal(new[] { "cnv1_diPosGen", "cnv1_doTrigVis", "c1NewObjStrobe" }, convWA.PosFlowIOMap.Values);
 
             // Edited from the browser: conveyor distance, which frees the camera and the sensor.
             // The detection choices stand inside their group, where they can be clicked.
