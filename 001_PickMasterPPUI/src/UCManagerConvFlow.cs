@@ -772,9 +772,9 @@ namespace PickMasterPP.UI
                 {
                     ListViewItem item = new ListViewItem(wa.Name);
                     item.Tag = wa;
+                    _lsvWorkAreas.Items.Add(item);
                     // Items are checked if they already belong to this flow; for a new flow every
                     // listed item is checked.
-                    _lsvWorkAreas.Items.Add(item);
                     if (_posFlow.ConvWAs.GetBaseObjectByID(wa.ID) != null || _bNewFlow)
                     {
                         item.Checked = true;

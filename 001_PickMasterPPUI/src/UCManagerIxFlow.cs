@@ -204,9 +204,9 @@ namespace PickMasterPP.UI
           if (ixWA.PositionFlow == null || ixWA.PositionFlow == _posFlow)
           {
             var item = new ListViewItem(ixWA.Name) {Tag = ixWA};
+            _lsvWorkAreas.Items.Add(item);
             // An area is listed only when it is free or already in this flow, and it is checked
             // when it belongs to this flow or when the flow is new.
-            _lsvWorkAreas.Items.Add(item);
             if (_posFlow.IxWAs.GetBaseObjectByID(ixWA.ID) != null || _bNewFlow)
               item.Checked = true;
           }
