@@ -72,10 +72,20 @@ namespace PickMasterPP.UI
             }
             // load all work parameters to logical model
             LgControllerCollection ctrls = _ucCalibration.GetControllers();
-            foreach (LgController ctrl in ctrls)
+            _btnOK.Enabled = false;
+            _btnCancel.Enabled = false;
+            try
             {
-                // The control's Restart flag is passed unchanged to each controller.
-                await ctrl.SetBaseFrames(_ucCalibration.Restart);
+                foreach (LgController ctrl in ctrls)
+                {
+                    // The control's Restart flag is passed unchanged to each controller.
+                    await ctrl.SetBaseFrames(_ucCalibration.Restart);
+                }
+            }
+            finally
+            {
+                _btnOK.Enabled = true;
+                _btnCancel.Enabled = true;
             }
             SetWAOrder();
             DialogResult = DialogResult.OK;
