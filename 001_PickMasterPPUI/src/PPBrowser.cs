@@ -152,6 +152,12 @@ namespace PickMasterPP.UI
                 {
                     #region Dispose managed resources.
 
+                    if (PPProject.Project != null)
+                    {
+                        PPProject.Project.NameChanged -= new EventHandler(PPProject_NameChanged);
+                    }
+                    UIEnvironment.ActiveRibbonTabChanged -= new EventHandler(UIEnvironment_ActiveRibbonTabChanged);
+
                     if (_lineTreeView != null)
                     {
                         // The nodes are cleared before the tree is disposed; afterwards the field
@@ -364,14 +370,18 @@ namespace PickMasterPP.UI
 
         public TreeNodeController GetControllerNode(RsIrc5Controller con)
         {
-            // Scans only the top-level nodes and matches controllers by SystemId rather than by
-            // object; returns null when no node at that level matches.
-            foreach (TreeNode ob in _lineTreeView.Nodes)
+            // Scans the controller nodes under the controllers root and matches controllers by
+            // SystemId rather than by object; returns null when none matches.
+            foreach (TreeNode root in _lineTreeView.Nodes)
             {
-                if (!(ob is TreeNodeController)) { continue; }
-                if ((ob as TreeNodeController).RefLgCtrl.Irc5Controller.SystemId == con.SystemId)
+                if (!(root is TreeNodeControllers)) { continue; }
+                foreach (TreeNode ob in root.Nodes)
                 {
-                    return (ob as TreeNodeController);
+                    if (!(ob is TreeNodeController)) { continue; }
+                    if ((ob as TreeNodeController).RefLgCtrl.Irc5Controller.SystemId == con.SystemId)
+                    {
+                        return (ob as TreeNodeController);
+                    }
                 }
             }
             return null;
