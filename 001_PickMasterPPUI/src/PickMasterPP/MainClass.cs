@@ -234,14 +234,16 @@ namespace PickMasterPP
 
                 EnableStnSavedEvent();
                 // Closing the station calls Deactivate through ActiveProject_Closed.
+                Project.ActiveProject.Closed -= ActiveProject_Closed;
                 Project.ActiveProject.Closed += ActiveProject_Closed;
                 _ppOpen = true;
             }
             catch (Exception ex)
             {
                 // An exception in any step skips the rest, so _ppOpen stays false and the error is
-                // only logged.
+                // logged and passed on to the caller.
                 Helper.OutputLog(ex);
+                throw;
             }
         }
 
