@@ -492,6 +492,13 @@ namespace PickMasterPP.UI
                         DeepDispose(childNode);
                     }
                     this.Nodes.Clear();
+                    if (disposing && this.ContextMenuStrip != null)
+                    {
+                        ContextMenuStrip strip = this.ContextMenuStrip;
+                        this.ContextMenuStrip = null;
+                        strip.LocationChanged -= ContextMenuStrip_LocationChanged;
+                        strip.Dispose();
+                    }
                     this._disposed = true;
                 }
             }
