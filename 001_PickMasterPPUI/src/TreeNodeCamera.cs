@@ -108,11 +108,13 @@ namespace PickMasterPP.UI
                 base.MenuEdit_Click(sender, e);
                 // The dialog is filled from the camera before it is shown; exceptions from
                 // building or showing it are logged.
-                FrmCheckAddCamera frm = new FrmCheckAddCamera(this.RefLgCam);
-                frm.UpdateToUI();
-                if (frm.ShowDialog() != System.Windows.Forms.DialogResult.Ignore)
+                using (FrmCheckAddCamera frm = new FrmCheckAddCamera(this.RefLgCam))
                 {
-                    return;
+                    frm.UpdateToUI();
+                    if (frm.ShowDialog() != System.Windows.Forms.DialogResult.Ignore)
+                    {
+                        return;
+                    }
                 }
             }
             catch (Exception ex)
