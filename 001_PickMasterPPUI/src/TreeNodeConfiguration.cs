@@ -79,9 +79,10 @@ namespace PickMasterPP.UI
             try
 			{
 				base.MenuEdit_Click(sender, e);
-			    FrmPMConfiguration frmPM = new FrmPMConfiguration();
-
-			    frmPM.ShowDialog();
+			    using (FrmPMConfiguration frmPM = new FrmPMConfiguration())
+			    {
+			        frmPM.ShowDialog();
+			    }
 			}
 			catch (Exception ex)
 			{
