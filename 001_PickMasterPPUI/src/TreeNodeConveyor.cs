@@ -68,9 +68,9 @@ namespace PickMasterPP.UI
         /// </summary>
         public void UpdateConvWANodes()
         {
-            // With no work areas it returns before the removal pass, so any existing child nodes
-            // are left as they are.
-            if (RefLgConveyor.ConvWAs.Count==0)
+            // With no work areas and no child nodes there is nothing to remove or add, so it
+            // returns early.
+            if (RefLgConveyor.ConvWAs.Count==0 && this.Nodes.Count==0)
             {
                 return;
             }
