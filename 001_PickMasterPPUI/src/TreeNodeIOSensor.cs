@@ -102,10 +102,12 @@ namespace PickMasterPP.UI
             try
             {
                 base.MenuEdit_Click(sender, e);
-                FrmCheckAddIOSensor frm = new FrmCheckAddIOSensor(this.RefLgIOS);
-                if (frm.ShowDialog() != System.Windows.Forms.DialogResult.Ignore)
+                using (FrmCheckAddIOSensor frm = new FrmCheckAddIOSensor(this.RefLgIOS))
                 {
-                    return;
+                    if (frm.ShowDialog() != System.Windows.Forms.DialogResult.Ignore)
+                    {
+                        return;
+                    }
                 }
             }
             catch (Exception ex)
