@@ -75,8 +75,10 @@ namespace PickMasterPP.UI
 
                 frmRobot.UpdateDataToControls();
 
-                FrmBase fbrobot = new FrmBase(frmRobot, Properties.Resources.Title_RobotSettings, true, false, true);
-                fbrobot.ShowDialog();
+                using (FrmBase fbrobot = new FrmBase(frmRobot, Properties.Resources.Title_RobotSettings, true, false, true))
+                {
+                    fbrobot.ShowDialog();
+                }
             }
             catch (Exception ex)
             {
