@@ -73,8 +73,10 @@ namespace PickMasterPP.UI
             // modal dialog opens.
             uc.Job = null;
             uc.UpdateDataToControls();
-            FrmBase frm = new FrmBase(uc, Resources.Ribbon_Programming_AddJob, true, true, true);
-            frm.ShowDialog();
+            using (FrmBase frm = new FrmBase(uc, Resources.Ribbon_Programming_AddJob, true, true, true))
+            {
+                frm.ShowDialog();
+            }
         }
 
     }
