@@ -125,12 +125,14 @@ namespace PickMasterPP.UI
             try
             {
                 base.MenuEdit_Click(sender, e);
-                FrmManagerConvFlow frmEditVO = new FrmManagerConvFlow(RefLgPosFlow);
-                // UpdateToUI loads the flow into the form before it is shown centered on its
-                // parent.
-                frmEditVO.UpdateToUI();
-                frmEditVO.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-                frmEditVO.ShowDialog();
+                using (FrmManagerConvFlow frmEditVO = new FrmManagerConvFlow(RefLgPosFlow))
+                {
+                    // UpdateToUI loads the flow into the form before it is shown centered on its
+                    // parent.
+                    frmEditVO.UpdateToUI();
+                    frmEditVO.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+                    frmEditVO.ShowDialog();
+                }
             }
             catch (Exception ex)
             {
