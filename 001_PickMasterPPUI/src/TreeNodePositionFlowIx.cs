@@ -108,11 +108,13 @@ namespace PickMasterPP.UI
             try
             {
                 base.MenuEdit_Click(sender, e);
-                FrmManagerIxFlow frmEditVO = new FrmManagerIxFlow(RefLgPosFlow);
-                // The form is filled from the flow before it is shown centered on its parent.
-                frmEditVO.UpdateToUI();
-                frmEditVO.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-                frmEditVO.ShowDialog();
+                using (FrmManagerIxFlow frmEditVO = new FrmManagerIxFlow(RefLgPosFlow))
+                {
+                    // The form is filled from the flow before it is shown centered on its parent.
+                    frmEditVO.UpdateToUI();
+                    frmEditVO.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+                    frmEditVO.ShowDialog();
+                }
             }
             catch (Exception ex)
             {
