@@ -99,11 +99,13 @@ namespace PickMasterPP.UI
                 // The form is filled from the work area before it is shown, then opened modally at
                 // the mouse pointer; any exception is logged rather than passed out of the menu
                 // handler.
-                FrmManagerConvWa frm = new FrmManagerConvWa(this.RefLgConvWA);
-                frm.UpdateToUI();
-                frm.StartPosition = FormStartPosition.Manual;
-                frm.Location = Control.MousePosition;
-                frm.ShowDialog();
+                using (FrmManagerConvWa frm = new FrmManagerConvWa(this.RefLgConvWA))
+                {
+                    frm.UpdateToUI();
+                    frm.StartPosition = FormStartPosition.Manual;
+                    frm.Location = Control.MousePosition;
+                    frm.ShowDialog();
+                }
             }
             catch (Exception ex)
             {
