@@ -115,12 +115,14 @@ namespace PickMasterPP.UI
 
                 // The form is filled from the work area, placed at the mouse pointer and shown
                 // modally; any exception is logged.
-                FrmManagerIxWa frm = new FrmManagerIxWa(this.RefLgIxWA);
-                frm.UpdateToUI();
+                using (FrmManagerIxWa frm = new FrmManagerIxWa(this.RefLgIxWA))
+                {
+                    frm.UpdateToUI();
 
-                frm.StartPosition = FormStartPosition.Manual;
-                frm.Location = Control.MousePosition;
-                frm.ShowDialog();
+                    frm.StartPosition = FormStartPosition.Manual;
+                    frm.Location = Control.MousePosition;
+                    frm.ShowDialog();
+                }
             }
             catch (Exception ex)
             {
