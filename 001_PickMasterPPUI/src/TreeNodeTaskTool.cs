@@ -78,12 +78,13 @@ namespace PickMasterPP.UI
             try {
                 base.MenuEdit_Click(sender, e);
                 // The dialog gets the live tool object and is filled from it before it is shown.
-                FrmCheckAddTool frmAddTool = new FrmCheckAddTool(RefLgTool);
-                frmAddTool.UpdateToUI();
+                using (FrmCheckAddTool frmAddTool = new FrmCheckAddTool(RefLgTool)) {
+                    frmAddTool.UpdateToUI();
 
-                DialogResult dr = frmAddTool.ShowDialog();
-                if (dr != DialogResult.Ignore) {
-                    return;
+                    DialogResult dr = frmAddTool.ShowDialog();
+                    if (dr != DialogResult.Ignore) {
+                        return;
+                    }
                 }
             } catch (System.Exception ex) {
                 Helper.OutputLog(ex);
