@@ -302,7 +302,6 @@ namespace PickMasterPP.UI
         {
             DeactivateControl();
             SendDataChanged(false);
-            SendCancelPressed();
             SendClosePressed();
         }
 
