@@ -167,6 +167,7 @@ namespace PickMasterPP.UI
             {
                 control.UpdateDataFromControls();
             }
+            base2.Dispose();
         }
 
         /// <summary>
