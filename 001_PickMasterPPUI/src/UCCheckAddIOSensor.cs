@@ -69,7 +69,7 @@ namespace PickMasterPP.UI
                         {
                             // Restore the attachment
                             int nIndex = 0;
-                            // Only conveyor parents are matched here, and the loop does not stop
+                            // Conveyor parents are matched first, and this loop does not stop
                             // at the first match.
                             foreach (LgConveyor conveyor in PPProject.Project.Conveyors)
                             {
@@ -90,6 +90,31 @@ namespace PickMasterPP.UI
                                     catch (Exception ex)
                                     {
                                         Helper.OutputLogDebug(ex);
+                                    }
+                                }
+                            }
+                            // A parent that is not a conveyor is matched against the cameras'
+                            // stations.
+                            if (!_rbtnAttachToConveyor.Checked)
+                            {
+                                foreach (LgCamera camera in PPProject.Project.Cameras)
+                                {
+                                    if (camera.VirtualCamera == null)
+                                        continue;
+                                    Attachment cameraAttachment = Helper.GetAttachmentAsChild(camera.VirtualCamera);
+                                    if (cameraAttachment != null && cameraAttachment.AttachmentParent == attachment.AttachmentParent
+                                        && attachment.AttachmentParent is SmartComponent)
+                                    {
+                                        _rbtnAttachWithCamera.Checked = true;
+                                        try
+                                        {
+                                            _cbCamera.SelectedIndex = _cbCamera.Items.IndexOf(camera);
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            Helper.OutputLogDebug(ex);
+                                        }
+                                        break;
                                     }
                                 }
                             }
