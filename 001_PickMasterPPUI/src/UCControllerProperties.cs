@@ -180,6 +180,7 @@ namespace PickMasterPP.UI
                 _convBoardNames = frmController.CnvNameCollection;
                 UpdateDataToControls();
             }
+            frmController.Dispose();
         }
         #endregion End of Methods
     }
