@@ -332,6 +332,7 @@ namespace PickMasterPP.UI
 				ReadItemLibrary();
 				UpdateItemLibraryToUI();
 			}
+			frmAddIntoLib.Dispose();
 		}
 
 		protected override void Dispose(bool disposing)
