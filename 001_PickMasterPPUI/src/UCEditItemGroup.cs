@@ -199,6 +199,7 @@ namespace PickMasterPP.UI
                 UpdateSize();
                 SendDataChanged(true);
             }
+            dlgForm.Dispose();
         }
 
         private void _btnEditLayout_Click(object sender, EventArgs e)
@@ -237,6 +238,7 @@ namespace PickMasterPP.UI
                 UpdateSize();
                 SendDataChanged(true);
             }
+            dlgForm.Dispose();
         }
 
         private void _btnDeleteItem_Click(object sender, EventArgs e)
@@ -257,7 +259,11 @@ namespace PickMasterPP.UI
 
         private void _cbAssembled_CheckedChanged(object sender, EventArgs e)
         {
-            // Reports every toggle; the checkbox value is copied to the group only in
+            if (_blockEventFlag)
+            {
+                return;
+            }
+            // Reports every user toggle; the checkbox value is copied to the group only in
             // UpdateDataFromControls.
             SendDataChanged(true);
         }
