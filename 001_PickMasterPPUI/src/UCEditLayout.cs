@@ -420,9 +420,10 @@ namespace PickMasterPP.UI
         private void UpdatePatternInfo(float x, float y, float z, float angle)
         {
             decimal d_x = Convert.ToDecimal(x);
-            decimal d_y = Convert.ToDecimal(y);
+            decimal d_y = (decimal)(_layoutEdit.CurrentLayout.PatternBase.y * 1000 - y);
             decimal d_z = Convert.ToDecimal(z);
 
+            bool wasBlocked = _blockEventFlag;
             _blockEventFlag = true;
             // Negates the angle, drops the fraction, and takes the DivRem remainder, which keeps
             // the dividend's sign and so lies in -359..359. The result is then folded into
@@ -442,7 +443,6 @@ namespace PickMasterPP.UI
                 angle = angle + 360;
             }
             rotAngle.Value = Convert.ToDecimal(angle);
-            _blockEventFlag = false;
 
             // Values at or beyond the field limits are skipped, so the field keeps its old value;
             // assigning them would throw ArgumentOutOfRangeException.
@@ -458,7 +458,7 @@ namespace PickMasterPP.UI
             {
                 // y is shown mirrored against PatternBase.y scaled by 1000, and the numY, numX and
                 // numZ handlers undo this. Example: PatternBase.y 0.4 and y 150 show 250.
-                numY.Value = (decimal)(_layoutEdit.CurrentLayout.PatternBase.y * 1000 - y);
+                numY.Value = d_y;
             }
 
             numOrder.Value = _layoutEdit.GetSelectedOrder();
@@ -471,6 +471,7 @@ namespace PickMasterPP.UI
             // Coverage is a fraction shown as a percentage with format "##.0". Example: 0.456
             // shows "45.6%", and 0.004 shows ".4%" with no leading zero.
             _lbInfo.Items.Add(Resources.EditLayout_Info_Coverage + ":   " + (coverage * 100.0).ToString("##.0") + "%");
+            _blockEventFlag = wasBlocked;
         }
 
         private void btnSelectAll_Click(object sender, EventArgs e)
