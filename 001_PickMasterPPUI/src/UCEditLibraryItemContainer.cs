@@ -27,7 +27,7 @@ namespace PickMasterPP.UI
 
         #region data
         /// <summary>
-        /// The shape editor now shown in the panel. It stays null until an item of one of the four
+        /// The shape editor now shown in the panel. It is null while no item of one of the four
         /// handled types is set.
         /// </summary>
         private UCEditItemBase _itemEditor;
@@ -98,7 +98,7 @@ namespace PickMasterPP.UI
             //display the editor
             switch (it)
             {
-                // Item types other than these four leave both the panel and _itemEditor unchanged.
+                // Item types other than these four empty the panel and clear _itemEditor.
                 case eItemType.Box:
                     AddToPanel(_ub);
                     _itemEditor = _ub;
@@ -114,6 +114,10 @@ namespace PickMasterPP.UI
                 case eItemType.Container:
                     AddToPanel(_uco);
                     _itemEditor = _uco;
+                    break;
+                default:
+                    panel1.Controls.Clear();
+                    _itemEditor = null;
                     break;
 
             }
@@ -222,6 +226,13 @@ namespace PickMasterPP.UI
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _ub.Dispose();
+                _ug.Dispose();
+                _ucy.Dispose();
+                _uco.Dispose();
             }
             base.Dispose(disposing);
         }
