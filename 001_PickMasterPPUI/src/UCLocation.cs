@@ -129,7 +129,7 @@ namespace PickMasterPP.UI
                     if (_robotBaseRef != null && _refCoordSys.Items.Contains(_robotBaseRef))
                     {
                         _refCoordSys.Items.Remove(_robotBaseRef);
-                        _refCoordSys = null;
+                        _robotBaseRef = null;
                     }
                 }
             }
