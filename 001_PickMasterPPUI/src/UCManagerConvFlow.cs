@@ -192,6 +192,8 @@ namespace PickMasterPP.UI
                     // unchanged.
                     if (camera != null)
                     {
+                        if (_detection.Camera != null && _detection.Camera != camera)
+                            _detection.Camera.PositionFlow = null;
                         camera.PositionFlow = PosFlow;
                         _detection.Camera = camera;
                     }
@@ -1047,6 +1049,7 @@ namespace PickMasterPP.UI
                     _ckbDefaultSig.Checked = false;
                 }
             }
+            modifyWindow.Dispose();
             // Runs after both OK and Cancel, so the status light always matches the current
             // copies.
             VerifySignals(ConvWACopies);
