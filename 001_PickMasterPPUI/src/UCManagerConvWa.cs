@@ -605,6 +605,7 @@ namespace PickMasterPP.UI
                 }
                 VerifyWASignals();
             }
+            frm.Dispose();
         }
         private void _ckbDefaultSig_CheckedChanged(object sender, EventArgs e)
         {
