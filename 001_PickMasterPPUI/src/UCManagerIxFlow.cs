@@ -417,6 +417,8 @@ namespace PickMasterPP.UI
           _ckbDefaultSig.Checked = false;
       }
 
+      frm.Dispose();
+
       // Runs whether or not the dialog was accepted, so the status always matches the copies as
       // they are now.
       VerifySignals(IxWACopies);
