@@ -547,6 +547,7 @@ namespace PickMasterPP.UI
 
                 VerifyWASignals();
             }
+            frmBase.Dispose();
         }
 
         private void _ckbDefaultSig_CheckedChanged(object sender, EventArgs e)
