@@ -28,6 +28,7 @@ namespace PickMasterPP.UI
       // The stored text must parse as a boolean, in the "True"/"False" form that SaveProperties
       // writes.
       _cbxAutostartVPM.Checked = bool.Parse(XmlHelper.GetConfigValue("AutoStartPM"));
+      _cbxAutostartVPM_CheckedChanged(_cbxAutostartVPM, EventArgs.Empty);
       // A missing or empty value defaults to checked.
       _cbxGenerateLine.Checked = (!String.IsNullOrEmpty(XmlHelper.GetConfigValue("GenerateLineFileAtSimStart"))) ? bool.Parse(XmlHelper.GetConfigValue("GenerateLineFileAtSimStart")) : true;
 
@@ -56,7 +57,7 @@ namespace PickMasterPP.UI
     {
       XmlHelper.SetConfigValue("AutoStartPM", _cbxAutostartVPM.Checked.ToString());
       XmlHelper.SetConfigValue("GenerateLineFileAtSimStart", _cbxGenerateLine.Checked.ToString());
-      XmlHelper.SetConfigValue("WindowStyle", _cmbDisplayMode.SelectedItem.ToString());
+      XmlHelper.SetConfigValue("WindowStyle", _cmbDisplayMode.SelectedItem != null ? _cmbDisplayMode.SelectedItem.ToString() : XmlHelper.GetConfigValue("WindowStyle"));
       // With no installation selected, an empty location is saved.
       XmlHelper.SetConfigValue("PMInstallLocation", _cbxVPMInstallations.SelectedItem != null? ((Helper.VPMRegInfo)_cbxVPMInstallations.SelectedItem).InstallLocation: String.Empty);
     }
