@@ -310,7 +310,12 @@ namespace PickMasterPP.UI
         void _lsvLayers_EditItemEdited(object sender, EventArgs e)
         {
             ContainerLayer containerLayer = (sender as ListViewItem).Tag as ContainerLayer;
-            containerLayer.LayerOffset = double.Parse((sender as ListViewItem).SubItems["Offset"].Text) / 1000.0;
+            double offset;
+            if (!double.TryParse((sender as ListViewItem).SubItems["Offset"].Text, out offset))
+            {
+                return;
+            }
+            containerLayer.LayerOffset = offset / 1000.0;
             RefreshViews();
             SendPatternDataChanged();
         }
@@ -1075,6 +1080,7 @@ namespace PickMasterPP.UI
                 UpdateLayoutAndLayerList();
 
                 SendPatternDataChanged();
+                frm.Dispose();
                 return;
             }
             else
@@ -1082,6 +1088,7 @@ namespace PickMasterPP.UI
                 PPProject.Project.LastEditedInfo.ShowItemOrdersInLayouts = uc.ShowOrder;
                 _uc2DView.ShowOrder = PPProject.Project.LastEditedInfo.ShowItemOrdersInLayouts;
                 _uc2DView.UpdateView();
+                frm.Dispose();
             }
         }
 
@@ -1208,8 +1215,8 @@ namespace PickMasterPP.UI
 
         /// <summary>
         /// Lists the layers that use the given layout, by ID, for the delete warning. The numbers
-        /// come from layer.Index as stored; for example, Index 0 and 2 produce "Layer 0, 2,
-        /// referencing "A".". Returns false and an empty message when no layer uses it.
+        /// are layer.Index plus one, as the list shows them; for example, Index 0 and 2 produce
+        /// "Layer 1, 3, referencing "A".". Returns false and an empty message when no layer uses it.
         /// </summary>
         private bool IsLayoutReferencedByLayer(ContainerLayout orignalLayout, out string msg)
         {
@@ -1230,7 +1237,7 @@ namespace PickMasterPP.UI
             string layerNames = "Layer ";
             foreach (ContainerLayer layer in layers)
             {
-                layerNames += layer.Index + ", ";
+                layerNames += (layer.Index + 1) + ", ";
             }
 
             if (layers.Count > 0)
@@ -1937,6 +1944,7 @@ namespace PickMasterPP.UI
             RecalculateLayout();
             Update3DView();
             _uc2DView.UpdateView();
+            SendPatternDataChanged();
         }
 
         /// <summary>
@@ -1959,6 +1967,7 @@ namespace PickMasterPP.UI
                 RecalculateLayout();
                 Update3DView();
                 _uc2DView.UpdateView();
+                SendPatternDataChanged();
             }
         }
 
