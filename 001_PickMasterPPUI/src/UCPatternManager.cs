@@ -318,6 +318,7 @@ namespace PickMasterPP.UI
             // Takes a free name from NextValidName based on "ContainerPattern". The new node is
             // selected at once.
             ContainerPattern cp = new ContainerPattern();
+            cp.GenerateID();
             cp.Name = m_copiedPatterns.NextValidName("ContainerPattern");
             _tvPatterns.SelectedNode = AddNewPattern(cp);
 
@@ -477,13 +478,13 @@ namespace PickMasterPP.UI
                         ContainerPatternCollection containerPatternCollection = new ContainerPatternCollection();
                         containerPatternCollection.LoadData(patterns2Import, PPProject.Project.Items);
                         // Patterns whose ID is already in the working set are skipped. The rest
-                        // get a unique name checked against ContainerPatterns and fresh layout and
+                        // get a unique name checked against the working set and fresh layout and
                         // layer IDs, then join the tree, leaving the last one selected.
                         foreach (ContainerPattern cp in containerPatternCollection)
                         {
                             if (m_copiedPatterns[cp.ID] == null)
                             {
-                                cp.Name = m_containerPatterns.NextValidName(cp.Name, true);
+                                cp.Name = m_copiedPatterns.NextValidName(cp.Name, true);
                                 cp.OriginalLayouts.GenerateNewID();
                                 cp.UsedLayouts.GenerateNewID();
                                 cp.Layers.GenerateNewID();
