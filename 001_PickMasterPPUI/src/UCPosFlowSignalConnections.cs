@@ -200,6 +200,7 @@ namespace PickMasterPP.UI
                 else
                 {
                     _cbWorkArea.Items.Clear();
+                    WorkAreaCopies = new BaseObjectCollection();
                     foreach (LgWABase wa in WorkAreas)
                     {
                         LgWABase waCopy;
@@ -264,7 +265,16 @@ namespace PickMasterPP.UI
         /// </summary>
         private async void _cbWorkArea_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SignalCollection allVcSignalNames = await SelectedWA.RefTask.ParentCtrl.GetAllVcSignals();
+            SignalCollection allVcSignalNames;
+            try
+            {
+                allVcSignalNames = await SelectedWA.RefTask.ParentCtrl.GetAllVcSignals();
+            }
+            catch (Exception ex)
+            {
+                Helper.OutputLog(ex);
+                return;
+            }
             _allVcSignalNames.Clear();
             foreach (Signal sig in allVcSignalNames)
             {
