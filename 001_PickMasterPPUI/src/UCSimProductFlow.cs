@@ -136,9 +136,12 @@ namespace PickMasterPP.UI
             }
 
             // Both inputs are loaded before the mode branch because CalculateLineThroughput reads
-            // them from the controls, not from the model.
+            // them from the controls, not from the model. The stored speed and throughput are read
+            // first, because the handlers set off below may write derived values into the model.
+            int storedConveyorSpeed = m_activeSimProductFlow.ConveyorSpeed;
+            int storedThroughput = m_activeSimProductFlow.Throughput;
             _numTriggerRate.Value = m_activeSimProductFlow.TriggerRate;
-            _numConveyorSpeed.Value = m_activeSimProductFlow.ConveyorSpeed;
+            _numConveyorSpeed.Value = storedConveyorSpeed;
             // In conveyor-speed mode the stored Throughput is not shown. It is recomputed, and
             // setting the box makes _numLineTroughput_ValueChanged write the computed value back
             // into the model. If TriggerBase matches neither case, no mode button is checked here.
@@ -154,7 +157,7 @@ namespace PickMasterPP.UI
                 // The stored throughput is loaded before the radio button is checked, so the mode
                 // branch of _numLineTroughput_ValueChanged follows whatever button state was in
                 // place before the load.
-                _numLineTroughput.Value = m_activeSimProductFlow.Throughput;
+                _numLineTroughput.Value = storedThroughput;
                 _rbtnLineThroughput.Checked = true;
                 _numLineTroughput.Enabled = true;
                 _numConveyorSpeed.Enabled = false;
