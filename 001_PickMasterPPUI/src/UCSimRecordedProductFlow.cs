@@ -252,15 +252,21 @@ namespace PickMasterPP.UI
         /// </summary>
         private void _btnLoad_Click(object sender, EventArgs e)
         {
-            OpenFileDialog dlgOpen = new OpenFileDialog();
+            DialogResult dlgResult;
+            string fileName;
+            using (OpenFileDialog dlgOpen = new OpenFileDialog())
+            {
+                dlgResult = dlgOpen.ShowDialog();
+                fileName = dlgOpen.FileName;
+            }
 
             // A cancelled dialog leaves the path, the rows and the map unchanged.
-            if (dlgOpen.ShowDialog() != DialogResult.OK)
+            if (dlgResult != DialogResult.OK)
             {
                 return;
             }
 
-            RecordFile = dlgOpen.FileName;
+            RecordFile = fileName;
 
             // clear item and dictionary in object model
             _lsvProductMap.Items.Clear();
