@@ -234,14 +234,16 @@ namespace PickMasterPP.UI
                 // GOs
                 _goVcSignals = ControllerOperation.GetSignals(allVcSignals, IOFilterTypes.Output | IOFilterTypes.Group);
 
-                // Rows and _ioMapCopy are rebuilt together from _ioMap, so every row has a
-                // matching entry in the copy and pending edits are discarded.
+                // Rows and _ioMapCopy are rebuilt together from _ioMap, or from DefaultIoMap while
+                // defaults are in use, so every row has a matching entry in the copy and pending
+                // edits are discarded.
+                Dictionary<WorkAreaSignal, string> srcMap = UseDefaultSignals ? _defaultIoMap : _ioMap;
                 _lsvWASignals.Items.Clear();
                 _ioMapCopy.Clear();
-                foreach (WorkAreaSignal sig in _ioMap.Keys)
+                foreach (WorkAreaSignal sig in srcMap.Keys)
                 {
-                    _ioMapCopy.Add(sig, _ioMap[sig]);
-                    AddIOConnectionIntoList(sig, _ioMap[sig]);
+                    _ioMapCopy.Add(sig, srcMap[sig]);
+                    AddIOConnectionIntoList(sig, srcMap[sig]);
                 }
 
                 // Status lights need the rows to exist, so validation runs only after the loop.
