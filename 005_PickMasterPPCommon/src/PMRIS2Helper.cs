@@ -292,7 +292,12 @@ namespace PickMasterPP.Common
             string xml = string.Empty;
             try
             {
-                var response = await request.GetResponseAsync();
+                var responseTask = request.GetResponseAsync();
+                if (await Task.WhenAny(responseTask, Task.Delay(request.Timeout)) != responseTask)
+                {
+                    request.Abort();
+                }
+                var response = await responseTask;
                 using (var webresponse = response as HttpWebResponse)
                 {
                     if (request.HaveResponse && (webresponse != null))
@@ -331,6 +336,10 @@ namespace PickMasterPP.Common
                             return xml;
                         }
                     }
+                }
+                else
+                {
+                    Helper.OutputLog(error.Message, LogMessageSeverity.Error);
                 }
             }
             catch (Exception error)
