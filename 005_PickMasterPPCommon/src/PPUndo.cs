@@ -15,6 +15,7 @@ namespace PickMasterPP.Common
         public static bool _UndoActive = false;
         public static string _ActiveUndoStepName = String.Empty;
         public static bool TempUndoActive = false;
+        private static bool _TempUndoSuspended = false;
 
         /// <summary>
         /// Locks for undo steps.
@@ -97,7 +98,7 @@ namespace PickMasterPP.Common
             if (UndoContext.IsInUndoStep)
             {
                 UndoContext.SuspendUndoStep();
-                TempUndoActive = true;
+                _TempUndoSuspended = true;
             }
         }
         /// <summary>
@@ -105,10 +106,10 @@ namespace PickMasterPP.Common
         /// </summary>
         public static void UndoResumeTemp()
         {
-            if (TempUndoActive)
+            if (_TempUndoSuspended)
             {
                 UndoContext.ResumeUndoStep();
-                TempUndoActive = false;
+                _TempUndoSuspended = false;
             }
         }
 
