@@ -233,9 +233,9 @@ namespace PickMasterPP.Common
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                Helper.OutputLog(ex);
             }
 
             return result;
@@ -878,12 +878,15 @@ namespace PickMasterPP.Common
 
                 try
                 {
-                    System.IO.StreamWriter sWriter = new System.IO.StreamWriter(filePath, false);
-                    sWriter.Write(sw.ToString());
-                    sWriter.Close();
+                    using (System.IO.StreamWriter sWriter = new System.IO.StreamWriter(filePath, false))
+                    {
+                        sWriter.Write(sw.ToString());
+                        sWriter.Close();
+                    }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Helper.OutputLog(ex);
                 }
             }
         }
@@ -896,7 +899,15 @@ namespace PickMasterPP.Common
         public static void SetConfigValue(string key, string value)
         {
             System.Xml.Linq.XElement root = System.Xml.Linq.XElement.Load(Helper.PMConfigFileFullPath);
-            root.Elements("appSettings").Elements("add").Where(el => (string)el.Attribute("key") == key).Select(el => el.Attribute("value")).SingleOrDefault().SetValue(value);
+            System.Xml.Linq.XAttribute valueAttr = root.Elements("appSettings").Elements("add").Where(el => (string)el.Attribute("key") == key).Select(el => el.Attribute("value")).SingleOrDefault();
+            if (valueAttr == null)
+            {
+                root.Element("appSettings").Add(new System.Xml.Linq.XElement("add", new System.Xml.Linq.XAttribute("key", key), new System.Xml.Linq.XAttribute("value", value)));
+            }
+            else
+            {
+                valueAttr.SetValue(value);
+            }
             root.Save(Helper.PMConfigFileFullPath);
         }
     }
