@@ -72,7 +72,7 @@ namespace PickMasterPP.DataLayer
             g.Id = this.Id;
             g.Name = this.Name;
             foreach(LgJobWABase item in this.WorkAreas)
-                g.WorkAreas.Add(distr.GetWorkAreaById(item.ID));
+                g.WorkAreas.Add(item == null ? null : distr.GetWorkAreaById(item.ID));
             return g;
         }
 
