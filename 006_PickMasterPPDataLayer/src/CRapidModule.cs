@@ -24,9 +24,11 @@ namespace PickMasterPP.DataLayer
         /// </summary>
         public void LoadFile(string sPath, bool bModified)
         {
-            StreamReader rapReader = new StreamReader(sPath);
-            m_pucFileData = rapReader.ReadToEnd();
-            rapReader.Close();
+            using (StreamReader rapReader = new StreamReader(sPath))
+            {
+                m_pucFileData = rapReader.ReadToEnd();
+                rapReader.Close();
+            }
             m_sOrgPath = sPath;
             m_modified = bModified;
         }
@@ -45,10 +47,12 @@ namespace PickMasterPP.DataLayer
             string sFullFile = sFolder + "\\" + sFileName;
             try
             {
-                StreamWriter rapWriter = new StreamWriter(sFullFile);
-                rapWriter.Write(m_pucFileData);
-                rapWriter.Flush();
-                rapWriter.Close();
+                using (StreamWriter rapWriter = new StreamWriter(sFullFile))
+                {
+                    rapWriter.Write(m_pucFileData);
+                    rapWriter.Flush();
+                    rapWriter.Close();
+                }
             }
             catch (Exception ex)
             {
