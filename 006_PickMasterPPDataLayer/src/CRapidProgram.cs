@@ -66,7 +66,7 @@ namespace PickMasterPP.DataLayer
             {
                 try
                 {
-                    System.IO.Directory.Delete(m_sTempFile);
+                    System.IO.File.Delete(m_sTempFile);
                 }
                 catch (Exception e)
                 {
