@@ -244,7 +244,7 @@ namespace PickMasterPP.DataLayer
 
         public override string ToString()
         {
-            string ret = m_layerIndex.ToString() + ": " + Layout.ToString();
+            string ret = m_layerIndex.ToString() + ": " + Layout?.ToString();
 
             return ret;
         }
