@@ -619,17 +619,20 @@ namespace PickMasterPP.DataLayer
         /// </summary>
         public static void Unload()
         {
-            try
+            lock (_lockObject)
             {
-                foreach (Controller con in controllerList.Values)
+                try
                 {
-                    con.Dispose();
+                    foreach (Controller con in controllerList.Values)
+                    {
+                        con.Dispose();
+                    }
+                    controllerList.Clear();
                 }
-                controllerList.Clear();
-            }
-            catch (Exception ex)
-            {
-                Helper.OutputLog(ex);
+                catch (Exception ex)
+                {
+                    Helper.OutputLog(ex);
+                }
             }
         }
 
