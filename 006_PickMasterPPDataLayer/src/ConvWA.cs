@@ -78,10 +78,14 @@ namespace PickMasterPP.DataLayer
 		private void LgConvWA_ObjectRemoved(object sender, EventArgs e)
 		{
 			RefTask.ConvWAs.Remove(this);
-			// Releases the board claimed in ConvBoardName's setter. This assumes RefTask is set
-			// and a board with this name exists.
-			RefTask.ParentCtrl.ConveyorBoards.Find(board => board.Name == ConvBoardName).Used = false;
-			RefTask.ParentCtrl.ConveyorBoards.Find(board => board.Name == ConvBoardName).WorkAreaId = string.Empty;
+			// Releases the board claimed in ConvBoardName's setter. This assumes RefTask is set;
+			// a name that matches no board is skipped.
+			var convBoard = RefTask.ParentCtrl.ConveyorBoards.Find(board => board.Name == ConvBoardName);
+			if (convBoard != null)
+			{
+				convBoard.Used = false;
+				convBoard.WorkAreaId = string.Empty;
+			}
 			if (Conveyor != null)
 			{
 				Conveyor.ConvWAs.Remove(this);
