@@ -109,7 +109,7 @@ namespace PickMasterPP.DataLayer
 
         /// <summary>
         /// Id can be set directly, which can leave it out of step with SelectedDistributor. Clone
-        /// and LoadData rely on this.
+        /// relies on this.
         /// </summary>
         public string Id
         {
@@ -182,12 +182,12 @@ namespace PickMasterPP.DataLayer
 
         /// <summary>
         /// The copy keeps only the Id. SelectedDistributor is null, so the caller must attach the
-        /// real object again. Id is set before the null selection, and the null setter clears Id
-        /// back to empty.
+        /// real object again. Id and UsedDistributorName are set after the null selection, so the
+        /// null setter does not clear them.
         /// </summary>
         public Distributor Clone()
         {
-            return new DataLayer.Distributor() { ByPass = this.ByPass, Accepted = this.Accepted, Id = this.Id,SelectedDistributor=null };
+            return new DataLayer.Distributor() { SelectedDistributor=null, ByPass = this.ByPass, Accepted = this.Accepted, Id = this.Id, UsedDistributorName = this.UsedDistributorName };
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace PickMasterPP.DataLayer
         /// <returns></returns>
         public LoadError LoadData(XmlNode node, object objectPool)
         {
-            // Writes the backing field directly, so Id and UsedDistributorName are not set here.
+            // Goes through the SelectedDistributor setter, so Id and UsedDistributorName follow the selection.
             this.ByPass = XmlHelper.ReadAttributeBool(node, "ByPass");
             if (!m_byPass)
             {
@@ -255,12 +255,12 @@ namespace PickMasterPP.DataLayer
                     // Makes a new job work area around the project's line-level area, not the
                     // instance held in the Distribution.
                     LgJobConvWA wa = new LgJobConvWA(PPProject.Project.GetWAById(refId) as LgConvWA);    
-                    this.m_selectedDistributor = wa;
+                    this.SelectedDistributor = wa;
                 }
                 else if (type == "IndexedWorkArea")
                 {
                     LgJobIxWA wa = new LgJobIxWA(PPProject.Project.GetWAById(refId) as LgIxWA);
-                    this.m_selectedDistributor = wa;
+                    this.SelectedDistributor = wa;
                 }
                 else if (type == "LBGroup")
                 {
@@ -268,13 +268,13 @@ namespace PickMasterPP.DataLayer
                     // be resolved by the caller.
                     LoadBalanceGroup grpLB = new LoadBalanceGroup();
                     grpLB.Id = refId;
-                    this.m_selectedDistributor = grpLB;
+                    this.SelectedDistributor = grpLB;
                 }
                 else if (type == "ATCGroup")
                 {
                     ATCGroup grpATC = new ATCGroup();
                     grpATC.Id = refId;
-                    this.m_selectedDistributor = grpATC;
+                    this.SelectedDistributor = grpATC;
                 }
             }
             return LoadError.None;
