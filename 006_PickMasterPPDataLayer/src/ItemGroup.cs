@@ -218,7 +218,7 @@ namespace PickMasterPP.DataLayer
             XmlHelper.AddAttribute(dom, ElemItem, "ItemGroupAssembled", Assembled);
 
             XmlElement itemGroupItemsElem = XmlHelper.AddElement(dom, ElemItem, "ItemGroupItems");
-            foreach (Item item in this.Products)
+            foreach (BaseObject item in this.Products)
             {
                 XmlElement itemGroupItemElem = XmlHelper.AddElement(dom, itemGroupItemsElem, "ItemGroupItem");
                 // Only product IDs are written here. On load, these IDs are resolved against the
@@ -252,8 +252,10 @@ namespace PickMasterPP.DataLayer
                         if (objectPool is ItemCollection)
                         {
                             // IDs are resolved only when the pool is an ItemCollection. Products
-                            // missing from the pool are added as null entries.
-                            this.Products.Add((objectPool as ItemCollection)[itemId]);
+                            // missing from the pool are skipped.
+                            var product = (objectPool as ItemCollection)[itemId];
+                            if (product != null)
+                                this.Products.Add(product);
                         }
                     }
                 }
@@ -345,10 +347,10 @@ namespace PickMasterPP.DataLayer
                     m_products.Remove(it);
 
                     // Remove all ItemAreas with Item
+                    if (Layout != null)
                     for (int i = Layout.ItemAreas.Count - 1; i >= 0; i--)
                     {
-                        // Uses Layout without a null check, so this path expects a layout to be
-                        // present.
+                        // Runs only when a layout is present.
                         if (Layout.ItemAreas[i].Item.ID == it.ID)
                         {
                             Layout.ItemAreas.RemoveAt(i);
@@ -365,6 +367,7 @@ namespace PickMasterPP.DataLayer
                     m_products.Remove(ip);
 
                     // Remove all ItemAreas with Item Pattern
+                    if (Layout != null)
                     for (int i = Layout.ItemAreas.Count - 1; i >= 0; i--)
                     {
                         // Only areas that are container pattern areas carry a pattern ID that can
