@@ -509,16 +509,18 @@ namespace PickMasterPP.DataLayer
         {
             // An empty cache counts as not loaded, so a controller with no signals is read again
             // on every call.
-            if (AllLgVcSignals == null || AllLgVcSignals.Count == 0)
+            LgSignalCollection lgSignals = AllLgVcSignals;
+            if (lgSignals == null || lgSignals.Count == 0)
             {
-                AllLgVcSignals = new LgSignalCollection();
+                lgSignals = new LgSignalCollection();
                 foreach (Signal s in await GetAllVcSignals())
                 {
-                    AllLgVcSignals.Add(new LgSignal(s));
+                    lgSignals.Add(new LgSignal(s));
                 }
+                AllLgVcSignals = lgSignals;
             }
 
-            return AllLgVcSignals;
+            return lgSignals;
         }
 
         private SignalCollection AllVcSignals { get; set; } = null;
@@ -710,9 +712,9 @@ namespace PickMasterPP.DataLayer
                     // true.
                     if (restart && i == 0)
                     {
-                        // A null cnvMech here throws; the cast to RsIrc5Controller also silently
+                        // A null cnvMech skips the restart; the cast to RsIrc5Controller also silently
                         // skips the restart when the task's parent is something else.
-                        if (cnvMech.Task.Parent is RsIrc5Controller station)
+                        if (cnvMech?.Task?.Parent is RsIrc5Controller station)
                         {
                             // The calibration runs while Edit mastership is held, so the restart
                             // is not blocked by another mastership holder.
@@ -786,9 +788,9 @@ namespace PickMasterPP.DataLayer
         {
             for (int i = 0; i < m_tasks.Count; i++)
             {
-                // A task with a null Task throws here, and tasks created from null entries have
+                // A task with a null Task is skipped, and tasks created from null entries have
                 // one.
-                if (m_tasks[i].Task.Equals(rsTask))
+                if (m_tasks[i].Task != null && m_tasks[i].Task.Equals(rsTask))
                 {
                     return m_tasks[i];
                 }
