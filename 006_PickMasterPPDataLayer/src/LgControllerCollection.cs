@@ -59,8 +59,8 @@ namespace PickMasterPP.DataLayer
                 }
             }
 
-            // True when at least one controller was dropped; an empty list returns false.
-            return removed;
+            // True when no controller had to be dropped; an empty list returns true.
+            return !removed;
         }
 
         //-----------------ISerXML-------------------
