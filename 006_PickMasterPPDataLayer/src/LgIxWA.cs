@@ -265,9 +265,10 @@ namespace PickMasterPP.DataLayer
                 // released right after the single write.
                 if (RefTask.ParentCtrl.VirtualController.Rapid.IsMaster == false)
                 {
-                    Mastership ms = Mastership.Ensure(RefTask.ParentCtrl.VirtualController.Rapid);
-                    rapidData.WriteItem(itemData, index);
-                    ms.Dispose();
+                    using (Mastership ms = Mastership.Ensure(RefTask.ParentCtrl.VirtualController.Rapid))
+                    {
+                        rapidData.WriteItem(itemData, index);
+                    }
                 }
                 else
                 {
