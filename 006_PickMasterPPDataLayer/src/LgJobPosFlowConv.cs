@@ -507,7 +507,7 @@ namespace PickMasterPP.DataLayer
             XmlElement eConvPosFlow = XmlHelper.AddElement(dom, parentNode, "ConveyorPositionFlow");
             // Only the flow ID is stored; LoadData finds the flow again from the project by that
             // ID.
-            XmlHelper.AddAttribute(dom, eConvPosFlow, "Id", this.RefLgConvFlow.ID);
+            XmlHelper.AddAttribute(dom, eConvPosFlow, "Id", this.ID);
 
             // These nodes go straight under parentNode, as siblings of ConveyorPositionFlow.
             // LoadData reads them at that same level.
@@ -566,10 +566,9 @@ namespace PickMasterPP.DataLayer
             foreach (XmlNode iitem in distributorMaps)
             {
                 id = XmlHelper.ReadAttributeString(iitem, "Id");
-                // An unknown item id gives a null key, which Dictionary.Add rejects. Duplicate
-                // item ids also throw.
+                // An unknown item id is skipped. Duplicate item ids throw.
                 Item item = PPProject.Project.Items.GetBaseObjectByID(id) as Item;
-                List<Distributor> distLst = null;
+                List<Distributor> distLst = new List<Distributor>();
 
                 XmlNode nodeDistributors = iitem.SelectSingleNode("Distributors");
                 XmlNode nodeAcceptedDistributor = nodeDistributors.SelectSingleNode("AcceptedDistributor");
@@ -590,9 +589,11 @@ namespace PickMasterPP.DataLayer
                     }
                     distLst.Add(dist);
                 }
-                // With neither accepted nor rejected distributor the list is null, and the export
-                // code iterating over it would throw.
-                this.DistributorMap.Add(item, distLst);
+                // With neither accepted nor rejected distributor the list is empty.
+                if (item != null)
+                {
+                    this.DistributorMap.Add(item, distLst);
+                }
             }
 
             return LoadError.None;
