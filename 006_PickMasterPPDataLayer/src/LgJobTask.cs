@@ -201,10 +201,11 @@ namespace PickMasterPP.DataLayer
             XmlElement e = XmlHelper.AddElement(dom, parentNode, "JobRobot");
 
             XmlElement xTask = XmlHelper.AddElement(dom, e, "Robot");
-            // RefTask must be set here. If it stayed null on load, saving throws.
-            XmlHelper.AddAttribute(dom, xTask, "Id", RefTask.ID);
+            // If RefTask stayed null on load, the Id is empty and no settings are saved.
+            XmlHelper.AddAttribute(dom, xTask, "Id", ID);
 
-            m_robotSettings.Save(dom, e);
+            if (m_robotSettings != null)
+                m_robotSettings.Save(dom, e);
         }
 
         public LoadError LoadData(XmlNode node, object objectPool)
@@ -229,9 +230,15 @@ namespace PickMasterPP.DataLayer
 
             if (RefTask != null)
             {
-                // Assumes that a matched task always has a connected IRC5 controller.
-                int rwVersionMajor = RefTask.Irc5Controller.ControllerConnection.RobotWareVersion.Major;
-                int rwVersionMinor = RefTask.Irc5Controller.ControllerConnection.RobotWareVersion.Minor;
+                // Falls back to the version last stored in the project when no controller is
+                // reachable.
+                int rwVersionMajor = PPProject.Project.LastEditedInfo.VesionMajor;
+                int rwVersionMinor = PPProject.Project.LastEditedInfo.VesionMinor;
+                if (RefTask.Irc5Controller != null && !RefTask.ParentCtrl.VirtualControllerIsDisconnected())
+                {
+                    rwVersionMajor = RefTask.Irc5Controller.ControllerConnection.RobotWareVersion.Major;
+                    rwVersionMinor = RefTask.Irc5Controller.ControllerConnection.RobotWareVersion.Minor;
+                }
                 m_robotSettings = new RobotProjSettings(rwVersionMajor, rwVersionMinor, 0);
                 m_robotSettings.LoadData(node, null);
             }
