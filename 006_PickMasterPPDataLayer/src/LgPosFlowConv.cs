@@ -182,10 +182,10 @@ namespace PickMasterPP.DataLayer
             {
                 refId = XmlHelper.ReadAttributeString(itemDetectionNode.SelectSingleNode("Camera"),
                     "Id");
-                // The camera's back-reference is set even when the lookup fails, so a camera ID
-                // that does not resolve throws here.
+                // The camera's back-reference is set only when the camera ID resolves.
                 Detection.Camera = PPProject.Project.Cameras.GetBaseObjectByID(refId) as LgCamera;
-                (Detection.Camera as LgCamera).PositionFlow = this;
+                if (Detection.Camera != null)
+                    (Detection.Camera as LgCamera).PositionFlow = this;
                 XmlNode triggerTypeNode = itemDetectionNode.SelectSingleNode("TriggerType");
                 Detection.Trigger = (TriggerType)XmlHelper.ReadAttributeInt(triggerTypeNode,
                     "Type");
