@@ -342,7 +342,7 @@ namespace PickMasterPP.DataLayer
 
             // The tool is detached when it is neither in the line component nor directly in the
             // station, meaning it was deleted from there.
-            if (!smart.ChildInstances.Contains(Tool.VirtualTool) && !stn.GraphicComponents.Contains(Tool.VirtualTool))
+            if (Tool != null && !smart.ChildInstances.Contains(Tool.VirtualTool) && !stn.GraphicComponents.Contains(Tool.VirtualTool))
             {
                 DetachTool();
             }
