@@ -387,7 +387,7 @@ namespace PickMasterPP.DataLayer
 
         public void ResetVCSignals()
         {
-            if (RefTool != null && RefTool.RefTask.ParentCtrl != null
+            if (RefTool != null && RefTool.RefTask != null && RefTool.RefTask.ParentCtrl != null
                 && RefTool.RefTask.ParentCtrl.Irc5Controller!=null
                 && RefTool.RefTask.ParentCtrl.VirtualController != null)
             {
