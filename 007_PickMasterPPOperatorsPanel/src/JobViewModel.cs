@@ -240,7 +240,7 @@ namespace PickMasterPP.OperatorsPanel
             // once per work area entry from every robot. Accepted is compared as the exact strings
             // "True" and "False", so any other spelling leaves all eight product counts at 0.
             // Product names are looked up through Job.Items for every product guid.
-            var wastats = lstRobotStats.SelectMany(r => r.Items,
+            var wastats = lstRobotStats.Where(r => r != null).SelectMany(r => r.Items,
                 (r, i) => new { r, i }).Select(c => new
                 {
                     r = c.r,
@@ -270,8 +270,8 @@ namespace PickMasterPP.OperatorsPanel
                     }).ToList() : new List<ProductStatViewModel>()
                 });
 
-            // Flows are read in order, and the loop stops at the first flow without work areas, so
-            // flows after it get no column in the flow table.
+            // Flows are read in order, and flows without work areas are skipped, so they get no
+            // column in the flow table.
             foreach (LgJobPosFlowBase _flow in Job.JobFlows)
             {
                 if (_flow.GetWorkAreas().Count > 0)
@@ -293,7 +293,7 @@ namespace PickMasterPP.OperatorsPanel
 
                     
                     // Each robot reports its own work areas, so one flow gathers entries from
-                    // several robots. Null robot entries are skipped here but not in the work area
+                    // several robots. Null robot entries are skipped here, as in the work area
                     // query above.
                     foreach(WorkAreaStatistics rs in lstRobotStats)
                     {
@@ -383,7 +383,7 @@ namespace PickMasterPP.OperatorsPanel
                 }
                 else
                 {
-                    break;
+                    continue;
                 }
             }
             // Both tables are replaced together. Each setter raises CanDoChanged for its export
