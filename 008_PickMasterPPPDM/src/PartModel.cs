@@ -125,7 +125,7 @@ namespace PickMasterPP.PDM
         {
             // Defaults used when the matching parameter is absent or unparsable.
             int count = 2;
-            double Radius = 2;
+            double Radius = 2.0 / 1000;
             double borderX = 0;
             double borderY = 0;
             bool AlongX = false;
