@@ -162,6 +162,8 @@ namespace PickMasterPP.WPFControls
                         // The dragged entry's parent tree item is its accept/reject node, whose
                         // data context gives the owner to detach from on drop.
                         TreeViewItem parent = ViewModelHelper.FindAncestor<TreeViewItem>(VisualTreeHelper.GetParent(item));
+                        if (parent == null)
+                            return;
                         AcceptRejectViewModel arVM = parent.DataContext as AcceptRejectViewModel;
                         WorkAreaViewModelBase waVM = item.DataContext as WorkAreaViewModelBase;
   
@@ -187,6 +189,10 @@ namespace PickMasterPP.WPFControls
             if (e.Data.GetDataPresent("WorkAreaViewModel"))
             {
                 TreeViewItem arTreeViewItem = ViewModelHelper.FindAncestor<TreeViewItem>(e.OriginalSource as DependencyObject);
+                while (arTreeViewItem != null && !(arTreeViewItem.DataContext is AcceptRejectViewModel))
+                    arTreeViewItem = ViewModelHelper.FindAncestor<TreeViewItem>(VisualTreeHelper.GetParent(arTreeViewItem));
+                if (arTreeViewItem == null)
+                    return;
                 AcceptRejectViewModel arVM  = arTreeViewItem.DataContext as AcceptRejectViewModel;
 
                 // Check if there already a distributor VM there, if so, remove it through the event handler
@@ -208,12 +214,17 @@ namespace PickMasterPP.WPFControls
             {
                 DistributionCtrl.DragDropData data = (DistributionCtrl.DragDropData)e.Data.GetData("DragDropData");
                 WorkAreaViewModelBase WaVM = data.WaVM;
+
+                TreeViewItem arTreeViewItem = ViewModelHelper.FindAncestor<TreeViewItem>(e.OriginalSource as DependencyObject);
+                while (arTreeViewItem != null && !(arTreeViewItem.DataContext is AcceptRejectViewModel))
+                    arTreeViewItem = ViewModelHelper.FindAncestor<TreeViewItem>(VisualTreeHelper.GetParent(arTreeViewItem));
+                if (arTreeViewItem == null)
+                    return;
+                AcceptRejectViewModel arVM = arTreeViewItem.DataContext as AcceptRejectViewModel;
+
                 // The entry is detached from its source node first, so that moving it within the
                 // same node or to another one never leaves it attached twice.
                 data.ArVM.RemoveWorkAreaWithEventHandler(WaVM);
-
-                TreeViewItem arTreeViewItem = ViewModelHelper.FindAncestor<TreeViewItem>(e.OriginalSource as DependencyObject);
-                AcceptRejectViewModel arVM = arTreeViewItem.DataContext as AcceptRejectViewModel;
 
                 // Check if there already a distributor VM there, if so, remove it through the event handler
                 if (arTreeViewItem.Items.IsEmpty == false)
