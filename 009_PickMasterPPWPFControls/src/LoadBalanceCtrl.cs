@@ -362,6 +362,8 @@ namespace PickMasterPP.WPFControls
             if (e.Data.GetDataPresent("WorkAreaViewModel"))
             {
                 TreeViewItem parentTvItem = ViewModelHelper.FindAncestor<TreeViewItem>(e.OriginalSource as DependencyObject);
+                while (parentTvItem != null && !(parentTvItem.DataContext is LoadBalanceGroupViewModel))
+                    parentTvItem = ViewModelHelper.FindAncestor<TreeViewItem>(VisualTreeHelper.GetParent(parentTvItem));
 
                 LoadBalanceGroupViewModel lbVM = parentTvItem.DataContext as LoadBalanceGroupViewModel;
                 WorkAreaViewModelBase waVM = e.Data.GetData("WorkAreaViewModel") as WorkAreaViewModelBase;
