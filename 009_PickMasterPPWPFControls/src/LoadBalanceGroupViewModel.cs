@@ -33,17 +33,17 @@ namespace PickMasterPP.WPFControls
                 if (lbGroup.WorkAreas[i] is LgJobConvWA)
                 {
                     WorkAreaViewModelConv convVM = new WorkAreaViewModelConv(lbGroup.WorkAreas[i] as LgJobConvWA);
-                    WorkAreas.Add(convVM);
+                    AddWorkAreaWithEventHandler(convVM);
                 }
                 if (lbGroup.WorkAreas[i] is LgJobIxWA)
                 {
                     WorkAreaViewModelIx robVM = new WorkAreaViewModelIx(lbGroup.WorkAreas[i] as LgJobIxWA);
-                    WorkAreas.Add(robVM);
+                    AddWorkAreaWithEventHandler(robVM);
                 }
                 else if (lbGroup.WorkAreas[i] is ATCGroup)
                 {
                     ATCGroupViewModel atcVM = new ATCGroupViewModel(lbGroup.WorkAreas[i] as ATCGroup);
-                    WorkAreas.Add(atcVM);
+                    AddWorkAreaWithEventHandler(atcVM);
                 }
             }
 
