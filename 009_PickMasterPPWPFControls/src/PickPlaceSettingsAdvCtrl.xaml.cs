@@ -10,7 +10,7 @@ namespace PickMasterPP.WPFControls
         #region viewmodel
 
         /// <summary>
-        /// Replacing the data clears the two resource collections first and then points them at the
+        /// Replacing the data detaches the two resource collections first and then points them at the
         /// new model's flow lists, so bindings that use the "ConvFlows" and "IxFlows" resources
         /// show the new flows.
         /// </summary>
@@ -27,14 +27,14 @@ namespace PickMasterPP.WPFControls
 
                 if (_convFlows != null)
                 {
-                    // Clear() runs on the lists that belong to the model set before this one, so
-                    // they are emptied there as well.
-                    _convFlows.ConvFlows.Clear();
+                    // The lists belong to the model set before this one, so they are only
+                    // detached here and keep their contents.
+                    _convFlows.ConvFlows = null;
                 }
 
                 if (_ixFlows != null)
                 {
-                    _ixFlows.PositionFlows.Clear();
+                    _ixFlows.PositionFlows = null;
                 }
 
                 if (_viewModelData != null)
