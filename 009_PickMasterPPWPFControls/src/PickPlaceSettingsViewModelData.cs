@@ -665,9 +665,9 @@ namespace PickMasterPP.WPFControls
                 distr = flow.GetRejectedDistributorFromDistributorMapByItemId(itemId);
                 if (distr != null)
                 {
-                    // Unlike the accepted case, this overwrites UsedInJob, so an earlier true can
-                    // be cleared by a later item that has only a rejected distributor.
-                    waVM.UsedInJob = distr.IsWAUsed(wa);
+                    // As in the accepted case, an earlier true is kept for later items.
+                    if (!waVM.UsedInJob)
+                        waVM.UsedInJob = distr.IsWAUsed(wa);
                     waVM.ItemConfig = false;
                 }
             }
