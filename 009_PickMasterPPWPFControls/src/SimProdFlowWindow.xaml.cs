@@ -111,12 +111,12 @@ namespace PickMasterPP.WPFControls
         public void UpdateDataFromControls(WorkAreaViewModelIx waVM)
         {
             // With the default flow chosen, null is stored and the display name becomes "default".
-            // Otherwise the name comes from SelectedSimProductFlow, which must not be null.
+            // Otherwise the name comes from SelectedSimProductFlow, or is "default" when none is selected.
             waVM.SimProductFlow = _vm.UseDefaultFlow ? null : _vm.SelectedSimProductFlow;
             waVM.FlowDelay = _vm.FlowDelay;
             waVM.SelectedHotspot = _vm.SelectedHotspot;
 
-            waVM.SimFlowName = _vm.UseDefaultFlow ? "default" : _vm.SelectedSimProductFlow.Name;
+            waVM.SimFlowName = _vm.UseDefaultFlow || _vm.SelectedSimProductFlow == null ? "default" : _vm.SelectedSimProductFlow.Name;
         }
 
         public void UpdateDataFromControls(ConveyorViewModel convVM)
@@ -124,7 +124,7 @@ namespace PickMasterPP.WPFControls
             convVM.SimProductFlow = _vm.UseDefaultFlow ? null : _vm.SelectedSimProductFlow;
             convVM.SelectedHotspot = _vm.SelectedHotspot;
 
-            convVM.SimFlowName = _vm.UseDefaultFlow ? "default" : _vm.SelectedSimProductFlow.Name;
+            convVM.SimFlowName = _vm.UseDefaultFlow || _vm.SelectedSimProductFlow == null ? "default" : _vm.SelectedSimProductFlow.Name;
         }
 
         private void OK_Click(object sender, RoutedEventArgs e)
