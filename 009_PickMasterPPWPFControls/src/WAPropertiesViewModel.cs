@@ -108,6 +108,7 @@ namespace PickMasterPP.WPFControls
                 {
                     CnvSettingsVisibility = "Visible";
                 }
+                NotifyPropertyChanged("IsIxWA");
             }
         }
 
