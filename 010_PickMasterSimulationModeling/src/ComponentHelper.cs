@@ -825,9 +825,15 @@ namespace PickMasterSimulation.Modeling
             {             
               if (markAsPlaced)
                 PMContainer.SetPlacedPosition(scObjectToPlaceIn, foundPatternPosition);
+              result = new PatternPosition();
+              result.Location = relativeMatrix.Translation - maxForwardPosition;
+              result.Orientation = relativeMatrix.EulerXYZ;
+              result.RotPosZ = 0;
+              if (wpClosestDist3D < limit)
+                min = wpClosestDist3D;
               // For a container, the first pattern position that finds a free slot ends the
-              // search. Later pattern positions are not tried, and the result keeps its default
-              // values.
+              // search. Later pattern positions are not tried, and the result is taken from that
+              // slot.
               break;
             }
             else
