@@ -38,6 +38,9 @@ namespace PickMasterSimulation.Modeling
             }
             else if (changedSignal.Name == "GenerateMultipleItemsIn")
             {
+                // Ignores pulses while no simulation is running.
+                if (scConfiguration.StateCache.Count == 0)
+                    return;
                 // Queues the next scene's products before pulsing for them, so the generate loop
                 // sees a non-empty list.
                 SetProductInfoList(scConfiguration);
