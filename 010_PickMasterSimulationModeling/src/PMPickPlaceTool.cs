@@ -227,7 +227,10 @@ namespace PickMasterSimulation.Modeling
         {
             scTool.StateCache["ToolState"] = ToolState.Grip;
 
-            TryGrip(scTool);
+            if (scTool.StateCache.Count > 1)
+            {
+                TryGrip(scTool);
+            }
         }
 
         /// <summary>
@@ -339,7 +342,7 @@ namespace PickMasterSimulation.Modeling
             
                 // With no target found, the item drops onto the tool's parent and keeps its world
                 // pose.
-                ChangeParent(scAttachment, (SmartComponent)scTool.Parent);
+                ChangeParent(scAttachment, (IHasGraphicComponents)scTool.Parent);
                 scAttachment.Transform.GlobalMatrix = globalAttachmentPos;
             }
 
