@@ -39,7 +39,8 @@ namespace PickMasterSimulation.Modeling
         public override void OnSimulationStop(SmartComponent scPredefined)
         {
             base.OnSimulationStop(scPredefined);
-            if (scPredefined.Properties["PlaneSensor"].Value != null)
+            if (scPredefined.Properties["PlaneSensor"].Value != null &&
+                scPredefined.StateCache.ContainsKey("OriginalColor"))
             {
                 (scPredefined.Properties["PlaneSensor"].Value as SmartComponent).Color = (Color)scPredefined.StateCache["OriginalColor"];
             };
@@ -53,7 +54,8 @@ namespace PickMasterSimulation.Modeling
             {
                 // A flash started at time 20 is cleared at the first step after time 120.
                 if (100 < simulationTime - sensorTime &&
-                    scPredefined.Properties["PlaneSensor"].Value != null)
+                    scPredefined.Properties["PlaneSensor"].Value != null &&
+                    scPredefined.StateCache.ContainsKey("OriginalColor"))
                 {
                     (scPredefined.Properties["PlaneSensor"].Value as SmartComponent).Color = (Color)scPredefined.StateCache["OriginalColor"];
                     scPredefined.StateCache["SensorTime"] = -1.0;
