@@ -27,7 +27,7 @@ namespace PickMasterSimulation.Modeling
             base.OnSimulationStart(scVision);
 
             // The three timers use -1.0 for "not running", so the step checks test for a value
-            // above zero.
+            // of zero or more.
             scVision.StateCache.Add(
                     "PictureTakenTime",
                     -1.0);
@@ -37,6 +37,9 @@ namespace PickMasterSimulation.Modeling
             scVision.StateCache.Add(
                     "SensorTime",
                     -1.0);
+            scVision.StateCache.Add(
+                    "PictureTimes",
+                    new Queue());
             // OriginalColor is cached only when a plane sensor is set, and the restores below read
             // it under the same null check.
             if (scVision.Properties["PlaneSensor"].Value != null)
@@ -74,7 +77,7 @@ namespace PickMasterSimulation.Modeling
         {
             double spotLightTime =
                         (double)scVision.StateCache["SpotLightTime"];
-            if (spotLightTime > 0)
+            if (spotLightTime >= 0)
             {
                 // With a 100 threshold, a light lit at time 50 turns back to white at the first
                 // step after time 150.
@@ -87,7 +90,7 @@ namespace PickMasterSimulation.Modeling
             }
             double sensorTime =
                         (double)scVision.StateCache["SensorTime"];
-            if (sensorTime > 0)
+            if (sensorTime >= 0)
             {
                 if (100 < simulationTime - sensorTime &&
 
@@ -132,9 +135,13 @@ namespace PickMasterSimulation.Modeling
                     return;
                 }
                 double curTime = DRAVEVIO.Robotics.RobotStudio.Stations.Simulator.CurrentTime;
-                // Setting both times here ties the light timer and the send delay to the same
-                // capture moment.
-                scVision.StateCache["PictureTakenTime"] = curTime;
+                // The light timer starts at this capture; the send delay runs from the oldest
+                // pending capture, and this capture's time is queued behind it.
+                if ((double)scVision.StateCache["PictureTakenTime"] < 0)
+                {
+                    scVision.StateCache["PictureTakenTime"] = curTime;
+                }
+                ((Queue)scVision.StateCache["PictureTimes"]).Enqueue(curTime);
                 scVision.StateCache["SpotLightTime"] = curTime;
 
                 var allProducts = ComponentHelper.RegisterVisionItems(scVision);
@@ -231,8 +238,9 @@ namespace PickMasterSimulation.Modeling
             scVision.Properties["Right"].Value = rightOffset;
         }
         /// <summary>
-        /// Dequeues one capture and sends it; the capture time is reset only when the entry is an
-        /// array, so a wrong entry type still drops it but leaves the timer running.
+        /// Dequeues one capture and sends it; the capture time moves to the next pending capture
+        /// only when the entry is an array, so a wrong entry type still drops it but leaves the
+        /// timer running.
         /// </summary>
         private static async Task SendPositions(SmartComponent scVision,
                                         double simulationTime, double picTime)
@@ -241,14 +249,19 @@ namespace PickMasterSimulation.Modeling
                         (Queue)scVision.StateCache["ItemQueue"];
             if (productQueue.Count != 0)
             {
+                Queue timeQueue = (Queue)scVision.StateCache["PictureTimes"];
+                if (timeQueue.Count != 0)
+                {
+                    timeQueue.Dequeue();
+                }
                 SmartComponent[] products =
                                     productQueue.Dequeue()
                                                 as SmartComponent[];
                 if (products != null)
                 {
+                    scVision.StateCache["PictureTakenTime"] =
+                                timeQueue.Count != 0 ? (double)timeQueue.Peek() : -1.0;
                     await ComponentHelper.SendScene(scVision, products);
-                   
-                    scVision.StateCache["PictureTakenTime"] = -1.0;
                 }
             }
         }
