@@ -51,9 +51,9 @@ namespace PickMasterSimulation.Modeling.RIS2
         private static async Task<String> ProjectRequestString(string action, string projectPath, string xmlBody, bool get)
         {
             // With action "sendscene" and projectPath "C:\Station", the URL becomes PMUrl +
-            // "/sendscene/?projectpath=C:\Station"; the path is inserted as is, without URL
+            // "/sendscene/?projectpath=C%3A%5CStation"; the path is inserted with URL
             // encoding.
-            var url = string.Format(ProjectRequestFormat, action, projectPath);
+            var url = string.Format(ProjectRequestFormat, action, Uri.EscapeDataString(projectPath ?? string.Empty));
             return await RequestString(url, get, xmlBody);
         }
 
