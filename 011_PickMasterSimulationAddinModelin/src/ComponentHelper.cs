@@ -475,6 +475,8 @@ namespace PickMasterSimulationAddin.Modeling
 
 			ItemPositionInfo info = new ItemPositionInfo();
 			info.Item = closestObj;
+			if (closestObj == null)
+				return info;
 
 			if (waType == PMWorkAreaBase.WorkAreaType.Pick)
 				info.OffsetPosition = new Matrix4(PMItemBase.GetGripLocation(closestObj), PMItemBase.GetGripOrientation(closestObj));
