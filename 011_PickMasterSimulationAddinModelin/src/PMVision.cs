@@ -32,6 +32,8 @@ namespace PickMasterSimulationAddin.Modeling
             // -1 marks no pending picture; OnSimulationStep skips until a trigger stores a
             // non-negative time.
             scVision.StateCache.Add("PictureTakenTime", -1.0);
+            // Times of pictures taken while an earlier one is still waiting for its delay.
+            scVision.StateCache.Add("PendingPictureTimes", new Queue());
         }
         /// <summary>
         /// Simulation step for Vision; check for delayed pick data.
@@ -81,9 +83,16 @@ namespace PickMasterSimulationAddin.Modeling
             }
             // Store the time of taking picture.
             double picTime = Simulator.CurrentTime;
-            // A second trigger before the delay elapses overwrites this time, while both scenes
-            // stay queued; only one is sent per elapsed delay.
-            scVision.StateCache["PictureTakenTime"] = picTime;
+            // A second trigger before the delay elapses queues its time behind the pending one,
+            // so each scene is sent one delay after its own picture.
+            if ((double)scVision.StateCache["PictureTakenTime"] < 0)
+            {
+                scVision.StateCache["PictureTakenTime"] = picTime;
+            }
+            else
+            {
+                ((Queue)scVision.StateCache["PendingPictureTimes"]).Enqueue(picTime);
+            }
             // Add the items that we want to simulate {Id, Enabled properties}
             List<SmartComponent> items = new List<SmartComponent>(ComponentHelper.RegisterVisionItems(scVision));
             ((Queue)scVision.StateCache[PMVision.ItemQueue]).Enqueue(items.ToArray());
@@ -174,16 +183,17 @@ namespace PickMasterSimulationAddin.Modeling
             }
             // Retrieve item array and send it.
             SmartComponent[] items = itemQueue.Dequeue() as SmartComponent[];
-            // An empty capture is dequeued but PictureTakenTime is not reset, so the next step
-            // tries the following entry.
+            // Move on to the time of the next queued picture, if any.
+            Queue pendingTimes = (Queue)scVision.StateCache["PendingPictureTimes"];
+            scVision.StateCache["PictureTakenTime"] = pendingTimes.Count > 0 ? (double)pendingTimes.Dequeue() : -1.0;
+            // An empty capture is dequeued and skipped; the following entry waits for its own
+            // time.
             if (items == null || items.Length == 0)
             {
                 return;
             }
             // Send out scene with active items.
             ComponentHelper.SendScene(scVision, items);
-            // Reset state cache.
-            scVision.StateCache["PictureTakenTime"] = -1.0;
         }
         #endregion
     }
