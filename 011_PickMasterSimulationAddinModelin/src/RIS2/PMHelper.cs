@@ -15,8 +15,8 @@ namespace PickMasterSimulationAddin.Modeling.RIS2
 		/// </summary>
 		const string PMUrl = "http://localhost/pickmaster";
 		/// <summary>
-		/// projectPath is inserted without URL encoding, so spaces or reserved characters pass
-		/// through unchanged.
+		/// projectPath is URL encoded before it is inserted, so spaces or reserved characters are
+		/// escaped.
 		/// </summary>
 		const string ProjectRequestFormat = "http://localhost/pickmaster/{0}/?projectpath={1}";
         #endregion
@@ -38,7 +38,7 @@ namespace PickMasterSimulationAddin.Modeling.RIS2
         /// <returns></returns>
         public Item[] GetItems(string projectPath)
         {
-            // Despite its name this holds the response body, which is empty if the request failed.
+            // Despite its name this holds the response body; a failed request throws.
             string requestString = ProjectRequestString("listitems", projectPath, true);
             // Parse XML
             List<Item> writables = new List<Item>();
@@ -171,7 +171,7 @@ namespace PickMasterSimulationAddin.Modeling.RIS2
         /// <returns></returns>
         private string ProjectRequestString(string action, string projectPath, string xmlBody, bool get)
         {
-            string url = string.Format(PMHelper.ProjectRequestFormat, action, projectPath);
+            string url = string.Format(PMHelper.ProjectRequestFormat, action, Uri.EscapeDataString(projectPath ?? string.Empty));
             return this.RequestString(url, get, xmlBody);
         }
         /// <summary>
@@ -204,7 +204,7 @@ namespace PickMasterSimulationAddin.Modeling.RIS2
                 }
             }
 
-            // Failures in getting or reading the response are swallowed and yield an empty string;
+            // Failures in getting or reading the response are passed on to the caller;
             // errors while writing the body are not caught.
             try
             {
@@ -217,7 +217,7 @@ namespace PickMasterSimulationAddin.Modeling.RIS2
             }
             catch
             {
-                return responseBody;
+                throw;
             }
             return responseBody;
         }
