@@ -116,15 +116,16 @@ namespace PickMasterPP.UI
                 UCControllerProperties ctrl = new UCControllerProperties(RefLgCtrl);
                 ctrl.UpdateDataToControls();
 
-                FrmBase frm = new FrmBase(ctrl, Resources.Title_ProjectSetting_Settings, true, false, true );
-
-                // Only an OK result marks the station dirty and refreshes the icon and task
-                // children; any other result leaves the tree unchanged.
-                if (frm.ShowDialog() == DialogResult.OK)
+                using (FrmBase frm = new FrmBase(ctrl, Resources.Title_ProjectSetting_Settings, true, false, true ))
                 {
-                    Helper.SetStationIsDirty();
-                    UpdateTreeNode();
-                    UpdateTasksNode();
+                    // Only an OK result marks the station dirty and refreshes the icon and task
+                    // children; any other result leaves the tree unchanged.
+                    if (frm.ShowDialog() == DialogResult.OK)
+                    {
+                        Helper.SetStationIsDirty();
+                        UpdateTreeNode();
+                        UpdateTasksNode();
+                    }
                 }
             }
             catch (Exception excep)

@@ -200,10 +200,12 @@ namespace PickMasterPP.UI
             {
                 // Any exception from the base handler or the dialog is logged and goes no further.
                 base.MenuEdit_Click(sender, e);
-                FrmCheckAddConveyor frmCheckAddLine = new FrmCheckAddConveyor(RefLgConveyor);
-                frmCheckAddLine.UpdateToUI();
-                // The dialog is modal, so this handler returns only after it closes.
-                frmCheckAddLine.ShowDialog();
+                using (FrmCheckAddConveyor frmCheckAddLine = new FrmCheckAddConveyor(RefLgConveyor))
+                {
+                    frmCheckAddLine.UpdateToUI();
+                    // The dialog is modal, so this handler returns only after it closes.
+                    frmCheckAddLine.ShowDialog();
+                }
             }
             catch (Exception exception)
             {

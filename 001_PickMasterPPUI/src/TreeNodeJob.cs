@@ -121,8 +121,10 @@ namespace PickMasterPP.UI
                 // this job's values.
                 ucJobManager.UpdateDataToControls();
 
-                FrmBase frmBase = new FrmBase(ucJobManager, string.Format(Properties.Resources.TreeNode_JobEditJob, RefLgJob.Name), true, true, true);
-                frmBase.ShowDialog();
+                using (FrmBase frmBase = new FrmBase(ucJobManager, string.Format(Properties.Resources.TreeNode_JobEditJob, RefLgJob.Name), true, true, true))
+                {
+                    frmBase.ShowDialog();
+                }
             }
             catch (Exception ex)
             {

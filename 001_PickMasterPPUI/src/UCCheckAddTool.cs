@@ -443,6 +443,7 @@ namespace PickMasterPP.UI
                 UpdateSignalStatus();
                 SendDataChanged(true);
             }
+            frm.Dispose();
         }
         #endregion
     }
