@@ -341,6 +341,13 @@ namespace PickMasterPP.UI
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				_ub.Dispose();
+				_ucyl.Dispose();
+				_ug.Dispose();
+				_uc.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
