@@ -165,13 +165,14 @@ namespace PickMasterPP.UI
                 _doVcSignals = ControllerOperation.GetSignals(res, IOFilterTypes.Digital | IOFilterTypes.Output);
                 _goVcSignals = ControllerOperation.GetSignals(res, IOFilterTypes.Group | IOFilterTypes.Output);
                 _lsvWASignals.Items.Clear();
-                // The copy and the rows are rebuilt together from _ioMap, so each row matches one
-                // working-copy entry.
+                // The copy and the rows are rebuilt together from _ioMap, or from DefaultIoMap
+                // while defaults are in use, so each row matches one working-copy entry.
+                Dictionary<PPPIOSignal, string> srcMap = UseDefaultSignals ? _defaultIoMap : _ioMap;
                 _ioMapCopy.Clear();
-                foreach (PPPIOSignal sig in _ioMap.Keys)
+                foreach (PPPIOSignal sig in srcMap.Keys)
                 {
-                    _ioMapCopy.Add(sig, _ioMap[sig]);
-                    AddIOConnectionIntoList(sig, _ioMap[sig]);
+                    _ioMapCopy.Add(sig, srcMap[sig]);
+                    AddIOConnectionIntoList(sig, srcMap[sig]);
                 }
                 UpdateConnectionValid();
             }
