@@ -84,6 +84,8 @@ namespace PickMasterPP.UI
           var cam = _cbCamera.SelectedItem as LgCamera;
           if (cam != null)
           {
+            if (_detection.Camera != null && _detection.Camera != cam)
+              _detection.Camera.PositionFlow = null;
             cam.PositionFlow = PosFlow;
             _detection.Camera = cam;
           }
