@@ -1989,6 +1989,7 @@ namespace PickMasterPP.UI
             RecalculateLayout();
             Update3DView();
             _uc2DView.UpdateView();
+            SendPatternDataChanged();
         }
 
         /// <summary>
