@@ -506,7 +506,7 @@ namespace PickMasterPP.DataLayer
 		public bool MappedToMotionGroup()
 		{
 			var cnvBoard = RefTask.ParentCtrl.ConveyorBoards.Find(board => board.Name == ConvBoardName);
-			var mechanism = RefTask.ParentCtrl.ConveyorBoardMap[cnvBoard];
+			var mechanism = cnvBoard != null ? RefTask.ParentCtrl.ConveyorBoardMap[cnvBoard] : null;
 			if (mechanism != null && mechanism.Task != null)
 			{
 				return true;
