@@ -418,7 +418,7 @@ namespace PickMasterPP.DataLayer
         public new void Save(XmlDocument dom, XmlElement parentNode)
         {
             XmlElement posFlowNode = XmlHelper.AddElement(dom, parentNode, "IndexedPositionFlow");
-            XmlHelper.AddAttribute(dom, posFlowNode, "Id", RefLgIxFlow.ID);
+            XmlHelper.AddAttribute(dom, posFlowNode, "Id", ID);
 
             XmlElement distNode = XmlHelper.AddElement(dom, parentNode, "Distribution");
             Distribution.Save(dom, distNode);
@@ -459,9 +459,8 @@ namespace PickMasterPP.DataLayer
             {
                 refId = XmlHelper.ReadAttributeString(itemNode, "Id");
                 Item item = PPProject.Project.Items.GetBaseObjectByID(refId) as Item;
-                // The list stays null when neither distributor node is present, and the item is
-                // then mapped to null.
-                List<Distributor> vDistList = null;
+                // The list stays empty when neither distributor node is present.
+                List<Distributor> vDistList = new List<Distributor>();
 
                 XmlNode distripuorListNode = itemNode.SelectSingleNode("Distributors");
                 XmlNode dAcceptedN = distripuorListNode.SelectSingleNode("AcceptedDistributor");
@@ -480,9 +479,12 @@ namespace PickMasterPP.DataLayer
                     vDistList.Add(rejectedDistributor);
                 }
 
-                // Dictionary.Add throws on a duplicate key, so one item listed twice, or two IDs
-                // that do not resolve (both null), stop the load.
-                DistributorMap.Add(item, vDistList);
+                // Dictionary.Add throws on a duplicate key, so one item listed twice stops the
+                // load. An ID that does not resolve is skipped.
+                if (item != null)
+                {
+                    DistributorMap.Add(item, vDistList);
+                }
             }
 
             return LoadError.None;
