@@ -203,7 +203,7 @@ namespace PickMasterPP.WPFControls {
         {
             if (e.Data.GetDataPresent("WorkAreaViewModel"))
             {
-                ATCGroupViewModel atcVM = ViewModelHelper.FindAncestor<System.Windows.Controls.TreeViewItem>(e.OriginalSource as System.Windows.DependencyObject).DataContext as ATCGroupViewModel;
+                ATCGroupViewModel atcVM = (sender as System.Windows.Controls.TreeViewItem).DataContext as ATCGroupViewModel;
                 WorkAreaViewModel waVM = (e.Data.GetData("WorkAreaViewModel") as WorkAreaViewModel);
                 bool bFound = false;
                 foreach (WorkAreaViewModel workarea in atcVM.WorkAreas)
