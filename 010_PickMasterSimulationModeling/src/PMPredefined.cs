@@ -50,7 +50,7 @@ namespace PickMasterSimulation.Modeling
                                                     double previousTime)
         {
            double sensorTime = (double)scPredefined.StateCache["SensorTime"];
-            if (sensorTime > 0)
+            if (sensorTime >= 0)
             {
                 // A flash started at time 20 is cleared at the first step after time 120.
                 if (100 < simulationTime - sensorTime &&

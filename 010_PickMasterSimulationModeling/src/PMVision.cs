@@ -40,8 +40,8 @@ namespace PickMasterSimulation.Modeling
             scVision.StateCache.Add(
                     "PictureTimes",
                     new Queue());
-            // OriginalColor is cached only when a plane sensor is set, and the restores below read
-            // it under the same null check.
+            // OriginalColor is cached only when a plane sensor is set, and the restores below check
+            // that it was cached.
             if (scVision.Properties["PlaneSensor"].Value != null)
             {
                 scVision.StateCache.Add(
@@ -61,7 +61,8 @@ namespace PickMasterSimulation.Modeling
             {
                 ((Light)scVision.Properties["SpotLight"].Value).Color = Color.White;
             }
-            if (scVision.Properties["PlaneSensor"].Value != null)
+            if (scVision.Properties["PlaneSensor"].Value != null &&
+                scVision.StateCache.ContainsKey("OriginalColor"))
             {
                 (scVision.Properties["PlaneSensor"].Value as SmartComponent).Color = (Color)scVision.StateCache["OriginalColor"];
             };
@@ -94,7 +95,8 @@ namespace PickMasterSimulation.Modeling
             {
                 if (100 < simulationTime - sensorTime &&
 
-                scVision.Properties["PlaneSensor"].Value != null)
+                scVision.Properties["PlaneSensor"].Value != null &&
+                scVision.StateCache.ContainsKey("OriginalColor"))
                 {
                     (scVision.Properties["PlaneSensor"].Value as SmartComponent).Color = (Color)scVision.StateCache["OriginalColor"];
                     scVision.StateCache["SensorTime"] = -1.0;
