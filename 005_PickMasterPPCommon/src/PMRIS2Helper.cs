@@ -84,8 +84,8 @@ namespace PickMasterPP.Common
         }
 
         /// <summary>
-        /// Placeholders are filled by string.Format without URL encoding, so a project path
-        /// containing '&amp;', '#' or spaces goes into the query as is.
+        /// Placeholders are filled by string.Format; the project path is URL encoded first, so a
+        /// path containing '&amp;', '#' or spaces reaches the runtime whole.
         /// </summary>
         public string ProjectRequestFormat
         {
@@ -237,38 +237,38 @@ namespace PickMasterPP.Common
 
         private async Task<string> ProjectRequestString(string action, string projectPath, bool get)
         {
-            string url = string.Format(ProjectRequestFormat, action, projectPath);
+            string url = string.Format(ProjectRequestFormat, action, Uri.EscapeDataString(projectPath ?? string.Empty));
             return await RequestString(url, get);
         }
 
         private async Task<string> RobotRequestString(string action, string projectPath, string robotid, bool get)
         {
-            string url = string.Format(RobotRequestFormat, action, projectPath, robotid);
+            string url = string.Format(RobotRequestFormat, action, Uri.EscapeDataString(projectPath ?? string.Empty), robotid);
             return await RequestString(url, get);
         }
 
         private async Task<string> WriteTuningRequestString(string action, string projectPath, string paramPath, string value, bool get)
         {
-            string url = string.Format(WriteTuningRequestFormat, action, projectPath, paramPath, value);
+            string url = string.Format(WriteTuningRequestFormat, action, Uri.EscapeDataString(projectPath ?? string.Empty), paramPath, value);
             return await RequestString(url, get);
         }
 
         private async Task<string> ReadTuningRequestString(string action, string projectPath, string paramPath, bool get)
         {
-            string url = string.Format(ReadTuningRequestFormat, action, projectPath, paramPath);
+            string url = string.Format(ReadTuningRequestFormat, action, Uri.EscapeDataString(projectPath ?? string.Empty), paramPath);
             return await RequestString(url, get);
         }
 
         public async Task<string> ListTuningParameters(string action, string projectPath)
         {
 
-            string url = string.Format(ListTuningRequestFormat, action, projectPath);
+            string url = string.Format(ListTuningRequestFormat, action, Uri.EscapeDataString(projectPath ?? string.Empty));
             return await RequestString(url, true);
         }
 
         public async Task<string> ListLogMessagesRequest(string action, string projectPath)
         {
-            string url = string.Format(ListLogMessagesFormat, action, projectPath);
+            string url = string.Format(ListLogMessagesFormat, action, Uri.EscapeDataString(projectPath ?? string.Empty));
             return await RequestString(url, true);
         }
 
