@@ -130,7 +130,10 @@ namespace PickMasterSimulationAddin.Modeling
 		private void SetGripState(SmartComponent scTool)
 		{
 			scTool.StateCache["ToolState"] = ToolState.Grip;
-			TryGrip(scTool);
+			if (scTool.StateCache.Count > 1)
+			{
+				TryGrip(scTool);
+			}
 		}
 
 		private void SetReleaseState(SmartComponent scTool)
