@@ -21,6 +21,8 @@ namespace PickMasterPP.Common.Tests
                 XmlHelper.SetConfigValue("PMProjectName", "Other.pmproj");
                 Assert.Equal("Other.pmproj", XmlHelper.GetConfigValue("PMProjectName"));
                 Assert.Null(XmlHelper.GetConfigValue("NoSuchKey"));
+                XmlHelper.SetConfigValue("NoSuchKey", "added");
+                Assert.Equal("added", XmlHelper.GetConfigValue("NoSuchKey"));
             }
             finally
             {

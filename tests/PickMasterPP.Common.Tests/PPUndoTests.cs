@@ -26,6 +26,13 @@ namespace PickMasterPP.Common.Tests
             PPUndo.UndoEndTemp();
             Assert.False(UndoContext.IsInUndoStep);
             Assert.Equal(new[] { "Temp", "Move" }, UndoContext.GetUndoNames());
+
+            // A temporary step that was suspended and resumed is still closed by its end.
+            PPUndo.UndoStartTemp("Paused");
+            PPUndo.UndoSuspendTemp();
+            PPUndo.UndoResumeTemp();
+            PPUndo.UndoEndTemp();
+            Assert.False(UndoContext.IsInUndoStep);
         }
     }
 }

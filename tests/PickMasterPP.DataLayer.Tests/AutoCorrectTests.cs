@@ -167,6 +167,13 @@ namespace PickMasterPP.DataLayer.Tests
                 .ToDictionary(e => e["Level"].InnerText, e => e["Distributor"].InnerText);
             Assert.Equal("lb", targets["2"]);
             Assert.Equal(wa.ID, targets["1"]);
+
+            // An item mapped to no distributor is saved and loaded back as an empty list.
+            flow.DistributorMap.Values.Single().Clear();
+            PPProject.Project.Save();
+            PPProject.Project = null;
+            PPProject.Project.Load();
+            Assert.Empty(((LgJobPosFlowConv)PPProject.Project.Jobs[0].JobFlows[0]).DistributorMap.Values.Single());
         }
 
         [Fact]

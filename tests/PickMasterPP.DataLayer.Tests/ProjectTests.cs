@@ -13,6 +13,8 @@ namespace PickMasterPP.DataLayer.Tests
         public void ProjectSavedInStationLoadsBack()
         {
             LgJob job = Cell.Line();
+            // A camera-detection flow that has no camera yet is saved with an empty camera id.
+            PPProject.Project.PosFlowConvs[0].Detection = new ItemDetection { Detection = DetectionType.Camera };
             PPProject.Project.Save();
             PPProject.Project = null;
             PPProject p = PPProject.Project;
@@ -32,6 +34,7 @@ namespace PickMasterPP.DataLayer.Tests
             var flow = (LgJobPosFlowConv)loaded.JobFlows[0];
             Assert.Same(p.PosFlowConvs[0], flow.RefLgConvFlow);
             Assert.Same(wa, ((LgJobConvWA)flow.Distribution.WorkAreaMap.Keys.Single()).RefLgConvWA);
+            Assert.Equal(DetectionType.Camera, p.PosFlowConvs[0].Detection.Detection);
         }
 
         [Fact]

@@ -87,9 +87,13 @@ namespace PickMasterPP.PDM.Tests
             Assert.Contains(lib.GetParametersForModelTemplate(ModelType.Tool, "VacuumGripper4"), p => p.Name == "HT" && p.Value == "80");
             CADToolModel model = lib.CreateToolModel("VacuumGripper4");
             model.SetParameterValue("L", "300");
-            Body plate = ((Part)model.CreateGeometryModel()).Bodies[1];
+            // A cup radius that does not parse keeps the default of 2 mm.
+            model.SetParameterValue("VacuumRadius", "none");
+            Part tool = (Part)model.CreateGeometryModel();
+            Body plate = tool.Bodies[1];
             Near(0.3, plate.Size.x);
             Near(-0.15, plate.Matrix.Translation.x);
+            Near(0.002, tool.Bodies[3].Radius);
         }
 
         [Fact]

@@ -261,6 +261,17 @@ namespace PickMasterPP.UI.Tests
             Assert.Equal("Carton", applied.Products.Cast<BaseObject>().Single().Name);
             Assert.Equal(2, applied.Layout.ItemAreas.Count);
             Assert.Equal(new[] { 500, 250, 60 }, new[] { applied.TriggerRate, applied.ConveyorSpeed, applied.Throughput });
+
+            // A second flow is set by its throughput; moving between the two keeps what each stores.
+            Call(manager, "_btnAddSimFlow_Click");
+            Get<RadioButton>(flow, "_rbtnLineThroughput").Checked = true;
+            Get<NumericUpDown>(flow, "_numTriggerRate").Value = 400;
+            Get<NumericUpDown>(flow, "_numLineTroughput").Value = 30;
+            var flows = Get<TreeView>(manager, "_tvSimFlows");
+            flows.SelectedNode = flows.Nodes[0].Nodes[0];
+            Assert.Equal(250, Get<NumericUpDown>(flow, "_numConveyorSpeed").Value);
+            flows.SelectedNode = flows.Nodes[0].Nodes[1];
+            Assert.Equal(30, Get<NumericUpDown>(flow, "_numLineTroughput").Value);
         }
 
         [Fact]

@@ -163,6 +163,10 @@ namespace PickMasterPP.WPF.Tests
             // Stops, then the box's accepted Detected (Distributed), Used, Skipped and Overflow rows.
             Assert.Equal(new object[] { "2", "5", "3", "1", "1" }, Column(panel.CurrentJob.dtWAStats, wa.Name));
             Assert.Equal(new object[] { "2", "7", "3", "1", "2" }, Column(panel.CurrentJob.dtStats, job.JobFlows[0].Name));
+
+            // A robot that sent no statistics is passed over.
+            Ui(() => { job.SendStatisticsChanged(new List<WorkAreaStatistics> { reply.Deserialize<WorkAreaStatistics>(), null }); return 0; });
+            Assert.Equal(new object[] { "2", "5", "3", "1", "1" }, Column(panel.CurrentJob.dtWAStats, wa.Name));
         }
 
         static object[] Column(DataTable table, string name)
