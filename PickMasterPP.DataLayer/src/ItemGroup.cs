@@ -347,8 +347,7 @@ namespace PickMasterPP.DataLayer
                     m_products.Remove(it);
 
                     // Remove all ItemAreas with Item
-                    if (Layout != null)
-                    for (int i = Layout.ItemAreas.Count - 1; i >= 0; i--)
+                    for (int i = (Layout?.ItemAreas.Count ?? 0) - 1; i >= 0; i--)
                     {
                         // Runs only when a layout is present.
                         if (Layout.ItemAreas[i].Item.ID == it.ID)
@@ -367,8 +366,7 @@ namespace PickMasterPP.DataLayer
                     m_products.Remove(ip);
 
                     // Remove all ItemAreas with Item Pattern
-                    if (Layout != null)
-                    for (int i = Layout.ItemAreas.Count - 1; i >= 0; i--)
+                    for (int i = (Layout?.ItemAreas.Count ?? 0) - 1; i >= 0; i--)
                     {
                         // Only areas that are container pattern areas carry a pattern ID that can
                         // be compared.

@@ -742,7 +742,7 @@ namespace PickMasterPP.DataLayer
 					this.m_products.Remove(item);
 
 					// also remove item area
-					for(int i = (this.Layout != null ? this.Layout.ItemAreas.Count : 0) - 1; i >= 0; i--)
+					for(int i = (this.Layout?.ItemAreas.Count ?? 0) - 1; i >= 0; i--)
 					{
 						if(this.Layout.ItemAreas[i].Item.ID == item.ID)
 						{
@@ -763,7 +763,7 @@ namespace PickMasterPP.DataLayer
 					this.m_products.Remove(pattern);
 
 					// also remove item area
-					for(int i = (this.Layout != null ? this.Layout.ItemAreas.Count : 0) - 1; i >= 0; i--)
+					for(int i = (this.Layout?.ItemAreas.Count ?? 0) - 1; i >= 0; i--)
 					{
 						if(this.Layout.ItemAreas[i].IsContainerPatternArea && this.Layout.ItemAreas[i].ContainerPatternId == pattern.ID)
 						{
