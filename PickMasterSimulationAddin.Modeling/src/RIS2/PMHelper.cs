@@ -204,20 +204,12 @@ namespace PickMasterSimulationAddin.Modeling.RIS2
                 }
             }
 
-            // Failures in getting or reading the response are passed on to the caller;
-            // errors while writing the body are not caught.
-            try
+            // Failures in writing the body or in getting or reading the response reach the caller.
+            // Process response
+            using (StreamReader reader = new StreamReader(wr.GetResponse().GetResponseStream(), Encoding.Default))
             {
-                // Process response
-                using (StreamReader reader = new StreamReader(wr.GetResponse().GetResponseStream(), Encoding.Default))
-                {
-                    // Output response.
-                    responseBody = reader.ReadToEnd();
-                }
-            }
-            catch
-            {
-                throw;
+                // Output response.
+                responseBody = reader.ReadToEnd();
             }
             return responseBody;
         }
