@@ -575,7 +575,6 @@ namespace PickMasterPP.DataLayer
                 if (nodeAcceptedDistributor != null)
                 {
                     Distributor dist = LoadSelectedDistributor(nodeAcceptedDistributor, true, objectPool);
-                    distLst = new List<Distributor>();
                     distLst.Add(dist);
                 }
 
@@ -583,10 +582,6 @@ namespace PickMasterPP.DataLayer
                 if (nodeRejectedDistributor != null)
                 {
                     Distributor dist = LoadSelectedDistributor(nodeRejectedDistributor, false, objectPool);
-                    if (distLst == null)
-                    {
-                        distLst = new List<Distributor>();
-                    }
                     distLst.Add(dist);
                 }
                 // With neither accepted nor rejected distributor the list is empty.

@@ -467,15 +467,12 @@ namespace PickMasterPP.DataLayer
                 if (dAcceptedN != null)
                 {
                     Distributor acceptedDistributor = LoadSelectedDistributor(dAcceptedN, true, objectPool);
-                    vDistList = new List<Distributor>();
                     vDistList.Add(acceptedDistributor);
                 }
                 XmlNode dRejectedN = distripuorListNode.SelectSingleNode("RejectedDistributor");
                 if (dRejectedN != null)
                 {
                     Distributor rejectedDistributor = LoadSelectedDistributor(dRejectedN, false, objectPool);
-                    if (vDistList == null)
-                        vDistList = new List<Distributor>();
                     vDistList.Add(rejectedDistributor);
                 }
 
