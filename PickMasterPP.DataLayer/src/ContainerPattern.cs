@@ -328,10 +328,10 @@ namespace PickMasterPP.DataLayer
 
 			// A new layout is stored as a copy, so later edits to newLayout do not reach this
 			// pattern.
-			ContainerLayout containerLayout2 = new ContainerLayout();
-			containerLayout2.CloneFrom(newLayout);
-			this.UsedLayouts.Add(containerLayout2, true);
-			return containerLayout2;
+			ContainerLayout layoutCopy = new ContainerLayout();
+			layoutCopy.CloneFrom(newLayout);
+			this.UsedLayouts.Add(layoutCopy, true);
+			return layoutCopy;
 		}
 
 		public void AddLayer(ContainerLayer pl)
@@ -396,9 +396,9 @@ namespace PickMasterPP.DataLayer
 		public List<GraphicComponent> CreateSimulatedItems(Matrix4 patternOrigin)
 		{
 			List<GraphicComponent> list = new List<GraphicComponent>();
-			foreach (object obj in this.Layers)
+			foreach (object layerObject in this.Layers)
 			{
-				ContainerLayer containerLayer = (ContainerLayer)obj;
+				ContainerLayer containerLayer = (ContainerLayer)layerObject;
 				list.AddRange(containerLayer.CreateSimulatedItems(patternOrigin));
 			}
 			return list;
@@ -450,30 +450,30 @@ namespace PickMasterPP.DataLayer
 			GraphicComponentGroup graphicComponentGroup = new GraphicComponentGroup();
 			graphicComponentGroup.Name = "GCGroup";
 			graphicComponentGroup.Visible = false;
-			Part part = new Part();
-			part.Name = "MainBody";
+			Part mainBodyPart = new Part();
+			mainBodyPart.Name = "MainBody";
 			Matrix4 transform = Matrix4.Identity;
 			// Raised 1 mm so the surface does not overlap the ground plane.
 			transform.Translate(0.0, 0.0, 0.001);
-			Body body = Body.CreateSurfaceRectangle(transform, this.PatternBase.x, this.PatternBase.y);
-			body.Color = Color.Gray;
-			body.Opacity = 0.25;
-			part.Bodies.Add(body);
-			graphicComponentGroup.GraphicComponents.Add(part);
-			Part part2 = new Part();
-			part2.Name = "Origin";
-			foreach (Body body2 in this.GenerateOrigin())
+			Body surfaceBody = Body.CreateSurfaceRectangle(transform, this.PatternBase.x, this.PatternBase.y);
+			surfaceBody.Color = Color.Gray;
+			surfaceBody.Opacity = 0.25;
+			mainBodyPart.Bodies.Add(surfaceBody);
+			graphicComponentGroup.GraphicComponents.Add(mainBodyPart);
+			Part originPart = new Part();
+			originPart.Name = "Origin";
+			foreach (Body originBody in this.GenerateOrigin())
 			{
-				part2.Bodies.Add(body2);
+				originPart.Bodies.Add(originBody);
 			}
-			graphicComponentGroup.GraphicComponents.Add(part2);
-			Part part3 = new Part();
-			part3.Name = "RejectSymbol";
-			foreach (Body body3 in this.GenerateRejectMarker())
+			graphicComponentGroup.GraphicComponents.Add(originPart);
+			Part rejectSymbolPart = new Part();
+			rejectSymbolPart.Name = "RejectSymbol";
+			foreach (Body rejectSymbolBody in this.GenerateRejectMarker())
 			{
-				part3.Bodies.Add(body3);
+				rejectSymbolPart.Bodies.Add(rejectSymbolBody);
 			}
-			graphicComponentGroup.GraphicComponents.Add(part3);
+			graphicComponentGroup.GraphicComponents.Add(rejectSymbolPart);
 			return graphicComponentGroup;
 		}
 
@@ -485,27 +485,27 @@ namespace PickMasterPP.DataLayer
 				// Offsets of 0.1 mm separate the coincident triangles so both faces of the origin
 				// marker render.
 				double num = 0.0001;
-				Vector3 vector = new Vector3(0.0, 0.0, 0.0);
+				Vector3 originPoint = new Vector3(0.0, 0.0, 0.0);
 				// The marker legs are 20% of the base length and width.
-				Vector3 vector2 = new Vector3(this.PatternBase.x * 0.2, 0.0, 0.0);
-				Vector3 vector3 = new Vector3(0.0, this.PatternBase.y * 0.2, 0.0);
-				Body body = Helper.GenerateTriangleFace(vector, vector2, vector3);
-				body.Color = Color.Green;
-				body.Transform.Matrix = new Matrix4(new Vector3(0.0, 0.0, -num), new Vector3(0.0, 0.0, 0.0));
-				list.Add(body);
-				Vector3 vector4 = new Vector3(0.0, 0.0, num);
-				Body body2 = Helper.GenerateTriangleFace(vector, vector2, vector4);
-				body2.Color = Color.Green;
-				body2.Transform.Matrix = new Matrix4(new Vector3(-num, -num, 0.0), default(Vector3));
-				list.Add(body2);
-				Body body3 = Helper.GenerateTriangleFace(vector, vector3, vector4);
-				body3.Color = Color.Green;
-				body3.Transform.Matrix = new Matrix4(new Vector3(-num, -num, 0.0), default(Vector3));
-				list.Add(body3);
-				Body body4 = Helper.GenerateTriangleFace(vector, vector2, vector3);
-				body4.Color = Color.Green;
-				body4.Transform.Matrix = new Matrix4(new Vector3(0.0, 0.0, num), new Vector3(0.0, 0.0, 0.0));
-				list.Add(body4);
+				Vector3 xLegEnd = new Vector3(this.PatternBase.x * 0.2, 0.0, 0.0);
+				Vector3 yLegEnd = new Vector3(0.0, this.PatternBase.y * 0.2, 0.0);
+				Body bottomFace = Helper.GenerateTriangleFace(originPoint, xLegEnd, yLegEnd);
+				bottomFace.Color = Color.Green;
+				bottomFace.Transform.Matrix = new Matrix4(new Vector3(0.0, 0.0, -num), new Vector3(0.0, 0.0, 0.0));
+				list.Add(bottomFace);
+				Vector3 zOffsetPoint = new Vector3(0.0, 0.0, num);
+				Body xzFace = Helper.GenerateTriangleFace(originPoint, xLegEnd, zOffsetPoint);
+				xzFace.Color = Color.Green;
+				xzFace.Transform.Matrix = new Matrix4(new Vector3(-num, -num, 0.0), default(Vector3));
+				list.Add(xzFace);
+				Body yzFace = Helper.GenerateTriangleFace(originPoint, yLegEnd, zOffsetPoint);
+				yzFace.Color = Color.Green;
+				yzFace.Transform.Matrix = new Matrix4(new Vector3(-num, -num, 0.0), default(Vector3));
+				list.Add(yzFace);
+				Body topFace = Helper.GenerateTriangleFace(originPoint, xLegEnd, yLegEnd);
+				topFace.Color = Color.Green;
+				topFace.Transform.Matrix = new Matrix4(new Vector3(0.0, 0.0, num), new Vector3(0.0, 0.0, 0.0));
+				list.Add(topFace);
 			}
 			catch (Exception ex)
 			{
@@ -516,24 +516,24 @@ namespace PickMasterPP.DataLayer
 
 		private List<Body> GenerateRejectMarker()
 		{
-			List<Body> list = new List<Body>();
+			List<Body> markerBodies = new List<Body>();
 			// The cross size is a quarter of the larger of the short side and a quarter of the
 			// long side; for 0.5 x 0.3, max(0.3, 0.125)/4 = 0.075.
-			double num = Math.Max(Math.Min(this.PatternBase.x, this.PatternBase.y), Math.Max(this.PatternBase.x, this.PatternBase.y) / 4.0) / 4.0;
-			Vector3 position = new Vector3(-num, -num * 0.1, this.PatternBase.z);
-			Matrix4 matrix = new Matrix4(position);
+			double crossSize = Math.Max(Math.Min(this.PatternBase.x, this.PatternBase.y), Math.Max(this.PatternBase.x, this.PatternBase.y) / 4.0) / 4.0;
+			Vector3 firstBarPosition = new Vector3(-crossSize, -crossSize * 0.1, this.PatternBase.z);
+			Matrix4 firstBarMatrix = new Matrix4(firstBarPosition);
 			// The two bars are turned by 3π/8 and π/8, forming a cross on the top of the base.
-			matrix.Rotate(new Vector3(0.0, 0.0, 1.0), 1.1780972450961724);
-			Vector3 vector = new Vector3(num * 2.0, num * 0.2, 0.001);
-			List<Body> list2 = Helper.CreateBoxWithEdge(matrix, vector, true, false, Color.Red);
-			list.AddRange(list2);
-			Vector3 position2 = new Vector3(-num * 0.1, -num, this.PatternBase.z);
-			Matrix4 matrix2 = new Matrix4(position2);
-			matrix2.Rotate(new Vector3(0.0, 0.0, 1.0), 0.39269908169872414);
-			Vector3 vector2 = new Vector3(num * 0.2, num * 2.0, 0.001);
-			List<Body> list3 = Helper.CreateBoxWithEdge(matrix2, vector2, true, false, Color.Red);
-			list.AddRange(list3);
-			return list;
+			firstBarMatrix.Rotate(new Vector3(0.0, 0.0, 1.0), 1.1780972450961724);
+			Vector3 firstBarSize = new Vector3(crossSize * 2.0, crossSize * 0.2, 0.001);
+			List<Body> firstBarBodies = Helper.CreateBoxWithEdge(firstBarMatrix, firstBarSize, true, false, Color.Red);
+			markerBodies.AddRange(firstBarBodies);
+			Vector3 secondBarPosition = new Vector3(-crossSize * 0.1, -crossSize, this.PatternBase.z);
+			Matrix4 secondBarMatrix = new Matrix4(secondBarPosition);
+			secondBarMatrix.Rotate(new Vector3(0.0, 0.0, 1.0), 0.39269908169872414);
+			Vector3 secondBarSize = new Vector3(crossSize * 0.2, crossSize * 2.0, 0.001);
+			List<Body> secondBarBodies = Helper.CreateBoxWithEdge(secondBarMatrix, secondBarSize, true, false, Color.Red);
+			markerBodies.AddRange(secondBarBodies);
+			return markerBodies;
 		}
 
 		public override GraphicComponent GetVisualGc(Matrix4 showOrigin)
@@ -609,9 +609,9 @@ namespace PickMasterPP.DataLayer
 			bool result = true;
 			foreach (SimProductFlow simProductFlow in PPProject.Project.SimProductFlows)
 			{
-				foreach (object obj in simProductFlow.Products)
+				foreach (object productObject in simProductFlow.Products)
 				{
-					BaseObject product = (BaseObject)obj;
+					BaseObject product = (BaseObject)productObject;
 					// Stops at the first match per flow, so each blocking flow is named once.
 					if (product.ID == base.ID)
 					{
@@ -634,35 +634,35 @@ namespace PickMasterPP.DataLayer
 			base.LoadObjectHead(node);
 			// Only one value is stored per margin, so loading sets both axes equal; Save writes
 			// only the u component.
-			double num = XmlHelper.ReadChildDouble(node, "ContainerMargin", 0.0);
-			this.ContainerMargin = new Vector2(num, num);
-			double num2 = XmlHelper.ReadChildDouble(node, "ItemMargin", 0.0);
-			this.ItemMargin = new Vector2(num2, num2);
+			double containerMargin = XmlHelper.ReadChildDouble(node, "ContainerMargin", 0.0);
+			this.ContainerMargin = new Vector2(containerMargin, containerMargin);
+			double itemMargin = XmlHelper.ReadChildDouble(node, "ItemMargin", 0.0);
+			this.ItemMargin = new Vector2(itemMargin, itemMargin);
 			this.SortMethod = (SortMethodType)XmlHelper.ReadChildInt(node, "SortMethod", 0);
-			XmlNode xmlNode = node.SelectSingleNode("ContainerSize");
-			this.PatternBase = XmlHelper.ReadAttributeVector3(xmlNode as XmlElement);
-			XmlNode xmlNode2 = node.SelectSingleNode("Items");
-			if (xmlNode2 != null)
+			XmlNode containerSizeNode = node.SelectSingleNode("ContainerSize");
+			this.PatternBase = XmlHelper.ReadAttributeVector3(containerSizeNode as XmlElement);
+			XmlNode itemsNode = node.SelectSingleNode("Items");
+			if (itemsNode != null)
 			{
-				foreach (object obj in xmlNode2.SelectNodes("Item"))
+				foreach (object itemObject in itemsNode.SelectNodes("Item"))
 				{
-					XmlNode node2 = (XmlNode)obj;
-					string baseObjectId = XmlHelper.ReadAttributeString(node2, "ItemID", string.Empty);
+					XmlNode itemNode = (XmlNode)itemObject;
+					string itemId = XmlHelper.ReadAttributeString(itemNode, "ItemID", string.Empty);
 					ItemCollection itemCollection = objectPool as ItemCollection;
 					if (itemCollection != null)
 					{
 						// An id missing from the pool goes straight to Clone; items are kept as
 						// copies, not shared references.
-						this.Items.Add(itemCollection[baseObjectId].Clone());
+						this.Items.Add(itemCollection[itemId].Clone());
 					}
 				}
 			}
-			XmlNode xmlNode3 = node.SelectSingleNode("Container");
-			if (xmlNode3 != null)
+			XmlNode containerNode = node.SelectSingleNode("Container");
+			if (containerNode != null)
 			{
-				string baseObjectId2 = XmlHelper.ReadAttributeString(xmlNode3, "Id");
+				string containerId = XmlHelper.ReadAttributeString(containerNode, "Id");
 				// An id not found in the project items leaves UsedContainer null.
-				this.UsedContainer = (PPProject.Project.Items.GetBaseObjectByID(baseObjectId2) as Item);
+				this.UsedContainer = (PPProject.Project.Items.GetBaseObjectByID(containerId) as Item);
 			}
 			else
 			{
@@ -679,39 +679,39 @@ namespace PickMasterPP.DataLayer
 		public virtual void Save(XmlDocument dom, XmlElement parentNode)
 		{
 			// Saved under the element name "PalletPattern".
-			XmlElement node = base.SaveObjectHead(dom, parentNode, "PalletPattern");
-			XmlHelper.AddElement(dom, node, "ContainerMargin", this.ContainerMargin.u);
-			XmlHelper.AddElement(dom, node, "ItemMargin", this.ItemMargin.u);
-			XmlHelper.AddElement(dom, node, "SortMethod", (int)this.SortMethod);
-			XmlElement node2 = XmlHelper.AddElement(dom, node, "ContainerSize");
-			XmlHelper.AddAttributeVector3(dom, node2, this.PatternBase);
-			XmlElement node3 = XmlHelper.AddElement(dom, node, "Items");
+			XmlElement palletPatternElement = base.SaveObjectHead(dom, parentNode, "PalletPattern");
+			XmlHelper.AddElement(dom, palletPatternElement, "ContainerMargin", this.ContainerMargin.u);
+			XmlHelper.AddElement(dom, palletPatternElement, "ItemMargin", this.ItemMargin.u);
+			XmlHelper.AddElement(dom, palletPatternElement, "SortMethod", (int)this.SortMethod);
+			XmlElement containerSizeElement = XmlHelper.AddElement(dom, palletPatternElement, "ContainerSize");
+			XmlHelper.AddAttributeVector3(dom, containerSizeElement, this.PatternBase);
+			XmlElement itemsElement = XmlHelper.AddElement(dom, palletPatternElement, "Items");
 			foreach (Item item in this.Items)
 			{
-				XmlElement node4 = XmlHelper.AddElement(dom, node3, "Item");
-				XmlHelper.AddAttribute(dom, node4, "ItemID", item.ID);
+				XmlElement itemElement = XmlHelper.AddElement(dom, itemsElement, "Item");
+				XmlHelper.AddAttribute(dom, itemElement, "ItemID", item.ID);
 			}
 			if (this.UsedContainer != null)
 			{
-				XmlElement node5 = XmlHelper.AddElement(dom, node, "Container");
-				XmlHelper.AddAttribute(dom, node5, "Id", this.UsedContainer.ID);
+				XmlElement containerElement = XmlHelper.AddElement(dom, palletPatternElement, "Container");
+				XmlHelper.AddAttribute(dom, containerElement, "Id", this.UsedContainer.ID);
 			}
-			this.OriginalLayouts.Save(dom, node);
-			this.UsedLayouts.Save(dom, node, true);
-			this.Layers.Save(dom, node);
+			this.OriginalLayouts.Save(dom, palletPatternElement);
+			this.UsedLayouts.Save(dom, palletPatternElement, true);
+			this.Layers.Save(dom, palletPatternElement);
 		}
 
 		public void CheckCleanRef()
 		{
-			foreach (object obj in this.OriginalLayouts)
+			foreach (object originalLayoutObject in this.OriginalLayouts)
 			{
-				ContainerLayout containerLayout = (ContainerLayout)obj;
-				containerLayout.CheckCleanRef();
+				ContainerLayout originalLayout = (ContainerLayout)originalLayoutObject;
+				originalLayout.CheckCleanRef();
 			}
-			foreach (object obj2 in this.UsedLayouts)
+			foreach (object usedLayoutObject in this.UsedLayouts)
 			{
-				ContainerLayout containerLayout2 = (ContainerLayout)obj2;
-				containerLayout2.CheckCleanRef();
+				ContainerLayout usedLayout = (ContainerLayout)usedLayoutObject;
+				usedLayout.CheckCleanRef();
 			}
 		}
 
@@ -766,24 +766,24 @@ namespace PickMasterPP.DataLayer
 				// second by its IODetectedID.
 				for (int i = 0; i < 2; i++)
 				{
-					int num = 0;
+					int layoutIndex = 0;
 					foreach (ContainerLayout cl in this.UsedLayouts)
 					{
-						XmlElement xmlElement = XmlHelper.AddElement(dom, parentNode, "Pattern");
+						XmlElement patternElement = XmlHelper.AddElement(dom, parentNode, "Pattern");
 						// Names follow "C{index+1}Ptrn{layout+1}" plus "Cam" or "IO"; e.g. index
 						// 0, second layout gives "C1Ptrn2Cam" and "C1Ptrn2IO".
-						string patternName = "C" + (index + 1).ToString() + "Ptrn" + (num + 1).ToString();
+						string patternName = "C" + (index + 1).ToString() + "Ptrn" + (layoutIndex + 1).ToString();
 						if (i == 0)
 						{
-							XmlHelper.AddAttribute(dom, xmlElement, "Name", patternName + "Cam");
-							XmlHelper.AddAttribute(dom, xmlElement, "Id", cl.ID);
+							XmlHelper.AddAttribute(dom, patternElement, "Name", patternName + "Cam");
+							XmlHelper.AddAttribute(dom, patternElement, "Id", cl.ID);
 						}
 						else
 						{
-							XmlHelper.AddAttribute(dom, xmlElement, "Name", patternName + "IO");
-							XmlHelper.AddAttribute(dom, xmlElement, "Id", cl.IODetectedID);
+							XmlHelper.AddAttribute(dom, patternElement, "Name", patternName + "IO");
+							XmlHelper.AddAttribute(dom, patternElement, "Id", cl.IODetectedID);
 						}
-						int num8 = 0;
+						int patternPosId = 0;
 						List<ItemArea> list = new List<ItemArea>();
 						foreach (ItemArea item in cl.ItemAreas)
 						{
@@ -794,28 +794,28 @@ namespace PickMasterPP.DataLayer
 						list.Sort();
 						for (int j = 0; j < list.Count; j++)
 						{
-							XmlElement xmlElement2 = XmlHelper.AddElement(dom, xmlElement, "PatternPos");
+							XmlElement patternPosElement = XmlHelper.AddElement(dom, patternElement, "PatternPos");
 							if (i == 0)
 							{
 								// Positions are stored in metres and exported in millimetres,
 								// hence the factor 1000.
-								XmlHelper.AddElement(dom, xmlElement2, "X", 1000.0 * list[j].CenterBottom.x);
+								XmlHelper.AddElement(dom, patternPosElement, "X", 1000.0 * list[j].CenterBottom.x);
 							}
 							else
 							{
 								// The IO copy measures X from the far edge of the pattern base, so
 								// X is negative; e.g. center x 0.1 on a 0.5 base gives -400.
-								XmlHelper.AddElement(dom, xmlElement2, "X", 1000.0 * (list[j].CenterBottom.x - this.PatternBase.x));
+								XmlHelper.AddElement(dom, patternPosElement, "X", 1000.0 * (list[j].CenterBottom.x - this.PatternBase.x));
 							}
-							XmlHelper.AddElement(dom, xmlElement2, "Y", 1000.0 * list[j].CenterBottom.y);
-							XmlHelper.AddElement(dom, xmlElement2, "Z", 1000.0 * list[j].CenterBottom.z);
-							XmlHelper.AddElement(dom, xmlElement2, "AngleX", 0);
-							XmlHelper.AddElement(dom, xmlElement2, "AngleY", 0);
-							XmlHelper.AddElement(dom, xmlElement2, "AngleZ", Helper.ConvertFromRadToAngle(list[j].Rot));
-							XmlHelper.AddElement(dom, xmlElement2, "RotPosZ", 0);
-							XmlHelper.AddElement(dom, xmlElement2, "Id", num8++);
+							XmlHelper.AddElement(dom, patternPosElement, "Y", 1000.0 * list[j].CenterBottom.y);
+							XmlHelper.AddElement(dom, patternPosElement, "Z", 1000.0 * list[j].CenterBottom.z);
+							XmlHelper.AddElement(dom, patternPosElement, "AngleX", 0);
+							XmlHelper.AddElement(dom, patternPosElement, "AngleY", 0);
+							XmlHelper.AddElement(dom, patternPosElement, "AngleZ", Helper.ConvertFromRadToAngle(list[j].Rot));
+							XmlHelper.AddElement(dom, patternPosElement, "RotPosZ", 0);
+							XmlHelper.AddElement(dom, patternPosElement, "Id", patternPosId++);
 						}
-						num++;
+						layoutIndex++;
 					}
 				}
 				return;
@@ -828,40 +828,40 @@ namespace PickMasterPP.DataLayer
 			// Pick, IOPlace and IOPick variants with their own ids.
 			for (int k = 0; k < 4; k++)
 			{
-				XmlElement xmlElement3;
+				XmlElement containerElement;
 				if (k == 0)
 				{
-					xmlElement3 = base.SaveObjectHead(dom, parentNode, "Container");
+					containerElement = base.SaveObjectHead(dom, parentNode, "Container");
 				}
 				else if (k == 1)
 				{
-					XmlElement xmlElement4 = XmlHelper.AddElement(dom, parentNode, "Container");
-					XmlHelper.AddAttribute(dom, xmlElement4, "Name", this.Name + "Pick");
-					XmlHelper.AddAttribute(dom, xmlElement4, "Id", this.PickId);
-					xmlElement3 = xmlElement4;
+					XmlElement pickContainerElement = XmlHelper.AddElement(dom, parentNode, "Container");
+					XmlHelper.AddAttribute(dom, pickContainerElement, "Name", this.Name + "Pick");
+					XmlHelper.AddAttribute(dom, pickContainerElement, "Id", this.PickId);
+					containerElement = pickContainerElement;
 				}
 				else if (k == 2)
 				{
-					XmlElement xmlElement5 = XmlHelper.AddElement(dom, parentNode, "Container");
-					XmlHelper.AddAttribute(dom, xmlElement5, "Name", this.Name + "IOPlace");
-					XmlHelper.AddAttribute(dom, xmlElement5, "Id", this.IOPlaceId);
-					xmlElement3 = xmlElement5;
+					XmlElement ioPlaceContainerElement = XmlHelper.AddElement(dom, parentNode, "Container");
+					XmlHelper.AddAttribute(dom, ioPlaceContainerElement, "Name", this.Name + "IOPlace");
+					XmlHelper.AddAttribute(dom, ioPlaceContainerElement, "Id", this.IOPlaceId);
+					containerElement = ioPlaceContainerElement;
 				}
 				else
 				{
-					XmlElement xmlElement6 = XmlHelper.AddElement(dom, parentNode, "Container");
-					XmlHelper.AddAttribute(dom, xmlElement6, "Name", this.Name + "IOPick");
-					XmlHelper.AddAttribute(dom, xmlElement6, "Id", this.IOPickId);
-					xmlElement3 = xmlElement6;
+					XmlElement ioPickContainerElement = XmlHelper.AddElement(dom, parentNode, "Container");
+					XmlHelper.AddAttribute(dom, ioPickContainerElement, "Name", this.Name + "IOPick");
+					XmlHelper.AddAttribute(dom, ioPickContainerElement, "Id", this.IOPickId);
+					containerElement = ioPickContainerElement;
 				}
-				XmlElement xmlElement7 = XmlHelper.AddElement(dom, xmlElement3, "Gui");
+				XmlElement guiElement = XmlHelper.AddElement(dom, containerElement, "Gui");
 				// Each pattern takes four consecutive GUI slots: pattern 1, entry 2 is slot 6, so
 				// X = 50 + 6*100 = 650.
-				XmlHelper.AddElement(dom, xmlElement7, "X", this.GetPmXCoordinate(4 * index + k));
-				XmlHelper.AddElement(dom, xmlElement7, "Y", this.GetPmYCoordinate());
-				XmlHelper.AddElement(dom, xmlElement7, "Width", 54);
-				XmlHelper.AddElement(dom, xmlElement7, "Heigth", 30);
-				XmlHelper.AddElement(dom, xmlElement7, "ShowName", "true");
+				XmlHelper.AddElement(dom, guiElement, "X", this.GetPmXCoordinate(4 * index + k));
+				XmlHelper.AddElement(dom, guiElement, "Y", this.GetPmYCoordinate());
+				XmlHelper.AddElement(dom, guiElement, "Width", 54);
+				XmlHelper.AddElement(dom, guiElement, "Heigth", 30);
+				XmlHelper.AddElement(dom, guiElement, "ShowName", "true");
 				for (int l = 0; l < this.Layers.Count; l++)
 				{
 					ContainerLayer containerLayer;
@@ -875,27 +875,27 @@ namespace PickMasterPP.DataLayer
 					{
 						containerLayer = this.Layers[this.Layers.Count - l - 1];
 					}
-					XmlElement xmlElement8 = XmlHelper.AddElement(dom, xmlElement3, "Layer");
-					XmlHelper.AddAttribute(dom, xmlElement8, "Name", "Layer" + (l + 1).ToString());
+					XmlElement layerElement = XmlHelper.AddElement(dom, containerElement, "Layer");
+					XmlHelper.AddAttribute(dom, layerElement, "Name", "Layer" + (l + 1).ToString());
 					// Entries 0 and 1 point at the camera patterns by layout ID; entries 2 and 3
 					// point at the IO patterns by IODetectedID, matching the two passes in the
 					// Patterns export.
 					if (k == 0 || k == 1)
 					{
-						XmlHelper.AddElement(dom, xmlElement8, "Pattern", containerLayer.Layout.ID);
+						XmlHelper.AddElement(dom, layerElement, "Pattern", containerLayer.Layout.ID);
 					}
 					else if (k == 2 || k == 3)
 					{
-						XmlHelper.AddElement(dom, xmlElement8, "Pattern", containerLayer.Layout.IODetectedID);
+						XmlHelper.AddElement(dom, layerElement, "Pattern", containerLayer.Layout.IODetectedID);
 					}
-					XmlHelper.AddElement(dom, xmlElement8, "Offset", 1000.0 * containerLayer.Offset.z);
-					XmlHelper.AddElement(dom, xmlElement8, "SortMethod", (int)this.SortMethod);
-					int num9 = 0;
+					XmlHelper.AddElement(dom, layerElement, "Offset", 1000.0 * containerLayer.Offset.z);
+					XmlHelper.AddElement(dom, layerElement, "SortMethod", (int)this.SortMethod);
+					int connectionIndex = 0;
 					foreach (ItemArea itemArea in containerLayer.Layout.ItemAreas)
 					{
-						XmlElement xmlElement9 = XmlHelper.AddElement(dom, xmlElement8, "ItemConnection");
-						XmlHelper.AddElement(dom, xmlElement9, "Item", itemArea.Item.ID);
-						XmlHelper.AddElement(dom, xmlElement9, "Index", num9++);
+						XmlElement connectionElement = XmlHelper.AddElement(dom, layerElement, "ItemConnection");
+						XmlHelper.AddElement(dom, connectionElement, "Item", itemArea.Item.ID);
+						XmlHelper.AddElement(dom, connectionElement, "Index", connectionIndex++);
 					}
 				}
 			}
@@ -903,24 +903,24 @@ namespace PickMasterPP.DataLayer
 
 		private void TempPatternGenerator(XmlDocument dom, XmlElement patternNode)
 		{
-			XmlElement xmlElement = XmlHelper.AddElement(dom, patternNode, "PatternPos");
-			XmlHelper.AddElement(dom, xmlElement, "X", 5);
-			XmlHelper.AddElement(dom, xmlElement, "Y", 5);
-			XmlHelper.AddElement(dom, xmlElement, "Z", 0);
-			XmlHelper.AddElement(dom, xmlElement, "AngleX", 0);
-			XmlHelper.AddElement(dom, xmlElement, "AngleY", 0);
-			XmlHelper.AddElement(dom, xmlElement, "AngleZ", 0);
-			XmlHelper.AddElement(dom, xmlElement, "RotPosZ", 0);
-			XmlHelper.AddElement(dom, xmlElement, "Id", 0);
-			xmlElement = XmlHelper.AddElement(dom, patternNode, "PatternPos");
-			XmlHelper.AddElement(dom, xmlElement, "X", 5);
-			XmlHelper.AddElement(dom, xmlElement, "Y", 60);
-			XmlHelper.AddElement(dom, xmlElement, "Z", 0);
-			XmlHelper.AddElement(dom, xmlElement, "AngleX", 0);
-			XmlHelper.AddElement(dom, xmlElement, "AngleY", 0);
-			XmlHelper.AddElement(dom, xmlElement, "AngleZ", 0);
-			XmlHelper.AddElement(dom, xmlElement, "RotPosZ", 0);
-			XmlHelper.AddElement(dom, xmlElement, "Id", 1);
+			XmlElement patternPosElement = XmlHelper.AddElement(dom, patternNode, "PatternPos");
+			XmlHelper.AddElement(dom, patternPosElement, "X", 5);
+			XmlHelper.AddElement(dom, patternPosElement, "Y", 5);
+			XmlHelper.AddElement(dom, patternPosElement, "Z", 0);
+			XmlHelper.AddElement(dom, patternPosElement, "AngleX", 0);
+			XmlHelper.AddElement(dom, patternPosElement, "AngleY", 0);
+			XmlHelper.AddElement(dom, patternPosElement, "AngleZ", 0);
+			XmlHelper.AddElement(dom, patternPosElement, "RotPosZ", 0);
+			XmlHelper.AddElement(dom, patternPosElement, "Id", 0);
+			patternPosElement = XmlHelper.AddElement(dom, patternNode, "PatternPos");
+			XmlHelper.AddElement(dom, patternPosElement, "X", 5);
+			XmlHelper.AddElement(dom, patternPosElement, "Y", 60);
+			XmlHelper.AddElement(dom, patternPosElement, "Z", 0);
+			XmlHelper.AddElement(dom, patternPosElement, "AngleX", 0);
+			XmlHelper.AddElement(dom, patternPosElement, "AngleY", 0);
+			XmlHelper.AddElement(dom, patternPosElement, "AngleZ", 0);
+			XmlHelper.AddElement(dom, patternPosElement, "RotPosZ", 0);
+			XmlHelper.AddElement(dom, patternPosElement, "Id", 1);
 		}
 
 		protected string m_PickId = string.Empty;

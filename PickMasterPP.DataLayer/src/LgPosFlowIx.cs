@@ -110,11 +110,11 @@ namespace PickMasterPP.DataLayer
                 }
             }
 
-            // flag1 becomes false once any work area has an invalid mapping. The reasons follow
-            // one another with no separator between work areas.
+            // allSignalMappingsValid becomes false once any work area has an invalid mapping. The
+            // reasons follow one another with no separator between work areas.
             string operationMessageKey = string.Empty;
             string strStatusErrorReason = string.Empty;
-            bool flag1 = true;
+            bool allSignalMappingsValid = true;
 
             // Check signal mapping validation
             foreach (LgIxWA ixWA in m_ixWAs)
@@ -127,14 +127,14 @@ namespace PickMasterPP.DataLayer
 
                     strStatusErrorReason += operationMessageKey;
 
-                    if (flag1)
+                    if (allSignalMappingsValid)
                     {
-                        flag1 = false;
+                        allSignalMappingsValid = false;
                     }
                 }
             }
 
-            if (!flag1)
+            if (!allSignalMappingsValid)
             {
                 ObjectStatus = eObjectStatus.Error;
                 StatusErrorReason = strStatusErrorReason;

@@ -160,14 +160,14 @@ namespace PickMasterPP.UI
             control.IoMap = control.Conveyor.IOMap;
             control.DefaultIoMap = control.Conveyor.GetDefaultIOMap();
             control.UpdateDataToControls();
-            FrmBase base2 = new FrmBase(control, Resources.Title_Cnv_EditIOSignals, true, false, true) {
+            FrmBase signalEditorForm = new FrmBase(control, Resources.Title_Cnv_EditIOSignals, true, false, true) {
                 StartPosition = FormStartPosition.CenterScreen
             };
-            if (base2.ShowDialog() == DialogResult.OK)
+            if (signalEditorForm.ShowDialog() == DialogResult.OK)
             {
                 control.UpdateDataFromControls();
             }
-            base2.Dispose();
+            signalEditorForm.Dispose();
         }
 
         /// <summary>
@@ -224,17 +224,17 @@ namespace PickMasterPP.UI
                 // Images are cleared only when the listing succeeded, so a failed scan keeps the
                 // old previews.
                 this.imageList1.Images.Clear();
-                foreach (string str2 in files)
+                foreach (string libraryFile in files)
                 {
-                    ListViewItem item = new ListViewItem(Path.GetFileNameWithoutExtension(str2)) {
-                        Tag = str2,
-                        ImageKey = str2
+                    ListViewItem item = new ListViewItem(Path.GetFileNameWithoutExtension(libraryFile)) {
+                        Tag = libraryFile,
+                        ImageKey = libraryFile
                     };
                     this._lsvConveyors.Items.Add(item);
-                    this.AddLibPreview(str2);
+                    this.AddLibPreview(libraryFile);
                 }
             }
-            bool flag = false;
+            bool browsedFileListed = false;
             for (int i = 0; i < this._lsvConveyors.Items.Count; i++)
             {
                 // Selects the item matching the browsed file, or the first item when no file was
@@ -243,25 +243,25 @@ namespace PickMasterPP.UI
                 {
                     this._lsvConveyors.Select();
                     this._lsvConveyors.Items[i].Selected = true;
-                    flag = true;
+                    browsedFileListed = true;
                     break;
                 }
             }
             // A browsed file that is not in the folder is appended as its own item and selected;
             // if that file does not exist, the list is emptied, so nothing is selected and
             // UpdateDataFromControls loads no model.
-            if (!flag)
+            if (!browsedFileListed)
             {
                 if (Helper.FileExist(this._browsedLibraryFile))
                 {
-                    ListViewItem item2 = new ListViewItem(Path.GetFileNameWithoutExtension(this._browsedLibraryFile)) {
+                    ListViewItem browsedFileItem = new ListViewItem(Path.GetFileNameWithoutExtension(this._browsedLibraryFile)) {
                         Name = this._browsedLibraryFile,
                         Tag = this._browsedLibraryFile,
                         ImageKey = this._browsedLibraryFile
                     };
-                    this._lsvConveyors.Items.Add(item2);
+                    this._lsvConveyors.Items.Add(browsedFileItem);
                     this._lsvConveyors.Select();
-                    this._lsvConveyors.Items[this._lsvConveyors.Items.IndexOf(item2)].Selected = true;
+                    this._lsvConveyors.Items[this._lsvConveyors.Items.IndexOf(browsedFileItem)].Selected = true;
                     this.AddLibPreview(this._browsedLibraryFile);
                 }
                 else

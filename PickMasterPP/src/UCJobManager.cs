@@ -270,7 +270,7 @@ namespace PickMasterPP.UI
         {
             var warned = false;
             var text = "";
-            var text2 = "";
+            var conflictText = "";
             foreach (TreeNodeItem tnItem1 in _tnProducts.Nodes)
             {
                 var item1 = tnItem1.RefObject as Item;
@@ -289,7 +289,7 @@ namespace PickMasterPP.UI
                             {
                                 text = "      " + item1.Name + " " + Properties.Resources.AddJobManager_And + " " +
                                        item2.Name;
-                                text2 = Properties.Resources.AddJobManager_ConflictingTypes;
+                                conflictText = Properties.Resources.AddJobManager_ConflictingTypes;
                                 warned = true;
                                 // Leaves only the inner loop; the warned check below ends the
                                 // outer loop.
@@ -305,7 +305,7 @@ namespace PickMasterPP.UI
             {
                 _lbWarning.Image = Properties.Resources.Ctrl_Warning_16;
                 _lbWarning.Text = text;
-                _lbWarning2.Text = text2;
+                _lbWarning2.Text = conflictText;
                 _lbWarning.Show();
                 _lbWarning2.Show();
             }
