@@ -188,11 +188,7 @@ namespace PickMasterPP.WPFControls
         {
             if (e.Data.GetDataPresent("WorkAreaViewModel"))
             {
-                TreeViewItem arTreeViewItem = ViewModelHelper.FindAncestor<TreeViewItem>(e.OriginalSource as DependencyObject);
-                while (arTreeViewItem != null && !(arTreeViewItem.DataContext is AcceptRejectViewModel))
-                    arTreeViewItem = ViewModelHelper.FindAncestor<TreeViewItem>(VisualTreeHelper.GetParent(arTreeViewItem));
-                if (arTreeViewItem == null)
-                    return;
+                TreeViewItem arTreeViewItem = sender as TreeViewItem;
                 AcceptRejectViewModel arVM  = arTreeViewItem.DataContext as AcceptRejectViewModel;
 
                 // Check if there already a distributor VM there, if so, remove it through the event handler
@@ -215,11 +211,7 @@ namespace PickMasterPP.WPFControls
                 DistributionCtrl.DragDropData data = (DistributionCtrl.DragDropData)e.Data.GetData("DragDropData");
                 WorkAreaViewModelBase WaVM = data.WaVM;
 
-                TreeViewItem arTreeViewItem = ViewModelHelper.FindAncestor<TreeViewItem>(e.OriginalSource as DependencyObject);
-                while (arTreeViewItem != null && !(arTreeViewItem.DataContext is AcceptRejectViewModel))
-                    arTreeViewItem = ViewModelHelper.FindAncestor<TreeViewItem>(VisualTreeHelper.GetParent(arTreeViewItem));
-                if (arTreeViewItem == null)
-                    return;
+                TreeViewItem arTreeViewItem = sender as TreeViewItem;
                 AcceptRejectViewModel arVM = arTreeViewItem.DataContext as AcceptRejectViewModel;
 
                 // The entry is detached from its source node first, so that moving it within the

@@ -357,13 +357,11 @@ namespace PickMasterPP.WPFControls
         private void tvLBGroups_Drop(object sender, DragEventArgs e)
         {
             
-            // Only list work areas are accepted here. The group is the tree item under the drop
-            // point.
+            // Only list work areas are accepted here. The handler sits on the group items, so the
+            // group is the sender, also for a drop on one of its work-area rows.
             if (e.Data.GetDataPresent("WorkAreaViewModel"))
             {
-                TreeViewItem parentTvItem = ViewModelHelper.FindAncestor<TreeViewItem>(e.OriginalSource as DependencyObject);
-                while (parentTvItem != null && !(parentTvItem.DataContext is LoadBalanceGroupViewModel))
-                    parentTvItem = ViewModelHelper.FindAncestor<TreeViewItem>(VisualTreeHelper.GetParent(parentTvItem));
+                TreeViewItem parentTvItem = sender as TreeViewItem;
 
                 LoadBalanceGroupViewModel lbVM = parentTvItem.DataContext as LoadBalanceGroupViewModel;
                 WorkAreaViewModelBase waVM = e.Data.GetData("WorkAreaViewModel") as WorkAreaViewModelBase;
