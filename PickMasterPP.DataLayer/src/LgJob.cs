@@ -725,7 +725,7 @@ namespace PickMasterPP.DataLayer
                 _listeningSocket.OnClose += webSocket_OnClose;
                 _listeningSocket.OnMessage += webSocket_OnMessage;
 
-                _listeningSocket.ConnectAsync();
+                _listeningSocket.Connect();
             }
             catch (System.Exception ex)
             {

@@ -137,18 +137,6 @@ namespace PickingRuntime
 			return "6&" + p.Path + "&" + robot + "&" + state + "|";
 		}
 
-		/// <summary>Sends the current state of every project and robot, e.g. to a client that has just connected.</summary>
-		public void SendCurrentStates(Action<string> send)
-		{
-			lock (this)
-			{
-				string frames = string.Concat(projects.Values.Select(p => "3&" + p.Path + "&" + p.Status + "|"
-					+ string.Concat(p.Robots.Select(r => "6&" + p.Path + "&" + r.Key + "&" + r.Value + "|"))));
-				if (frames.Length > 0)
-					send(frames);
-			}
-		}
-
 		void Push(string frames)
 		{
 			if (frames.Length > 0)

@@ -37,12 +37,6 @@ namespace PickingRuntime
 
 		class StatusChannel : WebSocketBehavior
 		{
-			internal Runtime Runtime;
-
-			protected override void OnOpen()
-			{
-				Runtime.SendCurrentStates(Send);
-			}
 		}
 
 		RuntimeServer(string host, int port, string url, string user, string password, int webSocketPort)
@@ -53,7 +47,7 @@ namespace PickingRuntime
 				http.Add(new TcpListener(address, port));
 			ws = new WebSocketServer(IPAddress.Loopback, webSocketPort);
 			runtime = new Runtime(frames => ws.WebSocketServices.Broadcast(frames));
-			ws.AddWebSocketService(WebSocketPath, () => new StatusChannel { Runtime = runtime });
+			ws.AddWebSocketService<StatusChannel>(WebSocketPath);
 			if (!string.IsNullOrEmpty(user))
 			{
 				authorization = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + password));
