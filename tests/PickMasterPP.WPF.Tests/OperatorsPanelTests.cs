@@ -143,7 +143,7 @@ namespace PickMasterPP.WPF.Tests
             Assert.Equal(JobState.Running, first.State);
             Ui(() => { Simulator.Step(1000); return 0; });
             Cell.WaitFor(() => panel.JobSchedule.ScheduleItems[1].Current);
-            Assert.Contains(second.State, new[] { JobState.Starting, JobState.Running });
+            Cell.WaitFor(() => second.State == JobState.Running);
             Assert.False(panel.JobSchedule.ScheduleItems[0].Current);
             Assert.Null(panel.JobSchedule.NextItem);
         }
