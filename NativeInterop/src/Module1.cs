@@ -1927,11 +1927,9 @@ internal unsafe partial class Module1
 						}
 						catch (OutOfMemoryException)
 						{
-							// If the doubled block cannot be had, a second try asks for only 8
-							// more bytes. The slot count is then raised by 4, which is more than
-							// the two extra slots the 8 bytes hold, so later size checks rest on
-							// this larger count.
-							global::System.IntPtr block = Marshal.ReAllocHGlobal(new global::System.IntPtr((void*)begin), new global::System.IntPtr((int)(*__pexit_list_size * 4 + 8)));
+							// If the doubled block cannot be had, a second try asks for only 16
+							// more bytes, the four slots the slot count is then raised by.
+							global::System.IntPtr block = Marshal.ReAllocHGlobal(new global::System.IntPtr((void*)begin), new global::System.IntPtr((int)(*__pexit_list_size * 4 + 16)));
 							end = (delegate*<void>*)((byte*)block.ToPointer() + usedBytes);
 							begin = (delegate*<void>*)block.ToPointer();
 							*__pexit_list_size = *__pexit_list_size + 4;
