@@ -29,6 +29,12 @@ public class SendSceneTests
 		Assert.Equal(7, positions[1].Tag);
 		Assert.Equal(1, positions[1].Level);
 		Assert.Equal(0.5f, positions[1].Val5);
+
+		// The same body written without whitespace between its elements.
+		var compact = new SendSceneRequest();
+		Assert.True(compact.ParseSendSceneBody(System.Text.RegularExpressions.Regex.Replace(body, ">\\s+<", "><")));
+		compact.GetPositions(out positions);
+		Assert.Equal(new[] { a, b }, Array.ConvertAll(positions, p => p.ItemId));
 	}
 
 	[Fact]

@@ -243,8 +243,8 @@ namespace RIS2.Commands
                                         tempPos.Val5 = reader.ReadElementContentAsFloat();
 
                                         itempositions.Add(tempPos);
-                                        // Moves past the closing Position tag to the next sibling.
-                                        reader.Read();
+                                        // Stops on the closing Position tag, so the loop's read
+                                        // steps to the next sibling.
                                         reader.MoveToContent();
 
                                       
