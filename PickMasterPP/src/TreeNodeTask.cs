@@ -162,9 +162,9 @@ namespace PickMasterPP.UI
         /// </summary>
         public void UpdateIdxWANodes()
         {
-            // With no indexed work areas, the method returns before both the removal pass and the
-            // add pass.
-            if (RefTask.IxWAs.Count == 0)
+            // With no indexed work areas and no child nodes there is nothing to remove or add, so
+            // it returns early.
+            if (RefTask.IxWAs.Count == 0 && this.Nodes.Count == 0)
             {
                 return;
             }
@@ -225,9 +225,9 @@ namespace PickMasterPP.UI
         /// </summary>
         public void UpdateConvWANodes()
         {
-            // With no conveyor work areas, the method returns before both passes, the same as the
-            // indexed version.
-            if (RefTask.ConvWAs.Count == 0)
+            // With no conveyor work areas and no child nodes there is nothing to remove or add, the
+            // same as the indexed version.
+            if (RefTask.ConvWAs.Count == 0 && this.Nodes.Count == 0)
             {
                 return;
             }

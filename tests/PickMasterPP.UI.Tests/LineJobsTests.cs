@@ -430,6 +430,15 @@ namespace PickMasterPP.UI.Tests
             Click(hotspots, "_btnAddNewCorner");
             Click(hotspots, "_btnOK");
             Assert.Equal(2, ixWA.Hotspots.Count);
+
+            // The task's node drops the nodes of the work areas that the task no longer holds.
+            TreeNodeTask taskNode = LineNode<TreeNodeTask>();
+            task.IxWAs.Remove(ixWA);
+            task.ConvWAs.Remove(convWA);
+            taskNode.UpdateIdxWANodes();
+            taskNode.UpdateConvWANodes();
+            Assert.Empty(taskNode.Nodes.OfType<TreeNodeTaskIdxWa>());
+            Assert.Empty(taskNode.Nodes.OfType<TreeNodeTaskConvWa>());
         }
 
         [Fact]
