@@ -130,7 +130,7 @@ namespace PickMasterPP.UI
 
             if (m_itemType.Contains(eItemType.ItemGroup))
             {
-                ContextMenuStrip.Items.Add(new ToolStripMenuItem(Resources.Menu_Items_AddCyl
+                ContextMenuStrip.Items.Add(new ToolStripMenuItem(Resources.Menu_Items_AddItemGroup
                                                                               , null
                                                                               , new EventHandler(MenuAddItemGroup_Click)));
             }

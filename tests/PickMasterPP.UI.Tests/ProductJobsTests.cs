@@ -84,7 +84,9 @@ namespace PickMasterPP.UI.Tests
             Call(manager, "_btnApply_Click");
             var tree = Get<TreeView>(manager, "_tvItems");
             // The products node's menu entry for a group.
-            Call(tree.Nodes[0], "MenuAddItemGroup_Click");
+            var products = (TreeNodeItems)tree.Nodes[0];
+            products.ShowContextMenuStrip();
+            products.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Import Item Group").PerformClick();
             object group = Get<object>(Get<FactoryEditItem>(manager, "m_ftEditItem").UcEditCommon, "_ug");
             Dialogs.Answer(() => Call(group, "_btnAddItems_Click"), Dialogs.Ok<UCAddItem>(add => Select(add, "_lsvItems", "Item1")));
             Call(manager, "_btnApply_Click");

@@ -925,6 +925,15 @@ namespace PickMasterPP.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Import Item Group.
+        /// </summary>
+        internal static string Menu_Items_AddItemGroup {
+            get {
+                return ResourceManager.GetString("Menu_Items_AddItemGroup", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Jumps to jobs start and stops glue-simulation.
         /// </summary>
         internal static string Menu_Job_SimulateJob {
