@@ -423,6 +423,9 @@ namespace PickMasterPP.OperatorsPanel
     private void ScheduleItems_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
     {
       ObservableCollection<JobScheduleItem> ScheduleItems = sender as ObservableCollection<JobScheduleItem>;
+      // Without a project schedule (see the constructor) there is no buffer to keep in step.
+      if (Project.JobSchedule == null)
+        return;
       // Rebuilt from scratch each time, so Order always equals the list position, e.g. 0, 1, 2
       // after any move.
       Project.JobSchedule.Jobs.Clear();
@@ -517,10 +520,10 @@ private async void Simulator_Tick(object sender, EventArgs e)
         // Index is taken before the awaits, because the schedule can change while they are
         // pending.
         int currentIndex = JobSchedule.ScheduleItems.IndexOf(JobSchedule.ScheduleItems.Single(j => j.Current));
+        JobSchedule.SwithInProgress = true;
         // A long processing might make a single JobScheduleItem end
         await Simulator.StopAsync();                
         await JobSchedule.ScheduleItems[currentIndex].Job.StopJob();        
-        JobSchedule.SwithInProgress = true;
       }
 
       // Don't update at start of the simulator because the robot is not at the socket and the area trigger is not yet set...
@@ -534,7 +537,7 @@ private async void Simulator_Tick(object sender, EventArgs e)
 			{
 				// Only the selected tab is refreshed, and only while the simulator and the current
 				// job are both running.
-				if (Simulator.State == SimulationState.Running && _currentJob.Job.State == JobState.Running)
+				if (Simulator.State == SimulationState.Running && _currentJob != null && _currentJob.Job.State == JobState.Running)
 				{
 					try
 					{
@@ -573,6 +576,8 @@ private async void Simulator_Tick(object sender, EventArgs e)
 
       foreach (var j in Jobs)
       {
+        j.Job.StateChanged -= jobVM_StateChanged;
+        j.Job.ObjectRemoved -= Job_ObjectRemoved;
         j.RemoveEventHandlers();
         foreach (var r in j.Robots)
         {

@@ -169,6 +169,21 @@ namespace PickMasterPP.WPF.Tests
             Assert.Equal(new object[] { "2", "5", "3", "1", "1" }, Column(panel.CurrentJob.dtWAStats, wa.Name));
         }
 
+        [Fact]
+        public void PanelSchedulesWithoutAProjectScheduleAndLetsTheJobsGoWhenClosed()
+        {
+            // A project without a job schedule: the panel's own schedule takes the job.
+            LgJob job = Ui(() => Cell.Line());
+            PPProject.Project.JobSchedule = null;
+            panel = Ui(() => new OperatorsPanelViewModel());
+            Run(panel.AddToScheduleCmd);
+            Assert.Single(panel.JobSchedule.ScheduleItems);
+
+            // Closed, the panel no longer follows the project's jobs.
+            Ui(() => { panel.RemoveEventHandlers(); job.FireObjectRemoved(); return 0; });
+            Assert.Single(panel.Jobs);
+        }
+
         static object[] Column(DataTable table, string name)
         {
             List<DataRow> rows = table.Rows.Cast<DataRow>().ToList();
