@@ -99,7 +99,7 @@ namespace PickMasterPP.DataLayer
             }
 
             // Camera defined in station
-            if (Detection.Detection == DetectionType.Camera && Detection.Camera != null)
+            if (Detection != null && Detection.Detection == DetectionType.Camera && Detection.Camera != null)
             {
                 if (!Helper.IsGCExistInStn(Detection.Camera.VirtualCamera))
                 {

@@ -201,5 +201,14 @@ namespace PickMasterPP.DataLayer.Tests
             Assert.False(flow.DistributorMap.ContainsKey(box));
             Assert.Same(flow, job.JobFlows[0]);
         }
+
+        [Fact]
+        public void NewIndexedFlowWithoutDetectionIsChecked()
+        {
+            Cell.New();
+            var flow = new LgPosFlowIx();
+            flow.AutoCorrect();
+            Assert.Equal(eObjectStatus.Correct, flow.ObjectStatus);
+        }
     }
 }
