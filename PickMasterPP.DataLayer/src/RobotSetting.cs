@@ -52,8 +52,8 @@ namespace PickMasterPP.DataLayer
         public void InitDefaultRapid(int major, int minor, int templateVersion)
         {
             RapidTemplateSelector ts = new RapidTemplateSelector(major, minor);
-            // When no template is found the module stays null, so CloneFrom, Save and
-            // ExportToPMProject would dereference null.
+            // When no template is found the module stays null, so Save and ExportToPMProject
+            // would dereference null.
             System.IO.FileInfo fileInfo = ts.GetActiveTemplate(templateVersion);
             if (fileInfo != null)
             {
@@ -64,11 +64,13 @@ namespace PickMasterPP.DataLayer
         }
         /// <summary>
         /// Copies the module contents into the existing module instead of sharing the source
-        /// instance.
+        /// instance; settings without a module get a new one to copy into.
         /// </summary>
         public void CloneFrom(RobotProjSettings robotSettings)
         {
             m_robotSpeed = robotSettings.RobotSpeed;
+            if (m_RapidModule == null)
+                m_RapidModule = new CRapidModule();
             m_RapidModule.CloneFrom(robotSettings.RapidModule);
         }
         #region ISerXML 成员
@@ -99,10 +101,11 @@ namespace PickMasterPP.DataLayer
                 {
                     Helper.OutputLog(ex);
                 }
-                // Only a module that is still null is replaced, using template version 0.
+                // Only a module that is still null is replaced, using template version 0 of the
+                // fixed version 6.2 that a job task's settings also fall back to.
                 if (m_RapidModule == null)
                 {
-                    InitDefaultRapid(major: 0, minor: 0, templateVersion: 0);
+                    InitDefaultRapid(major: 6, minor: 2, templateVersion: 0);
                 }
             }
             catch (Exception ex)

@@ -65,6 +65,11 @@ namespace PickMasterPP.DataLayer.Tests
         public void CurrentSystemVersionsGetTheCurrentRobotProgram()
         {
             Assert.Equal("PMppa360_IRC5.prg", new RapidTemplateSelector(7, 1).GetActiveTemplate(0).Name);
+
+            // Settings of a version without a template take the source's program when cloned.
+            var settings = new RobotProjSettings(0, 0);
+            settings.CloneFrom(new RobotProjSettings(7, 1));
+            Assert.Equal("PMppa360_IRC5.prg", settings.RapidModule.FileName);
         }
     }
 }
