@@ -136,6 +136,7 @@
         private TuningParametersNodeParametersParameterLimits limitsField;
         
         /// <remarks/>
+        [System.Runtime.Serialization.DataMemberAttribute()]
         public string Value { get; set; }
 
         /// <remarks/>
