@@ -496,12 +496,13 @@ namespace PickMasterPP.DataLayer
                         throw;
                     }
                 }
-                catch(Exception)
+                catch(Exception ex)
                 {
-                    // Any failure during start-up is swallowed here after clearing the starting
-                    // flag, so callers never see the exception. Station object events are only
-                    // re-enabled if the failure happened after they were disabled.
+                    // Any failure during start-up is logged here after clearing the starting
+                    // flag. Station object events are only re-enabled if the failure happened
+                    // after they were disabled.
                     Helper.SetSimulationStarting(false);
+                    Helper.OutputLog(ex);
                 }
             }
         }
