@@ -226,30 +226,30 @@ namespace PickMasterPP.PDM
                         // aborting the model.
                         try
                         {
-                            // Parsing uses the current UI culture, so decimal separators in the
-                            // file must match the user's locale.
-                            count = int.Parse(Parameters[i].Value, CultureInfo.CurrentUICulture);
+                            // Parsing uses the invariant format of the body formulas, so a value
+                            // reads the same whatever the user's locale.
+                            count = int.Parse(Parameters[i].Value, Helpers.NumberFormat);
                         }
                         catch { }
                         break;
                     case "VacuumRadius":
                         try
                         {
-                            Radius = double.Parse(Parameters[i].Value, CultureInfo.CurrentUICulture) / 1000;
+                            Radius = double.Parse(Parameters[i].Value, Helpers.NumberFormat) / 1000;
                         }
                         catch { }
                         break;
                     case "BorderX":
                         try
                         {
-                            borderX = double.Parse(Parameters[i].Value, CultureInfo.CurrentUICulture) / 1000;
+                            borderX = double.Parse(Parameters[i].Value, Helpers.NumberFormat) / 1000;
                         }
                         catch { }
                         break;
                     case "BorderY":
                         try
                         {
-                            borderY = double.Parse(Parameters[i].Value, CultureInfo.CurrentUICulture) / 1000;
+                            borderY = double.Parse(Parameters[i].Value, Helpers.NumberFormat) / 1000;
                         }
                         catch { }
                         break;

@@ -94,6 +94,16 @@ namespace PickMasterPP.PDM.Tests
             Near(0.3, plate.Size.x);
             Near(-0.15, plate.Matrix.Translation.x);
             Near(0.002, tool.Bodies[3].Radius);
+
+            // A decimal cup radius reads the same whatever the user's locale.
+            System.Globalization.CultureInfo ui = System.Globalization.CultureInfo.CurrentUICulture;
+            System.Globalization.CultureInfo.CurrentUICulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                model.SetParameterValue("VacuumRadius", "12.5");
+                Near(0.0125, ((Part)model.CreateGeometryModel()).Bodies[3].Radius);
+            }
+            finally { System.Globalization.CultureInfo.CurrentUICulture = ui; }
         }
 
         [Fact]
