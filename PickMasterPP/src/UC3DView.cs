@@ -95,6 +95,7 @@ namespace PickMasterPP.UI
         void IDisposable.Dispose()
         {
             Clear();
+            base.Dispose();
         }
 
         protected override void Dispose(bool disposing)
