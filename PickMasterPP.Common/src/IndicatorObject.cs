@@ -650,7 +650,9 @@ namespace PickMasterPP.Common
                         {
                             // Captures each graphic's pose relative to the old object position, so
                             // after the move every part keeps its offset from the new position.
-                            rel1[ii] = _objectPosition.Inverse().Multiply(_tempGraphicObjs[ii].Matrix);
+                            // A part-list slot without geometry is passed over.
+                            if (_tempGraphicObjs[ii] != null)
+                                rel1[ii] = _objectPosition.Inverse().Multiply(_tempGraphicObjs[ii].Matrix);
                         }
                         for (int ii = 0; ii < _tempGraphicCrossHair.Length; ii++)
                         {
@@ -662,7 +664,8 @@ namespace PickMasterPP.Common
                         _objectPosition = value;
                         for (int ii = 0; ii < _tempGraphicObjs.Length; ii++)
                         {
-                            _tempGraphicObjs[ii].Matrix = _objectPosition.Multiply(rel1[ii]);
+                            if (_tempGraphicObjs[ii] != null)
+                                _tempGraphicObjs[ii].Matrix = _objectPosition.Multiply(rel1[ii]);
                         }
 
                         for (int ii = 0; ii < _tempGraphicCrossHair.Length; ii++)
@@ -760,7 +763,8 @@ namespace PickMasterPP.Common
                     {
                         // Only the shape graphics take the colour; the crosshair uses
                         // CrosshairColor.
-                        _tempGraphicObjs[ii].Color = _objectColor;
+                        if (_tempGraphicObjs[ii] != null)
+                            _tempGraphicObjs[ii].Color = _objectColor;
                     }
                 }
             }
@@ -795,7 +799,8 @@ namespace PickMasterPP.Common
             {
                 foreach (TemporaryGraphic tg in _tempGraphicObjs)
                 {
-                    tg.Topmost = value;
+                    if (tg != null)
+                        tg.Topmost = value;
                 }
                 foreach (TemporaryGraphic tg in _tempGraphicCrossHair)
                 {
@@ -814,7 +819,8 @@ namespace PickMasterPP.Common
             {
                 foreach (TemporaryGraphic tg in _tempGraphicObjs)
                 {
-                    tg.FixedSize = value;
+                    if (tg != null)
+                        tg.FixedSize = value;
                 }
                 foreach (TemporaryGraphic tg in _tempGraphicCrossHair)
                 {
@@ -837,7 +843,8 @@ namespace PickMasterPP.Common
                     {
                         // _visible is stored before the loops, so it reflects the request even if
                         // applying it to a graphic throws.
-                        tg.Visible = _visible;
+                        if (tg != null)
+                            tg.Visible = _visible;
                     }
                     foreach (TemporaryGraphic tg in _tempGraphicCrossHair)
                     {
@@ -866,7 +873,8 @@ namespace PickMasterPP.Common
             {
                 foreach (TemporaryGraphic tg in _tempGraphicObjs)
                 {
-                    tg.Highlight(highlight);
+                    if (tg != null)
+                        tg.Highlight(highlight);
                 }
                 foreach (TemporaryGraphic tg in _tempGraphicCrossHair)
                 {
@@ -885,7 +893,8 @@ namespace PickMasterPP.Common
         {
             foreach (TemporaryGraphic tg in _tempGraphicObjs)
             {
-                tg.Highlight(highlight, color);
+                if (tg != null)
+                    tg.Highlight(highlight, color);
             }
             foreach (TemporaryGraphic tg in _tempGraphicCrossHair)
             {
