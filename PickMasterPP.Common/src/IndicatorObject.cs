@@ -650,9 +650,7 @@ namespace PickMasterPP.Common
                         {
                             // Captures each graphic's pose relative to the old object position, so
                             // after the move every part keeps its offset from the new position.
-                            // A part-list slot without geometry is passed over.
-                            if (_tempGraphicObjs[ii] != null)
-                                rel1[ii] = _objectPosition.Inverse().Multiply(_tempGraphicObjs[ii].Matrix);
+                            rel1[ii] = _objectPosition.Inverse().Multiply(_tempGraphicObjs[ii].Matrix);
                         }
                         for (int ii = 0; ii < _tempGraphicCrossHair.Length; ii++)
                         {
@@ -664,8 +662,7 @@ namespace PickMasterPP.Common
                         _objectPosition = value;
                         for (int ii = 0; ii < _tempGraphicObjs.Length; ii++)
                         {
-                            if (_tempGraphicObjs[ii] != null)
-                                _tempGraphicObjs[ii].Matrix = _objectPosition.Multiply(rel1[ii]);
+                            _tempGraphicObjs[ii].Matrix = _objectPosition.Multiply(rel1[ii]);
                         }
 
                         for (int ii = 0; ii < _tempGraphicCrossHair.Length; ii++)
@@ -763,8 +760,7 @@ namespace PickMasterPP.Common
                     {
                         // Only the shape graphics take the colour; the crosshair uses
                         // CrosshairColor.
-                        if (_tempGraphicObjs[ii] != null)
-                            _tempGraphicObjs[ii].Color = _objectColor;
+                        _tempGraphicObjs[ii].Color = _objectColor;
                     }
                 }
             }
@@ -799,8 +795,7 @@ namespace PickMasterPP.Common
             {
                 foreach (TemporaryGraphic tg in _tempGraphicObjs)
                 {
-                    if (tg != null)
-                        tg.Topmost = value;
+                    tg.Topmost = value;
                 }
                 foreach (TemporaryGraphic tg in _tempGraphicCrossHair)
                 {
@@ -819,8 +814,7 @@ namespace PickMasterPP.Common
             {
                 foreach (TemporaryGraphic tg in _tempGraphicObjs)
                 {
-                    if (tg != null)
-                        tg.FixedSize = value;
+                    tg.FixedSize = value;
                 }
                 foreach (TemporaryGraphic tg in _tempGraphicCrossHair)
                 {
@@ -843,8 +837,7 @@ namespace PickMasterPP.Common
                     {
                         // _visible is stored before the loops, so it reflects the request even if
                         // applying it to a graphic throws.
-                        if (tg != null)
-                            tg.Visible = _visible;
+                        tg.Visible = _visible;
                     }
                     foreach (TemporaryGraphic tg in _tempGraphicCrossHair)
                     {
@@ -873,8 +866,7 @@ namespace PickMasterPP.Common
             {
                 foreach (TemporaryGraphic tg in _tempGraphicObjs)
                 {
-                    if (tg != null)
-                        tg.Highlight(highlight);
+                    tg.Highlight(highlight);
                 }
                 foreach (TemporaryGraphic tg in _tempGraphicCrossHair)
                 {
@@ -893,8 +885,7 @@ namespace PickMasterPP.Common
         {
             foreach (TemporaryGraphic tg in _tempGraphicObjs)
             {
-                if (tg != null)
-                    tg.Highlight(highlight, color);
+                tg.Highlight(highlight, color);
             }
             foreach (TemporaryGraphic tg in _tempGraphicCrossHair)
             {
@@ -963,18 +954,18 @@ namespace PickMasterPP.Common
             RemoveTempGraphic();
             RemoveCrosshair();
 
-            // Parts without geometry leave a null slot in the array, so code walking
-            // _tempGraphicObjs can meet null entries for part lists.
-            _tempGraphicObjs = new TemporaryGraphic[partList.Count];
+            // Parts without geometry are left out, so every slot holds a graphic.
+            List<TemporaryGraphic> graphics = new List<TemporaryGraphic>();
 
             for (int ii = 0; ii < partList.Count; ii++)
             {
                 Part part = partList[ii];
                 if (part.HasGeometry)
                 {
-                    _tempGraphicObjs[ii] = _graphicControl.TemporaryGraphics.DrawPart(part.Transform.GlobalMatrix, part, opacity);
+                    graphics.Add(_graphicControl.TemporaryGraphics.DrawPart(part.Transform.GlobalMatrix, part, opacity));
                 }
             }
+            _tempGraphicObjs = graphics.ToArray();
         }
         protected void CreateNormalTool()
         {
